@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class CameraResize : MonoBehaviour
+{
+	[SerializeField] private Vector2 aspectRatio;
+
+	private void Start()
+	{
+	}
+}

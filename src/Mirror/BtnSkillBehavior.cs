@@ -1,0 +1,183 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+namespace Mirror
+{
+    /// <summary>
+    /// Skill button that charges for a delay based on attack speed, runs the skill every frame for
+    /// PlayTime seconds, then shows a cooldown gauge until Cooltime has passed.
+    /// </summary>
+    public class BtnSkillBehavior : MonoBehaviour
+    {
+        [SerializeField]
+        private Image imgSkill;
+        [SerializeField]
+        private Image imgGauge;
+        [SerializeField]
+        private GameObject usingBackground;
+        [SerializeField]
+        private GameObject chargingBackground;
+        [SerializeField]
+        private GameObject chargeEffect;
+        [SerializeField]
+        private GameObject objectTimer;
+        [SerializeField]
+        private Color usingColor;
+        [SerializeField]
+        private Color chargingColor;
+        [SerializeField]
+        private ParticleSystem endChargingEffect;
+
+        GameController gameController;
+        SkillController skillController;
+        SkillData skillData;
+        UserSkill userSkillData;
+        int skillId;
+        bool isUsing;
+        float usingTime;
+        float chargingTime;
+
+        Sequence chargeSequence;
+
+        public void Init(GameController gameController, SkillController skillController, SkillData skillData, UserSkill userSkillData)
+        {
+    		this.gameController = gameController;
+            this.skillController = skillController;
+            this.skillData = skillData;
+            this.userSkillData = userSkillData;
+
+            skillId = skillData.Id;
+            imgSkill.sprite = Resources.Load<Sprite>("Sprites/"+skillData.Image);
+
+            Activate();
+        }
+
+        int GetCurrentSkillLevel()
+        {
+            // Assumes the player's skill list holds skillId.
+            var currentSkillLevel = gameController.playerController.playerInfo.Skills.Find(o => o.SkillId == skillId).Level;
+            return currentSkillLevel;
+        }
+
+        void Activate()
+        {
+            imgSkill.color = Color.white;
+        }
+
+        void Inactivate()
+        {
+            imgSkill.color = Color.gray;
+        }
+
+        /// <summary>
+        /// Three states: in use (advance play time), cooldown over (ready, gauge empty), or cooling
+        /// down (gauge drains).
+        /// </summary>
+        void Update()
+        {
+            if(isUsing)
+            {
+                UpdateUsingTime();
+            }
+            else if(skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0,0,skillData.Cooltime)) < GameExtension.GetCurrentTime())
+            {
+                Activate();
+                imgGauge.fillAmount = 0f;
+                objectTimer.SetActive(false);
+            }
+            else
+            {
+                if(objectTimer.activeSelf == false)
+                    objectTimer.SetActive(true);
+                // The +1 empties the gauge a second early. With Cooltime 10 and 3 s elapsed, time
+                // is 4 and fill is 0.6; fill reaches 0 at 9 s.
+                var time = GameExtension.GetCurrentTime().Subtract(skillController.GetUserSkill(skillId).StartTime).TotalSeconds + 1;
+                imgGauge.fillAmount = 1 - (float)(time/skillData.Cooltime);
+            }
+        }
+
+        public void OnUseSkill()
+        {
+            // Taps are ignored while the skill runs or is cooling down.
+            if(!isUsing
+               && skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0, 0, skillData.Cooltime)) < GameExtension.GetCurrentTime())
+            {
+    			gameController.playerController.userMission.IncreaseMissionCount(5, 1); // 스킬 버튼 클릭 시 미션 업데이트
+                // Attack speed below 7 goes through the charge delay. At 7 or more it starts at
+                // once, and the cast throws InvalidCastException unless the boss is a
+                // GatekeeperController.
+                if(gameController.skilController.newMyStatus.AttackSpeed < 7)
+                {
+                    ChargingSkill();
+                }
+                else
+                {
+                    isUsing = true;
+    				((GatekeeperController)gameController.boss).isSkillIfNotSkillDisable = true;
+                }
+            }
+        }
+
+        void ChargingSkill()
+        {
+            // Setting isUsing at the start blocks further taps during the charge.
+            isUsing = true;
+    		var attackSpd = gameController.skilController.newMyStatus.AttackSpeed;
+
+            if(chargeEffect.activeSelf == false)
+            {
+                chargeEffect.SetActive(true);
+                usingBackground.SetActive(false); 
+                chargingBackground.SetActive(true);           
+            }
+            // Killing the old sequence stops a second charge callback from firing.
+            if(chargeSequence != null)
+                chargeSequence.Kill();
+
+    		// Auto-kill is off, so the finished sequence stays alive until the next charge kills
+    		// it.
+    		chargeSequence = DOTween.Sequence().SetAutoKill(false);
+    		chargeSequence.AppendInterval(0.7f);
+    		chargeSequence.AppendInterval(-0.01f * attackSpd);
+
+            chargeSequence.AppendCallback(()=>
+            {
+                // Both particle systems rewind to 0 so the end burst always plays from its start.
+                chargeEffect.GetComponent<ParticleSystem>().time = 0;
+                endChargingEffect.time = 0;
+
+                endChargingEffect.Play();
+                chargeEffect.SetActive(false);
+                usingBackground.SetActive(true);
+                chargingBackground.SetActive(false);
+
+                isUsing = true;
+            });
+        }
+
+        /// <summary>
+        /// Runs while isUsing is set. At or past PlayTime it stops the skill, stamps StartTime to
+        /// begin the cooldown and resets usingTime.
+        /// </summary>
+        public void UpdateUsingTime()
+        {
+            if(usingTime < skillData.PlayTime)
+            {
+    			skillController.UseSkill(skillId);
+                // With PlayTime 5 and 2 s used, the fill is 0.6.
+                imgGauge.fillAmount = 1 - (float)(usingTime / skillData.PlayTime);
+                usingTime += Time.deltaTime;
+            }
+            else
+            {
+                isUsing = false;
+                skillController.StopSkill(skillId);
+                // Update and OnUseSkill both measure the cooldown from this StartTime.
+                skillController.userSkills.Find(o => o.SkillId == skillId).StartTime = GameExtension.GetCurrentTime();
+                usingTime = 0;
+                Inactivate();
+            }
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Numerics;
+using UnityEngine;
+
+namespace Mirror
+{
+	/// <summary>
+	/// A bag that lands near its start point, pays coinTextValue into User.Coin when opened, then
+	/// destroys itself.
+	/// </summary>
+	public class CoinBagBehavior : DropObjectBehaviour
+	{
+		private void Awake()
+		{
+			this.spriteRenderer = base.GetComponent<SpriteRenderer>();
+		}
+
+		protected override void SetDropPath()
+		{
+			// The bag lands within 4 units to either side. It rises 1 unit and then falls 3, so it
+			// ends 2 units below its start; from (0,0) it goes to (x,1) and then (x,-2).
+			base.dropPath1 = new Vector3(UnityEngine.Random.Range(base.transform.position.x - 4f, base.transform.position.x + 4f), base.transform.position.y + 1f, 0f);
+			base.dropPath2 = new Vector3(base.dropPath1.x, base.dropPath1.y - 3f, 0f);
+		}
+
+		/// <summary>
+		/// This only sets the bag up: it is placed, its sprite and open particle are hidden and the
+		/// container is shown. Neither Drop nor Open is called here.
+		/// </summary>
+		public void DropAndOpen(BigInteger coinValue, Action onOpen, Transform startPosition, Transform particlesContainer)
+		{
+			this.PrepareAnimation(coinValue, onOpen, startPosition, particlesContainer);
+			bool flag = this.openParticle != null;
+			if (flag)
+			{
+				this.openParticle.SetActive(false);
+			}
+			bool flag2 = this.spriteRenderer != null;
+			if (flag2)
+			{
+				this.spriteRenderer.enabled = false;
+			}
+			bool flag3 = this.container != null;
+			if (flag3)
+			{
+				this.container.gameObject.SetActive(true);
+			}
+		}
+
+		public void PrepareAnimation(BigInteger coinValue, Action onOpen, Transform startPosition, Transform particlesContainer)
+		{
+			this.coinTextValue = coinValue;
+			this.onOpenCallback = onOpen;
+			this.container = particlesContainer;
+			base.transform.position = startPosition.position;
+			bool flag = this.container != null;
+			if (flag)
+			{
+				// The particle container stays hidden until the bag opens.
+				this.container.gameObject.SetActive(false);
+			}
+		}
+
+		/// <summary>
+		/// With openImmediately false the drop tween still plays, but the bag stays until Open is
+		/// called.
+		/// </summary>
+		public void Drop(bool openImmediately = true)
+		{
+			base.Drop(delegate()
+			{
+				bool flag = openImmediately;
+				if (flag)
+				{
+					this.Open();
+				}
+			}, true);
+		}
+
+		private void OnCompleteDrop()
+		{
+			this.Open();
+		}
+
+		public void Open()
+		{
+			SoundManager.Instance.PlayUI(EnumDict.UISound.Treasure_01, 1f);
+			UIController uiController = GameManager.Instance.gameSceneManager.gameController.uiController;
+			bool flag = uiController != null;
+			if (flag)
+			{
+				// The text shows the balance plus this bag before the credit below, so the display
+				// and the stored coins agree.
+				uiController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.Coin + this.coinTextValue);
+			}
+			bool flag2 = this.openParticle != null && this.container != null;
+			if (flag2)
+			{
+				this.container.gameObject.SetActive(true);
+				this.openParticle.SetActive(true);
+				// The particle's grandparent moves under the container before the bag's own object
+				// is destroyed at the end.
+				this.openParticle.transform.parent.parent = this.container.transform;
+			}
+			User.Coin += this.coinTextValue;
+			bool flag3 = this.onOpenCallback != null;
+			if (flag3)
+			{
+				// The callback runs after the coins are credited.
+				this.onOpenCallback();
+			}
+			BaseMonoBehaviour<UIController>.MyDestroy(base.gameObject);
+		}
+
+		[SerializeField]
+		private GameObject openParticle;
+
+		private SpriteRenderer spriteRenderer;
+
+		private BigInteger coinTextValue;
+
+		private Action onOpenCallback;
+
+		private Transform container;
+	}
+}

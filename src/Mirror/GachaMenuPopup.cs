@@ -1,0 +1,16 @@
+using UnityEngine;
+using Fluid;
+
+namespace Mirror
+{
+    public class GachaMenuPopup : BaseMenuPopup
+    {
+        /// <summary>
+        /// Only forwards to BaseMenuPopup.Open; no gacha-specific setup happens here.
+        /// </summary>
+        public override void Open(PopupController popupController)
+        {
+            base.Open(popupController);
+        }
+    }
+}

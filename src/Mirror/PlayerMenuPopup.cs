@@ -1,0 +1,103 @@
+using System;
+using System.Numerics;
+using EnhancedUI.EnhancedScroller;
+using UnityEngine;
+
+namespace Mirror
+{	
+	public class PlayerMenuPopup : BaseMenuPopup, IEnhancedScrollerDelegate
+	{
+		public EnhancedScroller scroller;
+
+		public UpgradeScrollCell cell;
+
+		private UpgradeCostCalcController upgradeCalcController;
+
+		private int lastCellIndex;
+
+		private void Awake()
+		{
+			this.upgradeCalcController = new UpgradeCostCalcController(1.1, new System.Numerics.BigInteger(10), new System.Numerics.BigInteger(20));
+		}
+
+		public override void Open(PopupController popupController)
+		{
+			base.Open(popupController);
+			scroller.Delegate = this;
+			scroller.ReloadData();
+		}
+
+		public void PlayerLevelUp(UpgradeScrollCell cell)
+		{
+			UnityEngine.Debug.Log("id " + " level" + " 1 can't Up!!");
+		}
+
+		public BigInteger GetPlayerLevelUpCost()
+		{
+			return this.upgradeCalcController.CalcLevelUpCost(PlayerManager.instance.playerData.level, GetBaseDamageUpValue());
+		}
+
+		public BigInteger GetBaseDamageUpValue()
+		{
+			return new BigInteger((double)PlayerManager.instance.playerData.baseDamage * ((double)PlayerManager.instance.playerData.level / 10.0 / 100.0));
+		}
+
+		public bool IsBreakLimit(int level)
+		{
+			bool flag = false;
+			if (level % 20 == 0)
+			{
+				flag = true;
+			}
+
+			return flag;
+		}
+
+		public void SkillLevelUp(int skillIndex, UpgradeScrollCell cell)
+		{
+			UnityEngine.Debug.Log("skill level up");
+		}
+
+		public BigInteger GetSkillLevelUpCost(int skillIndex)
+		{
+			return this.upgradeCalcController.CalcLevelUpCost(2, 0);
+		}
+
+		public string GetCurrentSkillEffectValue(int level, SkillData skillData)
+		{
+			return "0";
+		}
+
+		public string GetSkillEffectUpValue(SkillData skillData)
+		{
+			return "0";
+		}
+
+		public void Reincarnation()
+		{
+			Debug.Log("Reincarnation");
+		}
+
+		public int GetNumberOfCells(EnhancedScroller scroller)
+		{
+			return 2;
+		}
+
+		public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
+		{
+			return this.cell.CellSize;
+		}
+
+		public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
+		{
+			try
+			{
+				return scroller.GetCellView(this.cell);
+			}
+			catch (Exception)
+			{
+			}
+			return null;
+		}
+	}
+}

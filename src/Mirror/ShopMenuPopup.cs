@@ -1,0 +1,245 @@
+using System;
+using EasyMobile;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+
+namespace Mirror
+{
+	public class ShopMenuPopup : BaseMenuPopup
+	{
+		public ToggleGroup toggleGroup;
+		public ToggleTabController[] toggles;
+
+		public ShopListController purchaseList;
+		public ShopListController exchangeList;
+
+		public GameObject buttonRestorePurchase;
+		public Text buttonRestoreText;
+
+		[HideInInspector]
+		public IAPProduct[] products;
+
+		private bool clickable;
+
+		private SupportData toysDataToGet;
+
+		private EnumDict.GameItemType itemToExchange;
+
+		private void Start()
+		{
+
+		}
+
+		public override void Open(PopupController popupController)
+		{
+			base.Open(popupController);
+			clickable = true;
+			ToysDataLoader.LoadToysDataList(ListReloadData);
+			if (MissionManager.instance.IsPurchaseMissionCompleted())
+			{
+				buttonRestorePurchase.SetActive(true);
+				buttonRestoreText.text = LocalizationHelper.GetText(LocalizationKey.RESTORE_HANDLE, "пак╘Ш╢В║Ъ");
+			}
+			else
+			{
+				buttonRestorePurchase.SetActive(false);
+			}
+			toggles[0].isOn = true;
+		}
+
+		public override void Close()
+		{
+			bool flag = false;
+			for (int i = 0; i < this.products.Length; i++)
+			{
+				if (products[i] != null && this.products[i].id == "20.fury_12")
+				{
+					if (products[i].iapItem != null && PurchaseManager.instance.IsOwned(products[i].iapItem as UnityIAPProduct))
+					{
+						flag = true;
+						break;
+					}
+				}
+			}
+			if (flag && (PlayerManager.instance.playerData.useAutoBP == false || PlayerManager.instance.HasAutoSkill() == false))
+			{
+			}
+			else
+			{
+				base.Close();
+			}
+		}
+
+		public string GetToyAttackValue(int id, int level)
+		{
+			return string.Empty;
+		}
+
+		private void AddToys(SupportData toysData)
+		{
+			ListReloadData();
+		}
+
+		private void ListReloadData()
+		{
+			SupportData[] array = ToysDataLoader.toysDataList.FindAll(x => x.getType == EnumDict.GetType.구매 && x.id < 100).ToArray();
+			SupportData[] array2 = ToysDataLoader.toysDataList.FindAll(x => x.getType == EnumDict.GetType.교환).ToArray();
+			purchaseList.ReloadData(array);
+			exchangeList.ReloadData(array2);
+		}
+
+		public void SetTabBadgeVisiblity(EnumDict.ShopType shopType, bool visible)
+		{
+			
+		}
+
+		public SupportData GetToysDataToGet()
+		{
+			return toysDataToGet;
+		}
+
+		public EnumDict.GameItemType GetItemToExchange()
+		{
+			return itemToExchange;
+		}
+
+		private void ShowConfirmPopup()
+		{
+			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.ToggleBuy, "SHOP_CONFIRM_TITLE_BUY", "SHOP_CONFIRM_DESCRIPTION_BUY", OnSucceedInPurchase, OnFailToPurchase, string.Empty);
+		}
+
+		public void OnClosePopup()
+		{
+			Close();
+		}
+
+		public void OnToggleChanged(int index)
+		{
+			purchaseList.gameObject.SetActive(toggles[0].isOn);
+			exchangeList.gameObject.SetActive(toggles[1].isOn);
+		}
+
+		public void ShowLoading()
+		{
+			
+		}
+
+		public void HideLoading()
+		{
+			
+		}
+
+		public void OnClickToysIcon(SupportData toysData)
+		{
+			int[] itemDataArray = PlayerManager.instance.GetItemDataArray(1);
+			string value = itemDataArray[toysData.id - 1].ToString();
+			if (itemDataArray[toysData.id - 1] <= 0)
+			{
+				value = "0";
+			}
+			string format = "{0:#,###}";
+			string detail = string.Format(format, long.Parse(value));
+			string description;
+			if (toysData.itemType == EnumDict.ItemType.토이 || toysData.itemType == EnumDict.ItemType.선물)
+			{
+				description = LocalizationHelper.GetText(toysData.nameKey);
+			}
+			else if (toysData.itemType == EnumDict.ItemType.코인)
+			{
+				description = LocalizationHelper.GetText(toysData.resultKey, GetToyAttackValue(toysData.id, toysData.level));
+			}
+			else
+			{
+				if (toysData.itemType == EnumDict.ItemType.엑셀)
+				{
+					description = LocalizationHelper.GetText(toysData.resultKey);
+				}
+				else
+				{
+					string text = toysData.resultValue.ToString();
+					if (toysData.resultKey == EnumDict.GameItemType.FuryCoin.ToString())
+					{
+						text = "+" + text.ToUpper();
+					}
+					string format2 = "{0:#,###}";
+					string replace = string.Format(format2, long.Parse(text.ToUpper()));
+					description = LocalizationHelper.GetText(toysData.resultKey, replace);
+				}
+			}
+			popupController.toysDetailPopup.Open(toysData, detail, description);
+		}
+
+		public void OnClickPurchase(SupportData toysData)
+		{
+			toysDataToGet = toysData;
+			if (toysData.id < 14)
+			{
+				initPurchaseManager(DoubleCashGrantPurchases);
+				ShowConfirmPopup();
+				return;
+			}
+			if (15 <= toysData.id && toysData.id <= 20)
+			{
+				initPurchaseManager(SingleCashGrantPurchases);
+				ShowConfirmPopup();
+				return;
+			}
+		}
+
+		public void OnClickExchange(SupportData toysData, EnumDict.GameItemType itemType)
+		{
+			toysDataToGet = toysData;
+			itemToExchange = itemType;
+			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.ToggleBuy, "SHOP_CONFIRM_TITLE_EXCHANGE", "SHOP_CONFIRM_DESCRIPTION_EXCHANGE", OnExchange, OnFailToPurchase, string.Empty);
+		}
+
+		public void OnRestorePurchase()
+		{
+			initPurchaseManager(RetorePurchase);
+			PurchaseManager.instance.RestorePurchase(RestoreCompletedHandler, RestoreFailedHandler);
+		}
+
+		public void OnSucceedInPurchase()
+		{
+			PlayerManager.instance.playerData.purchaseCount[(int)toysDataToGet.id - 1]++;
+			HapticManager.HapticMedium();
+			ListReloadData();
+			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
+		}
+
+		public void OnFailToPurchase()
+		{
+			HideLoading();
+		}
+
+		public void OnExchange()
+		{
+			PlayerManager.instance.GetReward(itemToExchange, toysDataToGet.resultValue, "EXCHANGE_TOYS");
+			PlayerManager.instance.playerData.exchangeCount[(int)toysDataToGet.id - 1]++;
+			PlayerManager.instance.AddToy(toysDataToGet, 1);
+			HapticManager.HapticMedium();
+			ListReloadData();
+			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
+		}
+		
+		private void RestoreCompletedHandler()
+		{
+			HideLoading();
+			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.SingleButton, "PURCHASE_SUCCESSFULLY", "PURCHASE_RESTORED", null);
+		}
+
+		private void RestoreFailedHandler()
+		{
+			HideLoading();
+			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.SingleButton, "PURCHASE_FAILED", "PURCHASE_RESTORE_FAILED", null);
+		}
+
+		private enum ShopTabType
+		{
+			Purchase,
+			Exchange
+		}
+	}
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.Numerics;
+using UnityEngine;
+using UnityEngine.Rendering;
+
+namespace Mirror
+{
+	public partial class SupportBehavior : MonoBehaviour
+	{
+		[HideInInspector]
+		public bool AttackEnable
+		{
+			get
+			{
+				return this.attackEnable;
+			}
+			set
+			{
+				this.attackEnable = value;
+			}
+		}
+
+		/// <summary>
+		/// id is 1-based into mySupportList. If it is out of range, init stays false and the toy
+		/// never attacks, though supportData is already set from index.
+		/// </summary>
+		public void Init(GameController gc, int id, int index)
+		{
+			this._gameController = gc;
+			this.supportData = gc.SupportData[index];
+			bool flag = id > 0 && id <= gc.mySupportList.Count;
+			if (flag)
+			{
+				this.supportAttack = gc.mySupportList[id - 1];
+				SupportAttack supportAttack = this.supportAttack;
+				// A toy without an AttackEffect is left uninitialised.
+				bool flag2 = ((supportAttack != null) ? supportAttack.AttackEffect : null) != null;
+				if (flag2)
+				{
+					this.attackDefaultInterval = this.supportAttack.AttackInterval;
+					this.attackIntervalTimer = this.supportAttack.AttackInterval;
+					this.equipIndex = index;
+					this.init = true;
+					GameObject attackEffect = this.supportAttack.AttackEffect;
+					SupportAttack supportAttack2 = this.supportAttack;
+					ChangeSortingOrder changeSortingOrder = ((supportAttack2 != null) ? supportAttack2.SortingLayerChange : null);
+					// The display copy is spawned before this object's own sorting change is
+					// applied.
+					this.InstantiateAttackAnimation(attackEffect);
+					bool flag3 = changeSortingOrder != null;
+					if (flag3)
+					{
+						this.ChangeSortingLayerAndOrder(changeSortingOrder.sortingLayerName, changeSortingOrder.orderValue);
+					}
+				}
+			}
+		}
+
+		public void InitAsDisplay(int id, int index, string sortingLayerName, int sortingOrderValue)
+		{
+			MyPlayerPrefs.GetJsonData<List<SupportData>>(EnumDict.PlayerPrefsString.EQUIP_TOY);
+			bool flag = id > 0 && id <= this._gameController.mySupportList.Count;
+			if (flag)
+			{
+				this.supportAttack = this._gameController.mySupportList[id - 1];
+				SupportAttack supportAttack = this.supportAttack;
+				bool flag2 = ((supportAttack != null) ? supportAttack.DisplayObject : null) != null;
+				if (flag2)
+				{
+					this.attackDefaultInterval = this.supportAttack.AttackInterval;
+					this.attackIntervalTimer = this.supportAttack.AttackInterval;
+					this.equipIndex = index;
+					GameObject displayObject = this.supportAttack.DisplayObject;
+					SupportAttack supportAttack2 = this.supportAttack;
+					// The passed sorting is used only when the toy has no SortingLayerChange of
+					// its own.
+					if (((supportAttack2 != null) ? supportAttack2.SortingLayerChange : null) == null)
+					{
+						this.ChangeSortingLayerAndOrder(sortingLayerName, sortingOrderValue);
+					}
+					this.InstantiateAttackAnimation(displayObject);
+					// displayMode stops Update from running attacks on this copy.
+					this.displayMode = true;
+					this.init = true;
+				}
+			}
+		}
+
+		private void Update()
+		{
+			bool flag = !this.displayMode;
+			if (flag)
+			{
+				this.ControlAttack();
+			}
+		}
+
+		/// <summary>
+		/// The timer runs only while both init and AttackEnable are set; otherwise it pauses
+		/// without resetting. On firing it resets to the full interval, and any overshoot is
+		/// dropped.
+		/// </summary>
+		private void ControlAttack()
+		{
+			bool flag = this.init && this.AttackEnable;
+			if (flag)
+			{
+				this.attackIntervalTimer -= Time.deltaTime;
+				bool flag2 = this.attackIntervalTimer <= 0f && this.supportAttack.AttackEffect != null;
+				if (flag2)
+				{
+					this.attackIntervalTimer = this.attackDefaultInterval;
+					this.Attack();
+				}
+			}
+		}
+
+		private void Attack()
+		{
+			bool flag = this.supportAttack.SupportType == EnumDict.SupportType.ATTACK;
+			if (flag)
+			{
+				// Damage needs both a target and an appeared boss. It is based on HP, which is the
+				// boss maximum rather than what is left.
+				bool flag2 = this._gameController.targetTeki != null && this._gameController.isBossAppeared;
+				if (flag2)
+				{
+					BigInteger value = this._gameController.targetTeki.HP.DivideByPercentValue(this.supportAttack.ApplyPerHp);
+					this._gameController.targetTeki.SubHP(value);
+				}
+			}
+			else
+			{
+				bool flag3 = this.supportAttack.SupportType == EnumDict.SupportType.COIN;
+				if (flag3)
+				{
+					// ApplyPerValue is truncated to an int. The bag is only prepared at
+					// supportParent, not dropped or opened here.
+					BigInteger value2 = GameManager.Instance.CalculateCoin().MultiplyByPercentValue((int)this.supportAttack.ApplyPerValue);
+					GameObject gameObject = GameManager.Instance.gameSceneManager.gameController.gameObject;
+					BaseMonoBehaviour<UIController>.MyInstantiate<CoinBagBehavior>(GameManager.Instance.CoinBagPrefab, new Transform[]
+					{
+						gameObject.transform
+					}).PrepareAnimation(value2, null, GameManager.Instance.gameSceneManager.gameController.supportParent, GameManager.Instance.gameSceneManager.gameController.coinParticle);
+				}
+				else
+				{
+					bool flag4 = this.supportAttack.SupportType == EnumDict.SupportType.SKILL_DROP;
+					if (flag4)
+					{
+						// Range(0,100) yields 0..99, so this is a 30% chance per attack tick.
+						bool flag5 = UnityEngine.Random.Range(0, 100) < 30;
+						if (flag5)
+						{
+							this._gameController.MakeSkillObject();
+						}
+					}
+				}
+			}
+		}
+
+		public void SpawnAttackEffect()
+		{
+			// This expects at least three levels of first children and throws if the hierarchy is
+			// shallower.
+			Transform transform = base.transform.GetChild(0).GetChild(0).GetChild(0);
+			bool flag = this.supportAttack != null;
+			if (flag)
+			{
+				bool flag2 = this.supportAttack.AttackEffect != null;
+				if (flag2)
+				{
+					BaseMonoBehaviour<EnemyBehavior>.MyInstantiate<GameObject>(this.supportAttack.AttackEffect, transform.position, false, false, new Transform[]
+					{
+						this._gameController.transform
+					});
+				}
+			}
+		}
+
+		private void InstantiateAttackAnimation(GameObject attackAnim)
+		{
+			bool flag = this.supportAttack.AttackEffect != null;
+			if (flag)
+			{
+				// The lookup is by name and throws if "GameObject" or its child
+				// "SupportObjectContainer" is missing.
+				GameObject gameObject = GameObject.Find("GameObject").transform.Find("SupportObjectContainer").gameObject;
+				SupportBehavior component = BaseMonoBehaviour<UIController>.MyInstantiate<GameObject>(attackAnim, new Transform[]
+				{
+					gameObject.transform
+				}).GetComponent<SupportBehavior>();
+				// The copy's id comes from the current gacha toy, not from the id given to Init.
+				component.InitAsDisplay(GameManager.Instance.gachaItemContainer.FindCurrentToy().id, this.equipIndex, "Object", 1);
+			}
+		}
+
+		private void ChangeSortingLayerAndOrder(string sortingLayerName, int sortingOrderValue)
+		{
+			foreach (SpriteRenderer spriteRenderer in base.GetComponentsInChildren<SpriteRenderer>())
+			{
+				// Sorting is only ever raised, so renderers already above the value keep their
+				// own. A ToyCapsule clone in display mode asking for 0 gets 99.
+				bool flag = this.displayMode && sortingOrderValue == 0 && base.name == "ToyCapsule(Clone)";
+				if (flag)
+				{
+					sortingOrderValue = 99;
+				}
+				bool flag2 = spriteRenderer.sortingOrder < sortingOrderValue;
+				if (flag2)
+				{
+					spriteRenderer.sortingLayerName = sortingLayerName;
+					spriteRenderer.sortingOrder = sortingOrderValue;
+				}
+			}
+		}
+
+		public SupportData GetCurrentToyData()
+		{
+			return this.mySSD.SupportData[this.equipIndex];
+		}
+
+		public void DestroyAttackAnimation()
+		{
+			bool flag = this.supportAttack.AttackEffect != null;
+			if (flag)
+			{
+				// Only the first child is destroyed.
+				BaseMonoBehaviour<UIController>.MyDestroy(base.transform.GetChild(0).gameObject);
+			}
+		}
+
+		private GameController _gameController;
+
+		private SupportAttack supportAttack;
+
+		private SupportData supportData;
+
+		private bool init;
+
+		private float attackDefaultInterval;
+
+		private float attackIntervalTimer;
+
+		private int equipIndex;
+
+		private bool displayMode;
+
+		private bool attackEnable;
+	}
+}

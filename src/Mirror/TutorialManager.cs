@@ -1,0 +1,72 @@
+using System;
+
+namespace Mirror
+{
+    /// <summary>
+    /// Shows a tutorial popup per type, then the one-time menu hint. It holds the caller's
+    /// callbacks until the popup closes.
+    /// </summary>
+    public class TutorialManager : Singleton<TutorialManager>
+    {
+        EnumDict.TutorialType tutorialType;
+
+        EnumDict.ScenarioTutorialType scenarioTutorialType;
+        Action tutorialCloseCallback;
+
+        Action menuOpenCloseCallback;
+
+        public void SetTutorialCheck(EnumDict.ScenarioTutorialType type)
+        {
+            scenarioTutorialType = type;
+        }
+
+        /// <summary>
+        /// A pending tutorial shows its popup and runs callback on close. Otherwise the same
+        /// callback goes to the menu-open check.
+        /// </summary>
+        public void CheckTutorial(PopupController popupController, EnumDict.TutorialType checkType, Action callback)
+        {
+            tutorialType = checkType;
+            tutorialCloseCallback = callback;
+            if (GameData.Instance.UserGeneralData.GetTotalData().TutorialProgress.CheckProgressTutorial(checkType))
+            {
+                PopupTutorialController popupTutorialController = popupController.PopupTutorial;
+                popupTutorialController.Init(OnCloseTutorial);
+                popupTutorialController.SetPopup(checkType);
+            }
+            else
+            {
+                CheckMenuOpen(popupController, callback);
+            }
+        }
+
+        void OnCloseTutorial()
+        {
+            tutorialCloseCallback?.Invoke();
+        }
+
+        /// <summary>
+        /// When the menu hint was already seen, no popup opens and callback is not invoked here.
+        /// </summary>
+        public void CheckMenuOpen(PopupController popupController, Action callback)
+        {
+            menuOpenCloseCallback = callback;
+            if (!GameData.Instance.UserGeneralData.GetTotalData().TutorialProgress.HasOpenedMenu)
+            {
+                PopupTutorialController popupTutorialController = popupController.PopupTutorial;
+                popupTutorialController.Init(OnCloseMenuOpen);
+                popupTutorialController.SetPopup(EnumDict.TutorialType.NONE);
+                popupTutorialController.SetImageOpenMenu();
+            }
+        }
+
+        /// <summary>
+        /// The hint is marked seen before the callback runs.
+        /// </summary>
+        void OnCloseMenuOpen()
+        {
+            GameData.Instance.UserGeneralData.GetTotalData().TutorialProgress.SetOpenedMenu(true);
+            menuOpenCloseCallback?.Invoke();
+        }
+    }
+}

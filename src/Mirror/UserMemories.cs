@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Mirror
+{
+    [Serializable]
+    public class UserMemories
+    {
+        public List<UserMemory> userMemories;
+
+        /// <summary>
+        /// Ids are unique. A duplicate add logs a warning and leaves the list unchanged.
+        /// </summary>
+        public void Add(int id, int level = 1)
+        {
+            if (userMemories.Find(o => o.id == id) != null)
+            {
+                Debug.LogWarning(string.Format("UserMemories Add Fail: duplicate id({0})", id));
+                return;
+            }
+
+            userMemories.Add(new UserMemory(id, level));
+        }
+
+        /// <summary>
+        /// Unknown ids log and are ignored. The level has no upper bound here.
+        /// </summary>
+        public void LevelUp(int id)
+        {
+            UserMemory userMemory = userMemories.Find(o => o.id == id);
+            if (userMemory == null)
+            {
+                Debug.LogWarning(string.Format("UserMemories LevelUp Fail: not exist id({0})", id));
+                return;
+            }
+
+            userMemory.level++;
+        }
+    }
+}
