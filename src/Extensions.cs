@@ -5,6 +5,8 @@ public static class Extensions {
     /// The struct constraint admits any value type, not just enums.
     /// </summary>
     public static T Next<T>(this T src) where T : struct {
-        return src;
+        T[] values = (T[])System.Enum.GetValues(src.GetType());
+        int next = System.Array.IndexOf<T>(values, src) + 1;
+        return (values.Length == next) ? values[0] : values[next];
     }
 }

@@ -8,11 +8,24 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
     /// </summary>
     private static T _instance;
 
+    public static T instance
+    {
+        get => _instance;
+        set => _instance = value;
+    }
+
+    /// <summary>
+    /// The recorded instance, else the scene's one.
+    /// </summary>
     public static T Instance
     { 
         get
         {
-            return null;
+            if (_instance == null)
+            {
+                _instance = FindObjectOfType<T>();
+            }
+            return _instance;
         }
    }
 }

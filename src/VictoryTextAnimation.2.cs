@@ -4,7 +4,7 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 
-public class VictoryTextAnimation : MonoBehaviour
+public partial class VictoryTextAnimation : MonoBehaviour
 {
 	[SerializeField] RectTransform anchor;
 	[SerializeField] RectTransform dice;

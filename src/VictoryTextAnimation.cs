@@ -3,9 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
-public class VictoryTextAnimation : MonoBehaviour
+public partial class VictoryTextAnimation : MonoBehaviour
 {
 	public Text text1;
 
@@ -27,7 +28,16 @@ public class VictoryTextAnimation : MonoBehaviour
 	private Action endCallback;
 	private Tween tweener;
 	private Ease easeType;
+	public UnityEvent BonusCalcEvent = new UnityEvent();
 	public void Play(bool isGatekeeper, Action callback)
+	{
+	}
+
+	public void GoldTrophy()
+	{
+	}
+
+	public void SilverTrophy()
 	{
 	}
 

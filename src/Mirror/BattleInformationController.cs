@@ -37,7 +37,10 @@ namespace Mirror
 
         BattleResultType resultType = BattleResultType.None;
         IAction action;
-        bool isGatekeeper = false;
+        public bool isGatekeeper = false;
+        public bool isSkillAttack;
+        public bool isDeadByGatekeeper;
+        public int characterBonusRate;
 
         void SetBattleInfoVisibility(bool visible)
         {
@@ -67,7 +70,7 @@ namespace Mirror
                 gatekeeperAlert.AppearEvent.AddListener(action.Execute);
                 gatekeeperAlert.DisappearEvent.AddListener(HideGateKeeperBattleAlert);
                 gatekeeperAlert.Appear();
-                gatekeeperEffect.PlayEffect();
+                gatekeeperEffect.RunGateKeeper(null);
             }
             else
             {
@@ -93,7 +96,7 @@ namespace Mirror
         void HideGateKeeperBattleAlert()
         {
             SetBattleInfoForGateKeeperVisibility(false);
-            gatekeeperEffect.StopEffect();
+            gatekeeperEffect.StopAllCoroutines();
         }
 
         /// <summary>
@@ -130,15 +133,14 @@ namespace Mirror
         {
             // Without a GameController the boss is left in place.
             if(gameController != null)
-                gameController.boss.Despawn();      
+                gameController.DespawnEnemyWhenVictory();      
         }
 
         void ShowVictoryText()
         {
             victoryTextAnim.gameObject.SetActive(true);
-            // The bonus step continues into the current enemy's next action. The cast throws if
-            // nextAction does not implement IAction.
-            victoryTextAnim.BonusCalcEvent.AddListener(((IAction)gameController.enemyPool.currentEnemy.action.nextAction).Execute);
+            // The bonus step continues into the victory result.
+            victoryTextAnim.BonusCalcEvent.AddListener(gameController.EndBattleResultVictory);
             // Clearing the main mission gives the gold trophy and opens the boss portal. Otherwise
             // the silver trophy shows and the state moves to map transfer.
             if (gameController.IsMainMissionClear())
@@ -149,9 +151,21 @@ namespace Mirror
             else
             {
                 victoryTextAnim.SilverTrophy();
-                gameController.gameState = GameController.GameState.TransferMap;
+                gameController.gameState.SendEvent("TransferMap");
             }
-            victoryTextAnim.Play();
+            victoryTextAnim.Play(isGatekeeper, victoryTextAnim.BonusCalcEvent.Invoke);
+        }
+
+        public void AddAttackArrayTypeCount(EnumDict.AttackType attackType, EnumDict.DamageType damageType)
+        {
+        }
+
+        public void SetOriginalDamagedEffectText()
+        {
+        }
+
+        public void UpdateSupport(int supportLevel)
+        {
         }
 
         void PrepareForRevenge()
@@ -170,7 +184,7 @@ namespace Mirror
             else
             {
                 if(resultType == BattleResultType.Defeated)
-                    ((IAction)gameController.enemyPool.currentEnemy.action.nextAction).Execute();
+                    gameController.EndBattleResultDefeated();
             }
                 
         }

@@ -47,8 +47,8 @@ namespace Mirror
             this.skillData = skillData;
             this.userSkillData = userSkillData;
 
-            skillId = skillData.Id;
-            imgSkill.sprite = Resources.Load<Sprite>("Sprites/"+skillData.Image);
+            skillId = skillData.id;
+            imgSkill.sprite = skillData.sprite;
 
             Activate();
         }
@@ -56,7 +56,7 @@ namespace Mirror
         int GetCurrentSkillLevel()
         {
             // Assumes the player's skill list holds skillId.
-            var currentSkillLevel = gameController.playerController.playerInfo.Skills.Find(o => o.SkillId == skillId).Level;
+            var currentSkillLevel = UserData.Instance.userSkills.userSkills.Find(o => o.id == skillId).level;
             return currentSkillLevel;
         }
 
@@ -80,7 +80,7 @@ namespace Mirror
             {
                 UpdateUsingTime();
             }
-            else if(skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0,0,skillData.Cooltime)) < GameExtension.GetCurrentTime())
+            else if(skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0,0,(int)skillData.coolTime)) < System.DateTime.Now)
             {
                 Activate();
                 imgGauge.fillAmount = 0f;
@@ -92,8 +92,8 @@ namespace Mirror
                     objectTimer.SetActive(true);
                 // The +1 empties the gauge a second early. With Cooltime 10 and 3 s elapsed, time
                 // is 4 and fill is 0.6; fill reaches 0 at 9 s.
-                var time = GameExtension.GetCurrentTime().Subtract(skillController.GetUserSkill(skillId).StartTime).TotalSeconds + 1;
-                imgGauge.fillAmount = 1 - (float)(time/skillData.Cooltime);
+                var time = System.DateTime.Now.Subtract(skillController.GetUserSkill(skillId).StartTime).TotalSeconds + 1;
+                imgGauge.fillAmount = 1 - (float)(time/skillData.coolTime);
             }
         }
 
@@ -101,20 +101,19 @@ namespace Mirror
         {
             // Taps are ignored while the skill runs or is cooling down.
             if(!isUsing
-               && skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0, 0, skillData.Cooltime)) < GameExtension.GetCurrentTime())
+               && skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0, 0, (int)skillData.coolTime)) < System.DateTime.Now)
             {
-    			gameController.playerController.userMission.IncreaseMissionCount(5, 1); // 스킬 버튼 클릭 시 미션 업데이트
+    			UserData.Instance.userDailyMissions.UpdateProgress(EnumDict.MissionConditionType.UseSkill, "1"); // 스킬 버튼 클릭 시 미션 업데이트
                 // Attack speed below 7 goes through the charge delay. At 7 or more it starts at
-                // once, and the cast throws InvalidCastException unless the boss is a
-                // GatekeeperController.
-                if(gameController.skilController.newMyStatus.AttackSpeed < 7)
+                // once.
+                if(gameController._skillController.newMyStatus.AttackSpeed < 7)
                 {
                     ChargingSkill();
                 }
                 else
                 {
                     isUsing = true;
-    				((GatekeeperController)gameController.boss).isSkillIfNotSkillDisable = true;
+    				gameController.targetTeki.isSkillIfNotSkillDisable = true;
                 }
             }
         }
@@ -123,7 +122,7 @@ namespace Mirror
         {
             // Setting isUsing at the start blocks further taps during the charge.
             isUsing = true;
-    		var attackSpd = gameController.skilController.newMyStatus.AttackSpeed;
+    		var attackSpd = gameController._skillController.newMyStatus.AttackSpeed;
 
             if(chargeEffect.activeSelf == false)
             {
@@ -162,11 +161,11 @@ namespace Mirror
         /// </summary>
         public void UpdateUsingTime()
         {
-            if(usingTime < skillData.PlayTime)
+            if(usingTime < skillData.defaultDuration)
             {
     			skillController.UseSkill(skillId);
                 // With PlayTime 5 and 2 s used, the fill is 0.6.
-                imgGauge.fillAmount = 1 - (float)(usingTime / skillData.PlayTime);
+                imgGauge.fillAmount = 1 - (float)(usingTime / skillData.defaultDuration);
                 usingTime += Time.deltaTime;
             }
             else
@@ -174,7 +173,7 @@ namespace Mirror
                 isUsing = false;
                 skillController.StopSkill(skillId);
                 // Update and OnUseSkill both measure the cooldown from this StartTime.
-                skillController.userSkills.Find(o => o.SkillId == skillId).StartTime = GameExtension.GetCurrentTime();
+                skillController.GetUserSkill(skillId).StartTime = System.DateTime.Now;
                 usingTime = 0;
                 Inactivate();
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Numerics;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Mirror
 {
@@ -84,8 +85,8 @@ namespace Mirror
 
 		public void Open()
 		{
-			SoundManager.Instance.PlayUI(EnumDict.UISound.Treasure_01, 1f);
-			UIController uiController = GameManager.Instance.gameSceneManager.gameController.uiController;
+			SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
+			GameItemController uiController = FindObjectOfType<GameItemController>();
 			bool flag = uiController != null;
 			if (flag)
 			{
@@ -109,7 +110,7 @@ namespace Mirror
 				// The callback runs after the coins are credited.
 				this.onOpenCallback();
 			}
-			BaseMonoBehaviour<UIController>.MyDestroy(base.gameObject);
+			Destroy(base.gameObject);
 		}
 
 		[SerializeField]

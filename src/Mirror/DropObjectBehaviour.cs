@@ -17,13 +17,13 @@ namespace Mirror
 			bool isTutorialStage = GameManager.Instance.IsTutorialStage;
 			if (isTutorialStage)
 			{
-				SoundManager.Instance.PlayUI(EnumDict.UISound.Treasure_01, 1f);
+				SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 				bool flag = onComplete != null;
 				if (flag)
 				{
 					onComplete();
 				}
-				BaseMonoBehaviour<UIController>.MyDestroy(base.gameObject);
+				Destroy(base.gameObject);
 			}
 			else
 			{

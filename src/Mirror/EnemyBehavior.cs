@@ -1,5 +1,4 @@
 using System;
-using System.Numerics;
 using DG.Tweening;
 using UnityEngine;
 
@@ -7,6 +6,12 @@ namespace Mirror
 {
 	public partial class EnemyBehavior : MonoBehaviour
 	{
+		public enum STATE
+		{
+			ALIVE,
+			DEAD
+		}
+
 		private void Awake()
 		{
 			this._animator = base.GetComponentInChildren<Animator>();
@@ -53,10 +58,10 @@ namespace Mirror
 				bool flag2 = !this._levelController.isStage && !this._levelController.isTeki;
 				if (flag2)
 				{
-					bool flag3 = this.oldTargetAreaPos != this._levelController.TargetAreaPosition;
+					bool flag3 = this.oldTargetAreaPos != (Vector2)this._levelController.targetArea.position;
 					if (flag3)
 					{
-						this.oldTargetAreaPos = this._levelController.TargetAreaPosition;
+						this.oldTargetAreaPos = this._levelController.targetArea.position;
 						this.SelectNewTarget();
 					}
 				}
@@ -70,8 +75,8 @@ namespace Mirror
 		/// </summary>
 		private void SelectNewTarget()
 		{
-			Bounds bounds = this._levelController.GetTargetArea().bounds;
-			bool flag = UserSaveData.CurrentSaveData.USER_LEVEL < 50;
+			Bounds bounds = this._levelController.targetArea.GetComponent<Renderer>().bounds;
+			bool flag = CurrentUser.Level < 50;
 			float margin;
 			if (flag)
 			{
@@ -79,7 +84,7 @@ namespace Mirror
 			}
 			else
 			{
-				bool flag2 = UserSaveData.CurrentSaveData.USER_LEVEL < 100;
+				bool flag2 = CurrentUser.Level < 100;
 				if (flag2)
 				{
 					margin = 3.5f;
@@ -189,6 +194,27 @@ namespace Mirror
 			}
 		}
 
+		/// <summary>
+		/// The soldier's swing lands on the teki.
+		/// </summary>
+		private void Swishh()
+		{
+			this._levelController._gameController.SendAttack(base.gameObject, this._attackType);
+		}
+
+		/// <summary>
+		/// Stops the soldier at once.
+		/// </summary>
+		public void ForceDie(bool playEffect)
+		{
+			this.isAlive = false;
+		}
+
+		public void ReleaseSelfToPool()
+		{
+			Utils.DespawnInPool(Consts.POOL_PLAY, base.transform);
+		}
+
 		public RuntimeAnimatorController normalSoldierAnim;
 
 		public RuntimeAnimatorController criticalSoldierAnim;
@@ -208,5 +234,9 @@ namespace Mirror
 		private LevelController _levelController;
 
 		private bool isAlive;
+
+		public EnemyBehavior.STATE currentState => this.isAlive ? EnemyBehavior.STATE.ALIVE : EnemyBehavior.STATE.DEAD;
+
+		public int index;
 	}
 }

@@ -4,6 +4,12 @@ namespace Mirror
 	[Il2CppDummyDll.TokenAttribute(Token = "0x200001B")]
 	public static class EnumDict
 	{
+		/// <summary>
+		/// The largest item amount kept: the float range, beyond which BigNumberUtil.ConvertToFloat
+		/// can't follow.
+		/// </summary>
+		public static readonly System.Numerics.BigInteger ItemAmountMax = new System.Numerics.BigInteger(float.MaxValue);
+
 		// Token: 0x0200022F RID: 559
 		[Il2CppDummyDll.TokenAttribute(Token = "0x200022F")]
 		public enum ACIndex : int
@@ -184,6 +190,27 @@ namespace Mirror
 			Toys
 		}
 
+		/// <summary>
+		/// PlayerPrefs keys.
+		/// </summary>
+		public static class ConstantValue
+		{
+			public const string DROP_TEKI_SKILL_LEVEL = "DROP_TEKI_SKILL_LEVEL";
+		}
+
+		public enum DamageType : int
+		{
+			NORMAL,
+			KILL
+		}
+
+		public enum FloatType : int
+		{
+			strongSoldierSpawnRate,
+			treasureBoxRewardCoin,
+			treasureBoxRewardCandy
+		}
+
 		// Token: 0x0200021D RID: 541
 		[Il2CppDummyDll.TokenAttribute(Token = "0x200021D")]
 		public enum GameItemType : int
@@ -202,7 +229,8 @@ namespace Mirror
 			Candy,
 			// Token: 0x04000B05 RID: 2821
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B05")]
-			Ribbon
+			Ribbon,
+			MemoryPoint
 		}
 
 		// Token: 0x0200021A RID: 538
@@ -326,6 +354,11 @@ namespace Mirror
 			// Token: 0x04000B7B RID: 2939
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B7B")]
 			Option
+		}
+
+		public enum MenuCommand : int
+		{
+			OPEN_MENU
 		}
 
 		// Token: 0x02000224 RID: 548
@@ -469,6 +502,12 @@ namespace Mirror
 			Revenge
 		}
 
+		public enum PopupType : int
+		{
+			MENU,
+			LOGIN_ITEM
+		}
+
 		// Token: 0x02000225 RID: 549
 		[Il2CppDummyDll.TokenAttribute(Token = "0x2000225")]
 		public enum PlayerMenuButtonType : int
@@ -499,7 +538,11 @@ namespace Mirror
 			Instant,
 			// Token: 0x04000B65 RID: 2917
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B65")]
-			Easy
+			Easy,
+			Platinum,
+			Gold,
+			Silver,
+			Bronze
 		}
 
 		// Token: 0x02000234 RID: 564
@@ -715,7 +758,15 @@ namespace Mirror
 			NormalAttackUp,
 			// Token: 0x04000B16 RID: 2838
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B16")]
-			TimeStop
+			TimeStop,
+			ContinuousCriticalAttack
+		}
+
+		public enum StageType : int
+		{
+			Normal,
+			Elite,
+			Boss
 		}
 
 		// Token: 0x02000220 RID: 544
@@ -758,6 +809,13 @@ namespace Mirror
 			// Token: 0x04000B23 RID: 2851
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B23")]
 			CoinDrop
+		}
+
+		public enum SupportType : int
+		{
+			ATTACK,
+			COIN,
+			SKILL_DROP
 		}
 
 		// Token: 0x0200022A RID: 554
@@ -995,6 +1053,11 @@ namespace Mirror
 			// Token: 0x04000B5A RID: 2906
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B5A")]
 			WatchAdCount
+		}
+
+		public enum AchieveBuffType : int
+		{
+			GET_ANIMAL
 		}
 	}
 }

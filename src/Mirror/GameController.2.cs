@@ -201,5 +201,58 @@ namespace Mirror
 		}
 
 		#endregion
+
+		#region scenario
+
+		// The scenario screen this part animates.
+		internal UIManager uiManager;
+		internal GameObject profileView;
+		internal GameObject scenarioView;
+		internal GameObject openSprings;
+		internal Transform profile;
+		internal Transform scenario;
+		private GameObject hotTalk;
+		private Spine.Unity.SkeletonAnimation charactor;
+		private GameObject bg;
+		private GameObject scenarioTextMoveObject;
+		private GameObject scenarioTextShakeObject;
+		private GameObject iconMoveObject;
+		private GameObject err_img_ownerAffiliation;
+		private Vector3[] ShardGoodsPos;
+		private AudioClip audio_clip_BGM;
+		private AudioClip audio_clip_fall_goods_sand;
+		private AudioClip skullClip;
+		private Dictionary<string, AudioClip> audioMap;
+		private string captionText;
+		private bool isScenarioSelected;
+		private bool isPlayingSE;
+		private int scenarioId;
+		private int IDLE_INDEXER;
+		private Vector3 CHARACTOR_STOP_DIRECTION;
+		private float scroll_speech_directs_stop_account;
+		private float M_ACTION_CHECK_INTERVAL;
+		private float SE_EXTRA_TIME;
+
+		private void ActiveIconButtonTalkEnter ()
+		{
+		}
+
+		private void OnSpineEventCharactor (Spine.TrackEntry trackEntry, Spine.Event e)
+		{
+		}
+
+		private void InitUIBehaviorProcess (float intervalSec)
+		{
+		}
+
+		private void InitCommonBehaviorProcess (float intervalSec)
+		{
+		}
+
+		private void DelayCheckAction (float interval, float extraTime)
+		{
+		}
+
+		#endregion
 	}
 }

@@ -24,7 +24,7 @@ namespace Mirror
     /// game, and playFSM, built in Start, for the stage. It also handles damage, rewards,
     /// reincarnation, skill drops and ads.
     /// </summary>
-    public class GameController : MonoBehaviour
+    public partial class GameController : MonoBehaviour
     {
         [Header("Controller")]
         public LevelController _levelController;
@@ -52,12 +52,16 @@ namespace Mirror
 
         //状態監視用FSM
         private IFsm playFSM;//面の状態を管理。BossGate→Play→Boss→Play→Gate…の順に移行。倒した数によって分岐。
-        private IFsm gameState;//game全体の状態を管理。
+        public IFsm gameState;//game全体の状態を管理。
 
         //敵燃用変数
         private BigInteger tekiActualLife;
         public BigInteger TekiActualLife => tekiActualLife;
         private BigInteger tekiMaxLife;
+        public BigInteger CurrentEnemyHP { get => tekiMaxLife; set => tekiMaxLife = value; }
+        public BigInteger CurrentEnemyLeftHP { get => tekiActualLife; set => tekiActualLife = value; }
+        public BigInteger EnemyHP => TextManager.Instance.GetTekiHp(CurLevel);
+        public int CurLevel => (int)CurrentUser.Progress;
 
         /// <summary>
         /// The code here reads CurrentUser.tekiNumber, not this field.
@@ -97,6 +101,52 @@ namespace Mirror
         private bool continuousCriticalStart;
         private BigInteger continuousCriticalDmg;
         private string continuousCriticalPoints;
+
+        //レベル設定
+        [Header("Level")]
+        public int NormalLevel;
+        public LevelData BossLevelData;
+        public LevelData EliteLevelData;
+        public int BossTekiRange;
+        public bool Perception2;
+        public int HideTutorial;
+        public float EnemyMoveTime;
+        public float currentTargetPosition;
+        public float NormalSpawnRate;
+        public float BossSpawnRate;
+        public float HitTime;
+        public float CriticalSoldierRate;
+        public HeroBehaviour HeroContoller;
+        public SupportData[] SupportData;
+        public List<SupportAttack> mySupportList;
+        public Transform supportParent;
+        public Transform coinParticle;
+        public GameOverUIController gameOverUIController;
+        public UnityAdsController UnityAdsController;
+        [NonSerialized] public bool startGame;
+        [NonSerialized] public bool isBossAppeared;
+        [NonSerialized] public TekiBehavior targetTeki;
+        [NonSerialized] public List<EnemyBehavior> listEnemyBehavs = new List<EnemyBehavior>();
+        [NonSerialized] public List<Coroutine> listCoroutine = new List<Coroutine>();
+        [NonSerialized] public Coroutine UpdateTekiAI;
+        [NonSerialized] public Coroutine toysAttackCoroutine;
+
+        //宝箱
+        [Header("TreasureBox")]
+        public float TreasureBox_Time;
+        public float TreasureBoxMoveTime;
+        public BigInteger TreasureBoxRewardCoin;
+        public BigInteger TreasureBoxRewardCandy;
+        public BigInteger TreasureBoxRewardRibbon;
+        public Sprite[] CoinImageSprites;
+        public Sprite[] CandyImageSprites;
+        public Sprite RibbonImageSprite;
+        public float[] RibbonConditionTarget;
+        public float DropItemRate;
+        public bool BossForCoin;
+        public bool BossForCandy;
+        public long AdsRemovalEndTimeStampInOneDay;
+        [NonSerialized] public bool dropItemUpgraded;
 
         private void Awake()
         {
@@ -254,11 +304,9 @@ namespace Mirror
                     // boss. With no boss the gauge is left as is.
                     if (_uiController.isPerfect == false)
                     {
-                        ChooseBoss chooseBoss = _levelController._bossController.GetBossEnemy();
-
-                        if (chooseBoss != null)
+                        if (tekiMaxLife > 0)
                         {
-                            SetTekiHPJauge(chooseBoss.EnemyMaxHP, chooseBoss.TekiActualLife);
+                            SetTekiHPJauge(tekiMaxLife, tekiActualLife);
                         }
                     }
 
@@ -334,17 +382,14 @@ namespace Mirror
             // at 2 s and the battle starts at 3 s.
             DOVirtual.DelayedCall(time + reincarnationWait, () =>
             {
-                new Dictionary<string, string>()
-                {
-                    {"screenName", _levelController._backgroundController.currentScreenName}
-                }.TrackEvent("screenView");
-                new Dictionary<string, string>
+                LogManager.Instance.LogEventCurrentScene(_levelController._backgroundController.currentScreenName);
+                LogManager.Instance.LogEvent("install", new Dictionary<string, string>
                 {
                     {"lastPlayPrologue", CurrentUser.lastPlayPrologue.ToString() },
                     {"progress", CurrentUser.Progress.ToString() },
                     {"daysPassedSinceInstall", GameData.DaysPassed().ToString() },
-                    {"numberOfOwnedSkill", CurrentUser.GetAlreadyUnlockedUserSkill().Count.ToString() }
-                }.Sort().GetLogParameter().SetFirebaseParameter().PostEvent("install");
+                    {"numberOfOwnedSkill", UserData.Instance.userSkills.userSkills.Count.ToString() }
+                });
 
                 // Each battle start grants one manual interstitial opportunity.
                 // WatchInterstitialAd spends it only when an ad is actually shown.
@@ -399,8 +444,8 @@ namespace Mirror
         public void OnGoToShop()
         {
             _levelController._backgroundController.currentItemName = "SetProgress";
-            _gameItemController.OpenShop(EnumDict.PaymentType.MEMORYPOINT);
-            _idleBonusController.CheckIdleBonus(EnumDict.IdleBannerType.REVENGE);
+            _popupController.OpenMenuPopup(EnumDict.MenuPopupType.Shop);
+            _idleBonusController.CheckIdleBonus();
         }
 
         public void SendAttack(GameObject soldier, EnumDict.AttackType attackType)
@@ -446,7 +491,7 @@ namespace Mirror
                         break;
                 }
 
-                var hommingFX = SimplePool.Spawn(Resources.Load<GameObject>(hommingFXPath), from, Quaternion.identity).transform;
+                var hommingFX = Utils.CallInPool(hommingFXPath, Consts.POOL_PARTICLES, null, from).transform;
                 hommingFX.DOLocalMove(new Vector3(-10.8f, 0, 0), 0.5f)
                          .SetEase(Ease.Linear);
                
@@ -458,7 +503,7 @@ namespace Mirror
                     DamageByToys(index, from); 
                     Debug.LogWarning("index=>" + index);
 
-                    SimplePool.Despawn(hommingFX.gameObject);
+                    Utils.DespawnInPool(Consts.POOL_PARTICLES, hommingFX);
                 })
                 .SetId(this);
             }
@@ -488,7 +533,7 @@ namespace Mirror
             {
                 DOVirtual.DelayedCall(1f, () =>
                 {
-                    SimplePool.Despawn(fx.gameObject);
+                    Utils.DespawnInPool(Consts.POOL_PARTICLES, fx);
                 })
                 .SetId(this);
             });
@@ -501,8 +546,8 @@ namespace Mirror
             // non-numeric fill.
             var filterValue = 1f - ((float)currentValue / (float)maxValue);
 
-            _uiController.tekiHPTMPText.text = BigIntToUnitString.Convert(currentValue);
-            _uiController.tekiHPFillImage.fillAmount = filterValue;
+            _uiController.leftHpValue.text = BigNumberUtil.ToBigNumber(currentValue.ToString());
+            _uiController.imgHpGaugeTop.fillAmount = filterValue;
         }
 
         private void SetTimerJauge()
@@ -511,7 +556,7 @@ namespace Mirror
             // repeat normal damage, at most 10 s. The fill restarts at 0 and rises linearly to 1
             // over that span.
             _uiController.battleTimerMax = 7.0f;
-            _uiController.battleTimerFillImage.fillAmount = 0f;
+            _uiController.imgTimerGauge.fillAmount = 0f;
 
             if (CurrentUser.isPerfectControlActivated)
             {
@@ -522,9 +567,9 @@ namespace Mirror
                 _uiController.battleTimerMax += 1f;
             }
 
-            DOVirtual.Float(_uiController.battleTimerFillImage.fillAmount, 1f, _uiController.battleTimerMax, value =>
+            DOVirtual.Float(_uiController.imgTimerGauge.fillAmount, 1f, _uiController.battleTimerMax, value =>
             {
-                _uiController.battleTimerFillImage.fillAmount = value;
+                _uiController.imgTimerGauge.fillAmount = value;
             }).SetEase(Ease.Linear)
                 .SetId(this);
         }
@@ -559,8 +604,8 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Bands on remaining time: 0 or less is 低速, up to 1 s is 中速, up to 2 s is 高速, above 2 s is
-        /// 超高速.
+        /// Bands on remaining time: 0 or less is Bronze, up to 1 s is Silver, up to 2 s is Gold, above 2 s
+        /// is Platinum.
         /// </summary>
         private EnumDict.ResultEvaluationType CheckEvaluation(float leftTime)
         {
@@ -568,19 +613,19 @@ namespace Mirror
 
             if (leftTime <= 0)
             {
-                resultVictory = EnumDict.ResultEvaluationType.低速;
+                resultVictory = EnumDict.ResultEvaluationType.Bronze;
             }
             else if (0 < leftTime && leftTime <= 1.0f)
             {
-                resultVictory = EnumDict.ResultEvaluationType.中速;
+                resultVictory = EnumDict.ResultEvaluationType.Silver;
             }
             else if (1.0f < leftTime && leftTime <= 2.0f)
             {
-                resultVictory = EnumDict.ResultEvaluationType.高速;
+                resultVictory = EnumDict.ResultEvaluationType.Gold;
             }
             else
             {
-                resultVictory = EnumDict.ResultEvaluationType.超高速;
+                resultVictory = EnumDict.ResultEvaluationType.Platinum;
             }
 
             return resultVictory;
@@ -649,9 +694,8 @@ namespace Mirror
             
             Damage(dmgPoints, fxPoints, endPosition);
 
-            // The kill check compares against CurrentUser.tekiActualLife, not this controller's
-            // field, and runs after Damage has already been applied.
-            var dmgType = (dmgPoints >= CurrentUser.tekiActualLife) ? EnumDict.DamageType.KILL : EnumDict.DamageType.NORMAL;
+            // The kill check runs after Damage has already been applied.
+            var dmgType = (dmgPoints >= tekiActualLife) ? EnumDict.DamageType.KILL : EnumDict.DamageType.NORMAL;
             _battleInfoController.AddAttackArrayTypeCount(attackType, dmgType);
             _levelController.SetBattleActionText(_battleInfoController.SetOriginalDamagedEffectText);
         }
@@ -663,7 +707,7 @@ namespace Mirror
 
             var dmgPoints = CurrentUser.toyDamage;
             Damage(dmgPoints, fxPoints, endPosition);
-            AudioController.Instance.PlaySE(SE.TOY);
+            SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_TOYS_ATTACK);
            
             TimeManager.Instance.HitStop();
             // Two yoyo loops fade the flash in to 0.8 and straight back out, 0.02 s in total,
@@ -684,7 +728,7 @@ namespace Mirror
 
         public void DamageBySkillContinuously(BigInteger damage, EnumDict.SkillType skillType)
         {
-            if (skillType == EnumDict.SkillType.CONTINUOUS_NORMAL_DAMAGE)
+            if (skillType == EnumDict.SkillType.ContinuousNormalAttack)
             {
                 continuousNormalStart = true;
                 continuousNormalDmg = damage;
@@ -694,7 +738,7 @@ namespace Mirror
                 // and one CancelInvoke stops both.
                 InvokeRepeating("DamageContinuously_Normal", 0f, 0.13f);
             }
-            else if (skillType == EnumDict.SkillType.CONTINUOUS_CRITICAL_DAMAGE)
+            else if (skillType == EnumDict.SkillType.ContinuousCriticalAttack)
             {
                 continuousCriticalStart = true;
                 continuousCriticalDmg = damage;
@@ -725,9 +769,9 @@ namespace Mirror
             }
 
             //火蔓：Normalダメージを与える
-            var effect = SimplePool.Spawn(Resources.Load<GameObject>("Prefabs/Effect/" + continuousNormalPoints), new Vector2(0, 1), Quaternion.identity).GetComponent<Animator>();
+            var effect = Utils.CallInPool("Prefabs/Effect/" + continuousNormalPoints, Consts.POOL_PARTICLES, null, new Vector2(0, 1)).GetComponent<Animator>();
             var dmgTextMesh = effect.GetComponent<TextMeshPro>();
-            dmgTextMesh.text = BigIntToUnitString.Convert(continuousNormalDmg);
+            dmgTextMesh.text = BigNumberUtil.ToBigNumber(continuousNormalDmg.ToString());
             // The rise is 2 to 3 units. The normal number moves relative to its spawn point (0,
             // 1), ending between (0, 3) and (0, 4).
             float temp = Random.Range(2.0f, 3.0f);
@@ -736,7 +780,7 @@ namespace Mirror
             effect.transform.DOLocalMove(finalPos, 0.1f).SetRelative(true)
                 .OnComplete(() =>
                 {
-                    SimplePool.Despawn(effect.gameObject);
+                    Utils.DespawnInPool(Consts.POOL_PARTICLES, effect.transform);
                     // Random.Range with int bounds excludes the upper bound, so the follow-up
                     // prefab is NumberYellowOutline1, 2 or 3.
                     PlayDamagePointEffect("NumberYellowOutline" + Random.Range(1, 4), randomVec, continuousNormalDmg);
@@ -787,18 +831,18 @@ namespace Mirror
             }
 
             //神算：Criticalダメージを与える
-            var effect = SimplePool.Spawn(Resources.Load<GameObject>("Prefabs/Effect/" + continuousCriticalPoints), new Vector2(0, 2), Quaternion.identity).GetComponent<Animator>();
+            var effect = Utils.CallInPool("Prefabs/Effect/" + continuousCriticalPoints, Consts.POOL_PARTICLES, null, new Vector2(0, 2)).GetComponent<Animator>();
             var dmgTextMesh = effect.GetComponent<TextMeshPro>();
-            dmgTextMesh.text = BigIntToUnitString.Convert(continuousCriticalDmg);
+            dmgTextMesh.text = BigNumberUtil.ToBigNumber(continuousCriticalDmg.ToString());
             float temp = Random.Range(2.0f, 3.0f);
             Vector3 randomVec = new Vector2(0, temp);
             // The critical number moves to an absolute point, (0, 2) plus the rise, so it ends
             // between (0, 4) and (0, 5).
-            Vector3 finalPos = new Vector2(0, 2) + randomVec;
+            Vector3 finalPos = new Vector3(0, 2) + randomVec;
             effect.transform.DOMove(finalPos, 0.1f)
                 .OnComplete(() =>
                 {
-                    SimplePool.Despawn(effect.gameObject);
+                    Utils.DespawnInPool(Consts.POOL_PARTICLES, effect.transform);
                     PlayDamagePointEffect("NumberYellowFlame4", randomVec, continuousCriticalDmg);
                 });
 
@@ -820,11 +864,11 @@ namespace Mirror
 
         public void EndContinuousDamageSkill(EnumDict.SkillType skillType)
         {
-            if (skillType == EnumDict.SkillType.CONTINUOUS_NORMAL_DAMAGE)
+            if (skillType == EnumDict.SkillType.ContinuousNormalAttack)
             {
                 CancelInvoke("DamageContinuously_Normal");
             }
-            else if (skillType == EnumDict.SkillType.CONTINUOUS_CRITICAL_DAMAGE)
+            else if (skillType == EnumDict.SkillType.ContinuousCriticalAttack)
             {
                 CancelInvoke("DamageContinuously_Critical");
             }
@@ -843,7 +887,7 @@ namespace Mirror
                     tekiActualLife = 0;
                     gameState.SendEvent("TekiBattle/EnemyDefeated");
                 }
-                _uiController.SetEnemyStatus(tekiActualLife, tekiMaxLife);
+                SetTekiHPJauge(tekiMaxLife, tekiActualLife);
             }
 
             // The save runs on every call, also outside battle states.
@@ -852,12 +896,12 @@ namespace Mirror
 
         private void PlayDamagePointEffect(string fxPoints, Vector2 position, BigInteger damage)
         {
-            var txt = BigIntToUnitString.Convert(damage); //ダメージの点数を小数点以下を省いて表記 
+            var txt = BigNumberUtil.ToBigNumber(damage.ToString()); //ダメージの点数を小数点以下を省いて表記 
 
             // position is an offset from the spawn point (0, 1), not a world position: a soldier
             // at (2, -1) ends the number at (2, 0). The number is despawned when the 0.4 s move
             // ends.
-            var num = SimplePool.Spawn(Resources.Load<GameObject>("Prefabs/Effect/" + fxPoints), new Vector2(0, 1), Quaternion.identity).GetComponent<Animator>();
+            var num = Utils.CallInPool("Prefabs/Effect/" + fxPoints, Consts.POOL_PARTICLES, null, new Vector2(0, 1)).GetComponent<Animator>();
             var dmgTextMesh = num.GetComponent<TextMeshPro>();
             dmgTextMesh.text = txt;
 
@@ -865,7 +909,7 @@ namespace Mirror
             num.transform.DOMove(finalPos, 0.4f).SetEase(Ease.OutCubic)
                 .OnComplete(() =>
                 {
-                    SimplePool.Despawn(num.gameObject);
+                    Utils.DespawnInPool(Consts.POOL_PARTICLES, num.transform);
                 });
         }
 
@@ -876,7 +920,7 @@ namespace Mirror
         /// </summary>
         public void StartReincarnate(BigInteger candyAmount, int memoryPoint)
         {
-            _uiController.reincarnationCandyAmountText.text = BigIntToUnitString.Convert(candyAmount);
+            _uiController.reincarnationCandyAmountText.text = BigNumberUtil.ToBigNumber(candyAmount.ToString());
             CurrentUser.ReincarnationGetCandy = candyAmount;
             
             _uiController.reincarnationMemoryAmountText.text = memoryPoint.ToString();
@@ -886,7 +930,7 @@ namespace Mirror
             {
                 Debug.Log("Double");
                 _uiController.reincarnationValueDoubleText.text = "xГивэнникС2" +
-                    "" + BigIntToUnitString.Convert(candyAmount) + "+" + memoryPoint;
+                    "" + BigNumberUtil.ToBigNumber(candyAmount.ToString()) + "+" + memoryPoint;
              
                 CurrentUser.reincarnationCandyDouble = candyAmount;
                 CurrentUser.reincarnationMemoryPointDouble = memoryPoint;
@@ -897,7 +941,7 @@ namespace Mirror
                 CurrentUser.reincarnationMemoryPointDouble = 0;
                 _uiController.reincarnationValueDoubleText.gameObject.SetActive(false);
                 _uiController.plus_button.gameObject.SetActive(false);
-                _uiController.candyImage.transform.GetComponent<RectTransform>().localPosition =new Vector2(-100,-60);
+                _uiController.imgCandy.transform.GetComponent<RectTransform>().localPosition =new Vector2(-100,-60);
             } 
 
         }
@@ -913,12 +957,12 @@ namespace Mirror
             //WatchRewardAd
             WatchRewardAd(() =>
             {
-                CurrentUser.Candy = CurrentUser.Candy + CurrentUser.reincarnationCandyDouble;
-                CurrentUser.memoryPoint = CurrentUser.memoryPoint + CurrentUser.reincarnationMemoryPointDouble;
+                User.Candy = User.Candy + CurrentUser.reincarnationCandyDouble;
+                User.MemoryPoint = User.MemoryPoint + CurrentUser.reincarnationMemoryPointDouble;
                 CurrentUser.ReincarnationGetCandy = CurrentUser.reincarnationCandyDouble;
                 CurrentUser.reincarnationGetMemoryPoint = CurrentUser.reincarnationMemoryPointDouble;
                 _uiController.reincarnationValueDoubleText.text = "";
-                _uiController.reincarnationCandyAmountText.text = BigIntToUnitString.Convert(CurrentUser.ReincarnationGetCandy);
+                _uiController.reincarnationCandyAmountText.text = BigNumberUtil.ToBigNumber(CurrentUser.ReincarnationGetCandy.ToString());
                 _uiController.reincarnationMemoryAmountText.text = "" + CurrentUser.reincarnationGetMemoryPoint;
                 rewardAdController.hasRewardAd = false;
             }, rewarded => { }, () =>
@@ -942,12 +986,12 @@ namespace Mirror
 
         private void EndReincarnate()
         {
-            CurrentUser.Candy = CurrentUser.Candy + CurrentUser.ReincarnationGetCandy;
-            CurrentUser.memoryPoint = CurrentUser.memoryPoint + CurrentUser.reincarnationGetMemoryPoint;
+            User.Candy = User.Candy + CurrentUser.ReincarnationGetCandy;
+            User.MemoryPoint = User.MemoryPoint + CurrentUser.reincarnationGetMemoryPoint;
 
             //画面更新
-            SmoothInteger.AddTo(_uiController.candyCountText, CurrentUser.Candy);
-            SmoothInteger.AddTo(_uiController.memoryCountText, CurrentUser.memoryPoint);
+            _gameItemController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
+            _gameItemController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.MemoryPoint, User.MemoryPoint);
 
             // The login text is chosen from the old bonus data. bonusData is then replaced with a
             // fresh LoginBonusManager before the login bonus is checked again.
@@ -1029,7 +1073,7 @@ namespace Mirror
                 Debug.Log("Find Function");
                 if (playDespawnEffect)
                 {
-                    despawnEnemy.GetComponent<EnemyController>().DeactivateWithEffect();
+                    despawnEnemy.GetComponent<TekiBehavior>().DeactivateWithEffect();
                 }
                 else
                 {
@@ -1054,7 +1098,7 @@ namespace Mirror
         public void DespawnEnemyWhenVictory()
         {
             // The enemy must be found here, since a null result throws on the next access. Drops
-            // are given only in the Teki state. Without an EnemyController the flow moves straight
+            // are given only in the Teki state. Without a TekiBehavior the flow moves straight
             // to Revenge.
             var enemyObj = GameObject.Find("敵" + CurrentUser.tekiNumber);
 
@@ -1064,7 +1108,7 @@ namespace Mirror
                 _levelController._itemController.coinItemController.Drop(enemyObj.transform.position);
             }
 
-            var enemyController = enemyObj.GetComponent<EnemyController>();
+            var enemyController = enemyObj.GetComponent<TekiBehavior>();
 
             if (enemyController != null)
             {
@@ -1078,15 +1122,12 @@ namespace Mirror
 
         public void SwitchHeroToHappy()
         {
-            _levelController._characterController.SwitchFace(EnumDict.FaceType.HAPPY_EYE_FORWARD, 2.0f);
-            _levelController._characterController.SwitchHand(EnumDict.HandType.BANZAI, 2.0f);
+            _levelController.SwitchHero(EnumDict.HeroAnimationType.Happy);
         }
 
         public void PrepareForRevengae()
         {
-            _levelController._characterController.SwitchFace(EnumDict.FaceType.DEFAULT_NORMAL, 3.0f);
-            _levelController._characterController.SwitchBehind(EnumDict.BehindType.TREASURE);
-            _levelController._characterController.SwitchHand(EnumDict.HandType.FOLD_ONE_HAND, 3.0f);
+            _levelController.SwitchHero(EnumDict.HeroAnimationType.None);
 
             _uiController.core.GetComponent<SpriteRenderer>().DOFade(0f, 0.2f).SetId(this);
             _uiController.flashImage.DOFade(0.5f, 0.1f).SetLoops(4, LoopType.Yoyo).SetId(this);
@@ -1109,9 +1150,8 @@ namespace Mirror
             _levelController._characterController.behindSprite.sprite = null;
             _levelController._characterController.attackSprite.sprite = null;
             _uiController.core.GetComponent<SpriteRenderer>().DOFade(1f, 0.01f);
-            _levelController._characterController.SwitchFace(EnumDict.FaceType.DEFAULT_NORMAL, 0.01f);
+            _levelController.SwitchHero(EnumDict.HeroAnimationType.None);
             characterFace.DOFade(1f, 0.2f).SetId(this);
-            _levelController._characterController.SwitchHand(EnumDict.HandType.NORMAL, 0.01f);
 
             tekiActualLife = 0;
             _levelController._characterController.ResetBattle();
@@ -1119,7 +1159,7 @@ namespace Mirror
             //ダメージや効果が残留しないように、書き込みを削除
             _uiController.flashImage.DOFade(0f, 0f).SetId(this);
          
-            // Remaining time is max minus elapsed: max 10 and timer 8.5 give 1.5, rated 高速.
+            // Remaining time is max minus elapsed: max 10 and timer 8.5 give 1.5, rated Gold.
             EnumDict.ResultEvaluationType resultVictory = CheckEvaluation(timerBossMax - timerBoss);
             var isFirstBossBattle = bossKillBonus != null;
             var characterBonusListCorrespondingTo_resultVictory = new List<BigInteger>() {
@@ -1130,7 +1170,7 @@ namespace Mirror
             // characterBonusRate: 30 + 20 with rate 2 gives 100.
             var characterBonus = characterBonusListCorrespondingTo_resultVictory
                 .Aggregate((a, b) => a + b) * _battleInfoController.characterBonusRate;
-            var candyAmount = CurrentUser.Candy + CurrentUser.killCountGate_SkipCalc * candyAmountByReincarnation;
+            var candyAmount = User.Candy + CurrentUser.killCountGate_SkipCalc * candyAmountByReincarnation;
             
             var totalAmountByBossAndGatekeep = BattleResultDataManager.Instance.TransferFinalBattleResultData(
                 isFirstBossBattle,
@@ -1144,7 +1184,7 @@ namespace Mirror
 
             //ボスは預ける形に変更したが、門番は従来の結果に加算するスタイルを残したほうがレポートが作りやすいため、残置
             _uiController.totalGetCandy =
-                _battleInfoController.onGatekeep
+                _battleInfoController.isGatekeeper
                     ? totalAmountByBossAndGatekeep
                     : CurrentUser.killCountGate_SkipCalc * candyAmount;
 
@@ -1158,8 +1198,7 @@ namespace Mirror
             Debug.LogWarning("Enter => " + _levelController.playerLookingPartitionPosition.ToString());
 
             _levelController._characterController.ResetBattle();
-            _levelController._characterController.SwitchFace(EnumDict.FaceType.DEFAULT_NORMAL, 0.1f);
-            _levelController._characterController.SwitchHand(EnumDict.HandType.NORMAL, 0.01f);
+            _levelController.SwitchHero(EnumDict.HeroAnimationType.None);
 
             gameState.SendEvent("RevengeOrVictory/DefeatedEnemy");
             Debug.LogWarning("player状態=>" + _levelController.transform.position);
@@ -1169,12 +1208,12 @@ namespace Mirror
             // 31 becomes 30, or 29 with zero kills. The int cast throws when Progress is beyond
             // int range.
             CurrentUser.newProgress = (int)CurrentUser.Progress - 1;
-            CurrentUser.Progress = NumberFactory.GetBigInt(CurrentUser.newProgress);
+            CurrentUser.Progress = new BigInteger(CurrentUser.newProgress);
 
             if (CurrentUser.killCountNormal == 0)
             {
                 CurrentUser.newProgress = (int)CurrentUser.Progress - 1;
-                CurrentUser.Progress = NumberFactory.GetBigInt(CurrentUser.newProgress);
+                CurrentUser.Progress = new BigInteger(CurrentUser.newProgress);
             }
 
             _uiController.resultText.text = "ゲームオーバー!!";
@@ -1200,9 +1239,9 @@ namespace Mirror
 
             while (true)
             {
-                tempId = RandomSingleton.Instance.Range(1, 13);
+                tempId = Random.Range(1, 13);
                 int tempSkillNumber = UserSkillController.SkillDic[("" + tempId)];
-                bool isAlreadyUnlockedSkill = CurrentUser.GetAlreadyUnlockedUserSkill().Any(x => x.id == tempSkillNumber);
+                bool isAlreadyUnlockedSkill = UserData.Instance.userSkills.userSkills.Any(x => x.id == tempSkillNumber);
 
                 if (!isAlreadyUnlockedSkill)
                 {
@@ -1235,7 +1274,7 @@ namespace Mirror
             }
 
             _levelController._characterController.openSkillIndex[5] = true;
-            _uiController.ShowTekiDropSkillIndication(true);
+            _uiController.SetDropSkillButtonStatus(true);
 
             _uiController.attemptSkillButtons[6].transform.DOLocalMove(new Vector2(0f, 1.6f), 0.3f)
                 .SetRelative(false)
@@ -1243,7 +1282,7 @@ namespace Mirror
 
             _uiController.attemptSkillButtons[6].transform.DOScale(Vector2.one, 0.2f)
                 .SetEase(Ease.OutBack);
-            int getIntValue = UserSkillController.SkillDic.GetIntValue("" + _levelController._itemController.GetSkillItemController.currentSkillId);
+            int getIntValue = UserSkillController.SkillDic["" + _levelController._itemController.GetSkillItemController.currentSkillId];
             _uiController.attemptSkillButtonSecond.GetComponent<Button>().image.sprite = _levelController._itemController.GetSkillItemController.skillIconSprite[getIntValue];
 
             var tekiSkillButtonGroupWindow = _uiController.uiSkillButtonGroupController.gameObject;
@@ -1277,8 +1316,7 @@ namespace Mirror
             var index = changeIndex;
 
             _levelController._characterController.switchSkillIndex[index] = true;
-            // The assignment sets the shared flag to false and passes false on.
-            _uiController.ShowTekiDropSkillIndication(Reference.showTekiDropSkillIndication = false);
+            _uiController.SetDropSkillButtonStatus(false);
 
             // Dropped skills use ids above 12: currentSkillId 3 becomes 15. The replaced slot's
             // skill id is index + 12, so slot 2 holds skill 14.
@@ -1288,7 +1326,7 @@ namespace Mirror
             // carry the same value.
             PlayerPrefs.SetInt(EnumDict.ConstantValue.DROP_TEKI_SKILL_LEVEL, UserSkillController.SkillDic[getSkillIdStr]);
 
-            var changedUserSkill = CurrentUser.GetAlreadyUnlockedUserSkill().FirstOrDefault(x => x.id == index + 12);
+            var changedUserSkill = UserData.Instance.userSkills.userSkills.FirstOrDefault(x => x.id == index + 12);
 
             // A missing old skill is only logged. The new skill is still inserted.
             if (changedUserSkill == null)
@@ -1300,7 +1338,7 @@ namespace Mirror
                 changedUserSkill.unlocked = false;
             }
 
-            CurrentUser.UpsertUserSkill(new UserSkill
+            UserData.Instance.userSkills.userSkills.Add(new UserSkill
             {
                 id = getSkillId,
                 level = PlayerPrefs.GetInt(EnumDict.ConstantValue.DROP_TEKI_SKILL_LEVEL),
@@ -1314,14 +1352,14 @@ namespace Mirror
                 CurrentUser.isNormalAttackEnable = true;
             }
 
-            var skillName = UserSkillController.SkillNameList[getSkillIdStr];
+            var skillName = Utils.GetSKillNameString(getSkillId);
             // Slot UI is found by name, "Skill" + (index + 1), so slot 0 uses Skill1. The child
             // indexes below must match that hierarchy.
             var sbText = GameObject.Find("Skill" + (1 + index)).transform.GetChild(0).GetChild(0).GetComponent<TMP_Text>();
             sbText.text = skillName;
-            sbText.GetComponent<SkillNameAjuster>().topText.text = UserSkillController.SkillRoleNameList.GetValue("" + index);
+            sbText.GetComponent<SkillNameAjuster>().topText.text = UserSkillController.SkillRoleNameList["" + index];
 
-            var spriteIndex = UserSkillController.SkillDic.GetIntValue("" + getSkillId);
+            var spriteIndex = UserSkillController.SkillDic["" + getSkillId];
             var sbImage = GameObject.Find("Skill" + (1 + index)).transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<Image>();
             sbImage.sprite = _levelController._itemController.GetSkillItemController.skillIconSprite[spriteIndex];
             sbImage.SetNativeSize();
@@ -1374,7 +1412,7 @@ namespace Mirror
         {
             if (dropSkillIdleEffect != null)
             {
-                SimplePool.Despawn(dropSkillIdleEffect.gameObject);
+                Utils.DespawnInPool(Consts.POOL_PARTICLES, dropSkillIdleEffect);
             }
         }
 
@@ -1382,20 +1420,20 @@ namespace Mirror
         {
             //該当IDのNbr値を加算
             //現在値に +=
-            var coinRewardNbr = NumberFactory.GetBigInt(_levelController._coinController.CorrespondingRewardById);
-            CurrentUser.Candy = CurrentUser.Candy + coinRewardNbr;
+            var coinRewardNbr = new BigInteger(_levelController._coinController.CorrespondingRewardById);
+            User.Candy = User.Candy + coinRewardNbr;
 
             //アニメーションを上書きする処理
-            _uiController.candyCountChangeText.text = $"捕 x {BigIntToUnitString.Convert(coinRewardNbr)}";
+            _uiController.candyCountChangeText.text = $"捕 x {BigNumberUtil.ToBigNumber(coinRewardNbr.ToString())}";
 
-            SmoothInteger.AddTo(_uiController.candyCountText, CurrentUser.Candy);
+            _gameItemController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
 
             SaveController.Instance.SaveGame();
         }
 
         private IEnumerator CallTekiAfterCoinOpenEffect()
         {
-            yield return WaitForSecondsCache.Wait(2.0f);
+            yield return new WaitForSeconds(2.0f);
             playFSM.Transition("Teki");
         }
 
@@ -1426,7 +1464,7 @@ namespace Mirror
                     {
                         _popupController.popupType = EnumDict.PopupType.LOGIN_ITEM;
                         _idleBonusController.isWatchIdleBonusAd = true;
-                        _idleBonusController.CheckIdleBonus(EnumDict.IdleBannerType.NORMAL_REWARD);
+                        if (_idleBonusController.CheckIdleBonus()) _idleBonusController.ShowIdleBonus();
                     }, rewarded => { }, () => { });
 
                     //ボーナスの生息を減らしたので、消す
@@ -1444,7 +1482,7 @@ namespace Mirror
             {
                 // In Play, popups close and play resumes. Otherwise the title scene loads after 1
                 // s.
-                _popupController.CloseAllPopup();
+                _popupController.CloseCurrentMenuPopup();
 
                 playFSM.Transition("Play");
             }
@@ -1458,7 +1496,7 @@ namespace Mirror
         {
             if (IsPlayFlowCall())
             {
-                _popupController.CloseAllPopup();
+                _popupController.CloseCurrentMenuPopup();
 
                 playFSM.Transition("Play");
 
@@ -1493,26 +1531,26 @@ namespace Mirror
             rewardAdController.OnRewarded(() =>
             {
                 Debug.LogWarning("IsCalled");
-                new Dictionary<string, string>
+                LogManager.Instance.LogEvent("watch_ad", new Dictionary<string, string>
                 {
                     {"reward_ad", null }
-                }.Sort().GetLogParameter().SetFirebaseParameter().PostEvent("watch_ad");
+                });
                 onRewarded();
             });
             rewardAdController.OnClosed((rewarded) =>
             {
                 if (!rewarded)
                 {
-                      _uiController.CloseLoading();
+                      HideLoding();
                 }
             });
             rewardAdController.OnFail(() =>
             {
                 onFailed();
-                new Dictionary<string, string>
+                LogManager.Instance.LogEvent("watch_ad", new Dictionary<string, string>
                 {
                     {"reward_ad", "failed" }
-                }.Sort().GetLogParameter().SetFirebaseParameter().PostEvent("watch_ad");
+                });
 
             });
 
@@ -1522,10 +1560,10 @@ namespace Mirror
         public void WatchInterstitialAd(Action onEnd, Action onFailed)
         {
             // pushAdView is logged on every call, even when no ad is shown.
-            new Dictionary<string, string>
+            LogManager.Instance.LogEvent("pushAdView", new Dictionary<string, string>
             {
-                {"AdType", EnumDict.AdType.INTERSTITIAL.ToString() }
-            }.Sort().GetLogParameter().SetFirebaseParameter().PostEvent("pushAdView");
+                {"AdType", "INTERSTITIAL" }
+            });
             interstitialAdController.OnWatchFinished(() =>
             {
                 onEnd();
@@ -1545,11 +1583,11 @@ namespace Mirror
                 if (interstitialAdController.IsAdLoaded)
                 {
                     interstitialAdController.hasManualOpportunity = false;
-                    new Dictionary<string, string>
+                    LogManager.Instance.LogEvent("showAdPoint", new Dictionary<string, string>
                     {
-                        {"AdType", EnumDict.AdType.INTERSTITIAL.ToString() },
-                        {"AdPoint", EnumDict.AdPoint.MANUAL.ToString() }
-                    }.Sort().GetLogParameter().SetFirebaseParameter().PostEvent("showAdPoint");
+                        {"AdType", "INTERSTITIAL" },
+                        {"AdPoint", "MANUAL" }
+                    });
                     interstitialAdController.ShowAd();
                 }
                 else
@@ -1557,6 +1595,98 @@ namespace Mirror
                     interstitialAdController.LoadAd();
                 }
             }
+        }
+
+        //レベル
+        public void ResetSkillSlot()
+        {
+        }
+
+        public IEnumerator CRC_UpdateTekiAI()
+        {
+            yield break;
+        }
+
+        public IEnumerator CRC_UpdateToysAttack()
+        {
+            yield break;
+        }
+
+        /// <summary>
+        /// How many soldiers one spawn brings.
+        /// </summary>
+        public int GetDuplicateFactor()
+        {
+            return 1;
+        }
+
+        public RuntimeAnimatorController GetBossTypeAnimController(int stageNo)
+        {
+            return null;
+        }
+
+        public void MakeSkillObject()
+        {
+            _levelController.DropSkillObject(GetRandomSkillId());
+        }
+
+        public int GetBossCandyType(int stageNo)
+        {
+            return (int)EnumDict.GameItemType.Candy;
+        }
+
+        public BigInteger GetBossCandyAmount(int stageNo)
+        {
+            return BigInteger.Zero;
+        }
+
+        public float GetBossAdditionalRate(int stageNo)
+        {
+            return 0f;
+        }
+
+        //宝箱
+        public StageInfo GetStageInfo(bool isChallengeStage, int stageNo)
+        {
+            return new StageInfo();
+        }
+
+        public BigInteger GetCoinAmount(int stageNo, bool isNewCoin = false)
+        {
+            return TextManager.Instance.GetTekiCoin(stageNo);
+        }
+
+        public float GetBossRewardCandy(int tekiKind, EnumDict.StageType stageType)
+        {
+            return 0f;
+        }
+
+        public float GetCandyAmount(int tekiKind, EnumDict.StageType stageType)
+        {
+            return 0f;
+        }
+
+        public EnumDict.GameItemType FromTreasureRewardToGameItemType(EnumDict.TreasureRewardType rewardType)
+        {
+            return (EnumDict.GameItemType)Enum.Parse(typeof(EnumDict.GameItemType), rewardType.ToString());
+        }
+
+        //戦闘結果
+        public bool IsMainMissionClear()
+        {
+            return false;
+        }
+
+        public void SwitchBossPortalSetActive(bool active)
+        {
+        }
+
+        /// <summary>
+        /// The reward of the next game-over ad and the seconds until the watch count resets.
+        /// </summary>
+        public (BigInteger reward, int remaintime) GetAdReward()
+        {
+            return (BigInteger.Zero, 0);
         }
 
         #region

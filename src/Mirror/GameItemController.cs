@@ -1,6 +1,7 @@
 using System.Numerics;
 using DG.Tweening;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Mirror
 {
@@ -33,24 +34,23 @@ namespace Mirror
 				bool flag = GameManager.Instance.IsChallengeStadeLevel();
 				if (flag)
 				{
-					this.uiController.coinText.text = DigitConvertor.Instance.BigIntegerToShortString(User.BattleCoin);
+					this.uiController.coinText.text = BigNumberUtil.ToBigNumber(User.BattleCoin.ToString());
 					return;
 				}
-				this.uiController.coinText.text = DigitConvertor.Instance.BigIntegerToShortString(User.Coin);
+				this.uiController.coinText.text = BigNumberUtil.ToBigNumber(User.Coin.ToString());
 				return;
 			}
 			case EnumDict.GameItemType.Candy:
-				this.uiController.candyText.text = DigitConvertor.Instance.BigIntegerToShortString(User.Candy);
+				this.uiController.candyText.text = BigNumberUtil.ToBigNumber(User.Candy.ToString());
 				return;
 			case EnumDict.GameItemType.MemoryPoint:
-				this.uiController.memoryPointText.text = DigitConvertor.Instance.BigIntegerToShortString(User.MemoryPoint);
+				this.uiController.memoryPointText.text = BigNumberUtil.ToBigNumber(User.MemoryPoint.ToString());
 				return;
-			// Stone is shown on the ticket counter and backed by User.Ticket.
-			case EnumDict.GameItemType.Stone:
-				this.uiController.ticketText.text = DigitConvertor.Instance.BigIntegerToShortString(User.Ticket);
+			case EnumDict.GameItemType.Ticket:
+				this.uiController.ticketText.text = BigNumberUtil.ToBigNumber(User.Ticket.ToString());
 				return;
 			case EnumDict.GameItemType.Ribbon:
-				this.uiController.ribbonText.text = DigitConvertor.Instance.BigIntegerToShortString(User.Ribbon);
+				this.uiController.ribbonText.text = BigNumberUtil.ToBigNumber(User.Ribbon.ToString());
 				return;
 			// Any other item type leaves every text unchanged.
 			default:
@@ -75,7 +75,7 @@ namespace Mirror
 			bool flag = GameManager.Instance.IsChallengeStadeLevel();
 			if (flag)
 			{
-				SoundManager.Instance.PlayUI(EnumDict.UISound.Coin_Out_04, 1f);
+				SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 				User.BattleCoin = BigInteger.Add(User.BattleCoin, addValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.BattleCoin);
 			}
@@ -88,7 +88,7 @@ namespace Mirror
 				{
 					this.uiController.GoldRankingImage.transform.DOScale(new Vector3(2f, 2f, 2f), 0.5f).SetEase(Ease.Linear).OnComplete(delegate()
 					{
-						SoundManager.Instance.PlayUI(EnumDict.UISound.Coin_Out_04, 1f);
+						SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 						User.Coin = BigInteger.Add(User.Coin, addValue);
 						this.uiController.GoldRankingImage.transform.DOScale(new Vector3(0.5f, 0.5f, 0.5f), 0.5f).SetEase(Ease.Linear).OnComplete(delegate()
 						{
@@ -98,7 +98,7 @@ namespace Mirror
 				}
 				else
 				{
-					SoundManager.Instance.PlayUI(EnumDict.UISound.Coin_Out_04, 1f);
+					SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 					User.Coin = BigInteger.Add(User.Coin, addValue);
 				}
 				// updateText only matters outside challenge stages.
@@ -178,7 +178,7 @@ namespace Mirror
 		public void AddCandy(BigInteger addValue)
 		{
 			User.Candy = BigInteger.Add(User.Candy, addValue);
-			SoundManager.Instance.PlayUI(EnumDict.UISound.Heal_01, 1f);
+			SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_GET_ITEM);
 			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
 		}
 
@@ -202,7 +202,7 @@ namespace Mirror
 		public void AddTicket(BigInteger addValue)
 		{
 			User.Ticket = BigInteger.Add(User.Ticket, addValue);
-			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Stone, User.Ticket);
+			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ticket, User.Ticket);
 		}
 
 		public bool UseTicket(BigInteger minusValue)
@@ -212,7 +212,7 @@ namespace Mirror
 			if (flag)
 			{
 				User.Ticket = BigInteger.Subtract(User.Ticket, minusValue);
-				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Stone, User.Ticket);
+				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ticket, User.Ticket);
 				result = true;
 			}
 			else

@@ -24,10 +24,9 @@ namespace Mirror
 		private void Awake()
 		{
 	        // bonusAmount is parsed once here. If Amount is not an integer string, it stays 0.
-	        WaveKeyItemInfo waveKeyItemInfo = gameItemController.GetWaveKeyItemInfo();
-			var bonusStr = waveKeyItemInfo.Amount;
+			var bonusStr = User.Ticket.ToString();
 			BigInteger.TryParse(bonusStr, out bonusAmount);
-			var count = GameDataController.GetLocalUserDataInt((int)EnumDict.LocalData.WATCH_AD_AMOUNT);
+			var count = PlayerPrefs.GetInt("WATCH_AD_AMOUNT");
 			// Shows watched ads out of 5, the same limit OnWatchAd checks.
 			adBtnConutText.text = $"{count}/5";
 		}
@@ -43,19 +42,18 @@ namespace Mirror
 
 		public void InitGameOverUI()
 		{
-	        WaveKeyItemInfo waveKeyItemInfo = gameItemController.GetWaveKeyItemInfo();
-			revengeBtnText.text = string.Format(StringLoader.GetText("popup2_text3"), waveKeyItemInfo.Amount);
+			revengeBtnText.text = string.Format(TextManager.Instance.GetText("popup2_text3"), User.Ticket);
 
 			// The shop button appears only once TIPS is 2 or more. OnShop adds 1 to TIPS.
-			if(GameDataController.GetLocalUserDataInt((int)EnumDict.LocalData.TIPS) < 2)
+			if(PlayerPrefs.GetInt("TIPS") < 2)
 			{
-				shopBtnText.text = StringLoader.GetText("popup2_text2");
+				shopBtnText.text = TextManager.Instance.GetText("popup2_text2");
 				shopBtnObject.SetActive(false);
 			}
 			else
 			{
-				shopBtnText.text = StringLoader.GetText("popup2_text4") +
-					string.Format(StringLoader.GetText("popup2_text5"), bonusAmount.ToString("#,0", CultureInfo.InvariantCulture));
+				shopBtnText.text = TextManager.Instance.GetText("popup2_text4") +
+					string.Format(TextManager.Instance.GetText("popup2_text5"), bonusAmount.ToString("#,0", CultureInfo.InvariantCulture));
 				shopBtnObject.SetActive(true);
 			}
 		}
@@ -68,25 +66,26 @@ namespace Mirror
 		public void OnRevenge()
 		{
 
-			int waveKeyCount = gameController.gameItemController.GetKeyAmount(false);
+			BigInteger waveKeyCount = User.Ticket;
 
 			// A retry needs at least one wave key. Otherwise a popup shows and this screen stays
 			// open.
 			if(waveKeyCount > 0)
 			{
-				gameController.RetryMission();
+				gameItemController.UseTicket(1);
+				gameController.PrepareForRevengae();
 				Activate(false);
 			}
 			else
 			{
-				popupController.PopUpNotEnoughItem(false);
+				popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.LackOfTicket);
 			}
 		}
 
 		public void OnShop()
 		{
-	        GameDataController.SetLocalUserDataInt((int) EnumDict.LocalData.TIPS, GameDataController.GetLocalUserDataInt((int) EnumDict.LocalData.TIPS) + 1);
-			gameController.gameState = GameController.GameState.OpenGoldShop;
+	        PlayerPrefs.SetInt("TIPS", PlayerPrefs.GetInt("TIPS") + 1);
+			gameController.OnGoToShop();
 			Activate(false);
 		}
 
@@ -97,25 +96,18 @@ namespace Mirror
 
 		void OnWatchAd()
 		{
-			var localAdCount = GameDataController.GetLocalUserDataInt((int)EnumDict.LocalData.WATCH_AD_AMOUNT);
+			var localAdCount = PlayerPrefs.GetInt("WATCH_AD_AMOUNT");
 
 			// Below 5 watched ads, an ad is requested and rewarded on completion. At 5 or more,
 			// the ad popup shows the current reward and remaining time instead.
 			if(localAdCount < 5)
 			{
-				gameController.callbackShowAd = () => {
-	                Debug.Log("Ad,");
-	            };
-
-				gameController.callbackShowAdComplete = OnRewarded;
-				gameController.callbackShowAdError = null;
-				gameController.RequestShowAds();
+				gameController.WatchRewardAd(OnRewarded, OnClosed, () => { });
 			}
 			else
 			{
 	            var (reward, remaintime) = gameController.GetAdReward();
-	            gameController.popupController.adPopUp.Initialize(reward.ToString(), remaintime, 2006);
-	            gameController.popupController.adPopUpObject.SetActive(true);
+	            popupController.OpenAdWatchPopup(EnumDict.GameItemType.Ticket, reward, null);
 	        }
 		}
 
@@ -127,19 +119,9 @@ namespace Mirror
 			if(amount < 1)
 				amount = 1;
 
-			// The receipt key joins the user id, item 2006 and the local yyMMdd date, so rewards
-			// on the same local day share one key.
-			var param = new UserItemInfo.RequestParam
-			{
-				Amount = amount.ToString(),
-				ItemId = 2006,
-				ReceiptKey = string.Format("{0}_{1}_{2}", GameDataController.GetUserId(), "2006", System.DateTime.Now.ToString("yyMMdd")),
-				IsOn = false
-			};
-
-			gameItemController.UpdateItemData(param);
-	        gameController.SetKeyButton();
-	        gameController.popupController.PopUpAdComplete(amount.ToString());
+			gameItemController.AddTicket(amount);
+	        InitGameOverUI();
+	        popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Ticket), amount, null);
 		}
 
 		void OnClosed(bool rewarded)

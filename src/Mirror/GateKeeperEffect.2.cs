@@ -122,5 +122,30 @@ namespace Mirror {
 		}
 
 		#endregion
+
+		#region scenario
+
+		// The scenario screen this part animates.
+		private GameController gameController;
+		private GameObject fadeindamy;
+		private GameObject fadein;
+		private GameObject profileViewLocalPush;
+		private GameObject scrollerView;
+		private Vector3 PROF_VIEW_END_POS;
+		private float TRANS_SECOND;
+		private float TWEENEND_SEC;
+		private Coroutine switchingHandle;
+
+		IEnumerator OpenLocalPush (int id)
+		{
+			yield break;
+		}
+
+		IEnumerator ReflushSoundPlay ()
+		{
+			yield break;
+		}
+
+		#endregion
 	}
 }

@@ -5,7 +5,7 @@ using UnityEngine.Rendering;
 
 namespace Mirror
 {
-	public class GateKeeperEffect : MonoBehaviour
+	public partial class GateKeeperEffect : MonoBehaviour
 	{
 		/// <summary>
 		/// The callback is stored before the coroutine starts.

@@ -4,13 +4,13 @@ using MoreMountains.NiceVibrations;
 namespace Mirror {
 public static class HapticController
 {
-    public static void Haptic(HapticTypes type)
+    public static void Haptic(MoreMountains.NiceVibrations.HapticTypes type)
     {
 #if UNITY_EDITOR
         return;
 #endif
 
-        if(PlayerPrefs.GetInt(Constants.KEY_HAPTIC) == 1)
+        if(UserData.Instance.userOption.haptic)
         {
             MMVibrationManager.Haptic(type);
         }    

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Numerics;
 using UnityEngine;
 
 namespace Mirror
@@ -21,6 +23,10 @@ namespace Mirror
 			this.animator.SetTrigger("Attack");
 		}
 
+		public void ReleaseAllToys()
+		{
+		}
+
 		private void ResetLookAroundTime()
 		{
 			this.lookAroundTimer = 0f;
@@ -30,6 +36,20 @@ namespace Mirror
 		}
 
 		private Animator animator;
+
+		public int StageNumber => (int)CurrentUser.Progress;
+
+		public BigInteger CoinForKillBoss;
+
+		public int CharacterId;
+
+		public float[] nextHitTime;
+
+		public bool isAttack;
+
+		public float attackAmount;
+
+		public Dictionary<int, float> FloatDict = new Dictionary<int, float>();
 
 		private float lookAroundTimer;
 

@@ -46,6 +46,16 @@ namespace Mirror
             iconButton.interactable = true;
         }
 
+        /// <summary>
+        /// Shows the sprite and the level, or no level when none is given. The icon has no label
+        /// for the name nor a mark for the lock.
+        /// </summary>
+        protected void SetObject(Sprite sprite, string name, bool? locked, int? lv)
+        {
+            SetIconAndButton(sprite);
+            level.text = lv.HasValue ? lv.ToString() : string.Empty;
+        }
+
         protected void SetLevelText(int lv, int maxLv)
         {
             level.text = $"{lv}/{maxLv}";

@@ -15,6 +15,9 @@ namespace Mirror
         public PopupController popupController;
         public GameItemController gameItemController;
 
+        public bool canReceiveIdleBonus;
+        public bool isWatchIdleBonusAd;
+
         private GameItemData coin;
 
         private int minutesDiff;
@@ -22,46 +25,37 @@ namespace Mirror
 
         void Awake()
         {
-            coin = gameItemController.GetItemById("coin");
+            coin = MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Coin);
         }
 
         public void UpdateIdleBonusMinuteDiff()
         {
-            minutesDiff = CommonUtil.GetMinuteDiffWithDateTimeNowByString(gameController.user.idleBonusDate);
+            minutesDiff = Scheduler.Instance.GetIdleBonusMinutesDiff();
         }
 
         public bool CheckIdleBonus()
         {
-            return minutesDiff >= (gameController.targetDataManager.GetTargetData().idleBonusInterval / 60);
+            return minutesDiff >= Consts.IDLE_BONUS_ACTIVATE_MINUTES;
         }
 
         public void ShowIdleBonus()
         {
             BigInteger bonus = CalculateBonusValue();
-            gameController.user.GetItem(coin.id).AddCount(bonus);
-            gameController.user.idleBonusDate = DateTime.Now.ToString();
+            gameItemController.AddCoin(bonus);
+            Scheduler.Instance.ResetIdleBonusSchedule();
             ShowGetItemPopup(bonus);
         }
 
         private void ShowGetItemPopup(BigInteger bonus)
         {
-            var popup = popupController.Show<GetItemPopup>("GetItemPopup");
-            if (popup)
-            {
-                popup.OpenPopup();
-                popup.SetPopup(this.coin.GetIconSprite(), this.coin.id + " + " + bonus.ToString());
-                popup.ClickClose += OnCloseGetItem;
-            }
+            popupController.OpenItemGetPopupForGameItem(this.coin, bonus, OnCloseGetItem);
         }
 
         private BigInteger CalculateBonusValue()
         {
-            int idleBounsValue = gameController.targetDataManager.GetTargetData().idleBonusValue;
-            int guild = gameController.user.GetGuildLevel(0);
-            int fixedItems = gameController.user.GetFixedItemCount();
-
-            bonusValue = idleBounsValue;
-            return new BigInteger(Math.Floor(((double)minutesDiff / 60.0) * (double)(bonusValue * fixedItems) * (1.0 + (0.1 * guild))));
+            // An hour away earns the coin of a teki at the current stage.
+            bonusValue = TextManager.Instance.GetTekiCoin((int)CurrentUser.Progress);
+            return new BigInteger(Math.Floor(((double)minutesDiff / 60.0) * (double)bonusValue));
         }
 
         public void OnClickClose()
@@ -71,55 +65,30 @@ namespace Mirror
 
         public void OnCloseGetItem()
         {
-            gameController.uiController.OnUpdateMainUserDataEvent();
-            gameController.uiController.OnInitStageRewardEvent();
+            gameController._uiController.UpdateAllGameItemTexts();
         }
 
         private void OnWatchAd()
         {
-
-            if (gameController.VungleVideoAd("IDLE_BONUS"))
-                return;
-
-
-            if (gameController.GoogleVideoAd())
-                return;
-
-
-            if (gameController.AppLovinVideoAd("IDLE_BONUS"))
-                return;
-
-#if UNITY_ANDROID
-            string betPrice = "coin";
-#elif UNITY_IPHONE
-            string betPrice = "mobile";
-#else
-            string betPrice = "coin";
-#endif
-
-            gameController.OnMediationAdEvent(betPrice);
+            gameController.UnityAdsController.SetCallback(OnRewarded, OnClosed);
+            gameController.UnityAdsController.ShowRewardedVideo();
         }
 
         private void OnRewarded()
         {
-            gameController.adsReward = 2;
         }
 
         private void OnClosed(bool rewarded)
         {
             if (rewarded == false)
             {
-                StartCoroutine(ScreenManager.Instance.OnClickButtonNavigation(gameController.navigationBarController.RestartButtonGO));
-
-                gameController.isExitEnd = true;
-                gameController.isExitCheck = true;
+                gameController.RestartAfterIdleBonus();
                 Debug.Log("Ad IDLE_BONUS skiped !");
             }
             else
             {
                 ShowIdleBonus();
-                gameController.OnMediationDgAdEvent(MediationEnum.BONUS.ToString());
-                FirebaseAnalytics.LogEvent(EventNames.WATCH_AD, (Parameter[])AnalyticsController.User(EventParameters.BONUS_ID ,"IDLE_BONUS", ""));
+                LogManager.Instance.LogEventWatchAd("IDLE_BONUS");
             }
         }
     }

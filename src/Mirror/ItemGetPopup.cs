@@ -16,9 +16,11 @@ namespace Mirror {
 		/// version.
 		/// </summary>
 		public override void Open(PopupController popupController) {
+			base.Open(popupController);
 		}
 
 		public override void Close() {
+			base.Close();
 		}
 
 		/// <summary>

@@ -12,6 +12,8 @@ namespace Mirror
 
 		public Toggle toggle;
 
+		public Text languageNameText;
+
 		private bool init;
 
 		private Action<EnumDict.Language> onLanguageChanged;

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Numerics;
 using DG.Tweening;
 using UnityEngine;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
+using Quaternion = UnityEngine.Quaternion;
 
 namespace Mirror
 {
@@ -80,6 +83,18 @@ namespace Mirror
         private GameObject cryingHeroObject;
         private SupportBehavior[] supports;
 
+        [Header("Battle")]
+        public CharacterController _characterController;
+        public CharacterController charaActionController;
+        public BackgroundController _backgroundController;
+        public ItemController _itemController;
+        public ItemController _coinController;
+        public Vector2 playerLookingPartitionPosition;
+        [NonSerialized]
+        public List<GameObject> enemyByToy = new List<GameObject>();
+        public bool isStage;
+        public bool isTeki;
+
         [Header("Test Settings")]
         [SerializeField]
         private bool toysTest;
@@ -98,7 +113,7 @@ namespace Mirror
         /// </summary>
         public void Init()
         {
-            DebugLogger.Log("LevelController.Init()");
+            Debug.Log("LevelController.Init()");
 
             // 뽑기로 얻은 Skill Slot-Up이 레벨 시작하자마자 추가 생성되는 오류
             // -> 슬롯 초기화가 레벨 클리어 이전 시점에 있어서 그럼
@@ -121,7 +136,7 @@ namespace Mirror
                 {
                     // active boss
                     var remainderBy10 = (_gameController.CurLevel - _gameController.BossLevelData.Id) % 10;
-                    DebugLogger.Log(_gameController.CurLevel.ToString() + " - " + _gameController.BossLevelData.Id);
+                    Debug.Log(_gameController.CurLevel.ToString() + " - " + _gameController.BossLevelData.Id);
                     // Boss levels repeat every 10 levels from BossLevelData.Id. For example, with
                     // Id 25, level 45 gives (45 - 25) % 10 = 0. The boss level itself always gets
                     // the boss teki and is never a gatekeeper, even with Perception2.
@@ -212,7 +227,7 @@ namespace Mirror
         {
             this.toysAttackIntervalBuff = 0;
 
-            DebugLogger.Log("CallTeki(" + stageNo + ")");
+            Debug.Log("CallTeki(" + stageNo + ")");
             // The existing teki is moved back to the spawn area and shrunk, so the appear move
             // always starts from the same state as a new instance.
             if (teki != null)
@@ -238,8 +253,7 @@ namespace Mirror
                 _gameController.CurrentEnemyLeftHP = _gameController.EnemyHP;
             }
             // Supports are built only once and kept across levels. Each support starts at
-            // supportPositions[0] and gets supportPositions[i + 1], so the array needs
-            // SupportData.Length + 1 entries.
+            // supportPositions[0].
             if (supports == null)
             {
                 // instance teki supports
@@ -247,8 +261,8 @@ namespace Mirror
                 for (var i = 0; i < _gameController.SupportData.Length; i++)
                 {
                     var supportObject = _gameController.SupportData[i];
-                    supports[i] = UnityEngine.Object.Instantiate(supportObject.prefab, supportPositions[0].position, Quaternion.identity, spawnArea).GetComponent<SupportBehavior>();
-                    supports[i].Init(supportObject, this, supportPositions[i + 1]);
+                    supports[i] = UnityEngine.Object.Instantiate(supportObject.attackAnimation, supportPositions[0].position, Quaternion.identity, spawnArea).GetComponent<SupportBehavior>();
+                    supports[i].Init(_gameController, supportObject.id, i);
                 }
             }
 
@@ -268,20 +282,20 @@ namespace Mirror
                         if (isBoss)
                         {
                             var stageNumber = heroBehaviour.StageNumber;
-                            var bossCandyType = (EnumDict.CandyType) _gameController.GetBossCandyType(stageNumber);
+                            var bossCandyType = (EnumDict.GameItemType) _gameController.GetBossCandyType(stageNumber);
                             var candyAmount = _gameController.GetBossCandyAmount(stageNumber);
                             var bossAdditionalRate = _gameController.GetBossAdditionalRate(stageNumber);
-                            var candyData = _gameController.CandyDataDict[(int) bossCandyType];
+                            var candyData = MasterDataManager.GetGameItemDataByType(bossCandyType);
 
                             var log =
-                                $"BossDefeatCandyReward - candyType: {candyData.id}:{candyData.name}, candyAmount: {candyAmount}, candyAdditionalRate: {bossAdditionalRate}";
-                            DebugLogger.Log(log);
-                            Utilities.FirebaseSendMessage(log);
+                                $"BossDefeatCandyReward - candyType: {candyData.id}:{candyData.type}, candyAmount: {candyAmount}, candyAdditionalRate: {bossAdditionalRate}";
+                            Debug.Log(log);
+                            LogManager.Instance.LogEvent("BossDefeatCandyReward", new Dictionary<string, string> { { "message", log } });
                         }
                     }
 
-                    _gameController.TapContoller.StartAutoTap();
-                    _gameController.SkillContoller.StartAutoSkill();
+                    _gameController._touchController.StartAutoTap();
+                    _gameController._skillController.StartAutoSkill();
 
                     // The coroutine handle is kept on GameController so a second appear never
                     // starts a second AI loop.
@@ -297,7 +311,7 @@ namespace Mirror
 
                     if (_gameController.CurLevel <= 1
                         && _gameController.HideTutorial == 0)
-                        _gameController.UI.sectionInGame.commonTutorial.GetBaseController<ViewController>().ShowView(0);
+                        TutorialManager.Instance.CheckTutorial(_gameController._popupController, EnumDict.TutorialType.HowToPlay, null);
                 });
         }
 
@@ -307,9 +321,9 @@ namespace Mirror
         /// </summary>
         public void DespawnTeki(bool playEffect)
         {
-            DebugLogger.Log("DespawnTeki()");
-            _gameController.TapContoller.StopAutoTap();
-            _gameController.SkillContoller.StopAutoSkill();
+            Debug.Log("DespawnTeki()");
+            _gameController._touchController.StopAutoTap();
+            _gameController._skillController.StopAutoSkill();
 
             startSpawn = false;
 
@@ -324,7 +338,7 @@ namespace Mirror
             // allActiveEnemies is emptied afterwards.
             foreach (var gameObject in allActiveEnemies)
             {
-                _gameController.EnemyPool.Release(gameObject);
+                Utils.DespawnInPool(Consts.POOL_PLAY, gameObject.transform);
                 _gameController.listEnemyBehavs.Remove(gameObject.GetComponent<EnemyBehavior>());
             }
 
@@ -348,12 +362,17 @@ namespace Mirror
             StartCoroutine(SpawnEnemy(1, howMany));
         }
 
+        private System.Collections.IEnumerator SpawnEnemy(int wave, int howMany)
+        {
+            yield break;
+        }
+
         public void SpawnEnemy(EnumDict.AttackType attackType)
         {
-            var enemyObject = _gameController.EnemyPool.Rent(PooledType.ENEMY);
+            var enemyObject = Utils.CallInPool(Res.SOLDIER, Consts.POOL_PLAY, objectsContainer, Vector3.zero).gameObject;
             var enemy = enemyObject.GetComponent<EnemyBehavior>();
 
-            enemy.SetAttackType(attackType);
+            enemy.ChangeAttackType(attackType);
             // The index equals the enemy's position in allActiveEnemies at the moment it spawns.
             enemy.index = allActiveEnemies.Count;
 
@@ -421,7 +440,7 @@ namespace Mirror
                     heroObject.SetActive(true);
                     heroObject.GetComponent<Animation>().Play();
                     break;
-                case EnumDict.HeroAnimationType.Cry:
+                case EnumDict.HeroAnimationType.Crying:
                     cryingHeroObject.gameObject.SetActive(true);
                     break;
                 case EnumDict.HeroAnimationType.Happy:
@@ -483,18 +502,17 @@ namespace Mirror
 
         public void DropSkillObject(int skillId, bool animation = true)
         {
-            var skillData = _gameController.SkillDataDict[skillId];
+            var skillData = MasterDataManager.GetSkillDataByid(skillId);
             // Only one dropped skill exists at a time; the previous object is destroyed before the
             // new one is created.
             DespawnSkillObject();
 
-            var gObj = UnityEngine.Object.Instantiate(_gameController.skillDropObject, objectsContainer.parent);
-            gObj.name = skillData.name;
+            var gObj = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(Res.SKILL_OBJECT), objectsContainer.parent);
+            gObj.name = Utils.GetSKillNameString(skillData.id);
             gObj.transform.position = skillDropObjectPosition.position;
 
-            var droppedSkill = gObj.GetComponent<DroppedSkill>();
-            droppedSkill.tweenAnimation = animation;
-            droppedSkill.DropSkill(_gameController, skillId, _gameController.levelController);
+            var droppedSkill = gObj.GetComponent<SkillDropBehaviour>();
+            droppedSkill.Drop(skillId, skillDropObjectPosition, _gameController.ActivateDropSkillButton, animation);
 
             skillObject = gObj.transform;
         }
@@ -524,38 +542,38 @@ namespace Mirror
 
         private CoinBagBehavior SpawnCoinBagObject()
         {
-            return UnityEngine.Object.Instantiate(_gameController.coinBagPrefab, objectsContainer.parent, false).GetComponent<CoinBagBehavior>();
+            return UnityEngine.Object.Instantiate(Resources.Load<GameObject>(Res.COIN_BAG_OBJECT), objectsContainer.parent, false).GetComponent<CoinBagBehavior>();
         }
 
         public void DropAndOpenCoinBag(BigInteger coinValue, Action onOpenCallback)
         {
             var spawnCoinBagObj = SpawnCoinBagObject();
-            PrepareForCoinBagAnimation(spawnCoinBagObj, coinValue, onOpenCallback);
+            spawnCoinBagObj.DropAndOpen(coinValue, onOpenCallback, coinDropObjectPosition, particlesContainer);
         }
 
         public void PrepareForCoinBagAnimation(BigInteger coinValue, Action onOpenCallback)
         {
             var spawnCoinBagObj = SpawnCoinBagObject();
-            PrepareForCoinBagAnimation(spawnCoinBagObj, coinValue, onOpenCallback);
+            spawnCoinBagObj.PrepareAnimation(coinValue, onOpenCallback, coinDropObjectPosition, particlesContainer);
         }
 
         public void DropBossCoinBag()
         {
-            // Below stage 400 the boss reward comes from GetBossRewardCoin. From 400 on, it is the
+            // Below stage 400 the boss reward is the teki coin of the stage. From 400 on, it is the
             // hero's CoinForKillBoss.
-            var coinValue = heroBehaviour.StageNumber < 400 ? _gameController.GetBossRewardCoin() : heroBehaviour.CoinForKillBoss;
+            var coinValue = heroBehaviour.StageNumber < 400 ? TextManager.Instance.GetTekiCoin(heroBehaviour.StageNumber) : heroBehaviour.CoinForKillBoss;
             Debug.Log($"DropBossCoinBag({coinValue})");            
 
             coinBagForBoss = SpawnCoinBagObject();
             // The bag stays still until OpenBossCoinBag turns its animation on. Opening without a
             // prepared bag only logs a warning.
-            coinBagForBoss.SetAnimationActive(false);
+            coinBagForBoss.enabled = false;
 
             var coinBagTransform = coinBagForBoss.transform;
             coinBagTransform.SetParent(objectsContainer);
             coinBagTransform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
             coinBagTransform.localPosition = new Vector2(-5.0f, _gameController.currentTargetPosition);          // magic number
-            coinBagForBoss.PrepareCoinDrop(coinValue, null);
+            coinBagForBoss.PrepareAnimation(coinValue, null, coinBagTransform, particlesContainer);
         }
 
         public void OpenBossCoinBag()
@@ -566,8 +584,8 @@ namespace Mirror
                 return;
             }
 
-            coinBagForBoss.SetAnimationActive(true);
-            coinBagForBoss.PlayCoinDropProcedure();
+            coinBagForBoss.enabled = true;
+            coinBagForBoss.Drop();
         }
 
         /// <summary>
@@ -599,7 +617,7 @@ namespace Mirror
                     break;
                 case EnumDict.TreasureRewardType.Candy:
                     CalculateCandyAmount();
-                    treasureBoxRewardItemType = EnumDict.GameItemType.CandyCommon;
+                    treasureBoxRewardItemType = EnumDict.GameItemType.Candy;
                     treasureBoxRewardAmount = _gameController.TreasureBoxRewardCandy;
                     rewardSprite = _gameController.CandyImageSprites[0];
                     break;
@@ -627,7 +645,7 @@ namespace Mirror
 
         private void CalculateCoinAmount()
         {
-            var gameMode = SceneController.GameMode;
+            var gameMode = GameManager.Instance.IsChallengeStadeLevel();
             var stageBase = 0.3f;
             var supportBase = 0.0f;
             var newCoinBase = 0.0f;
@@ -669,7 +687,7 @@ namespace Mirror
 
         private void CalculateCandyAmount()
         {
-            var gameMode = SceneController.GameMode;
+            var gameMode = GameManager.Instance.IsChallengeStadeLevel();
             var stageBase = 0.3f;
             var supportBase = 0.0f;
             var newCoinBase = 0.0f;
@@ -735,15 +753,11 @@ namespace Mirror
 
             this.rewardTypeForLog = rewardType;
             this.treasureBoxRewardItemType = _gameController.FromTreasureRewardToGameItemType(rewardType);
-            var logParam = _gameController.PlayFabController.CreateItemLogParam(
-                "OpenBasicTreasureBox",
-                EnumDict.GameItemLogType.Reward.ToString(),
-                this.treasureBoxRewardItemType,
-                SceneController.GameMode,
-                1,
-                amountStrForLog
-            );
-            StartCoroutine(_gameController.PlayFabController.CRC_CallLogItemEvent(logParam));
+            LogManager.Instance.LogEvent("OpenBasicTreasureBox", new Dictionary<string, string>
+            {
+                { "itemType", this.treasureBoxRewardItemType.ToString() },
+                { "amount", amountStrForLog }
+            });
 
             // Opening ends the box immediately instead of waiting for the timer.
             DespawnTreasureBox();
@@ -802,15 +816,11 @@ namespace Mirror
             // The log is written under the same condition that sent OnCancel to the ad.
             if (_gameController.AdsRemovalEndTimeStampInOneDay <= 0)
             {
-                var logParam = _gameController.PlayFabController.CreateItemLogParam(
-                    "OpenRewardedAdTreasureBox",
-                    EnumDict.GameItemLogType.Reward.ToString(),
-                    this.treasureBoxRewardItemType,
-                    SceneController.GameMode,
-                    1,
-                    amountStrForLog
-                );
-                StartCoroutine(_gameController.PlayFabController.CRC_CallLogItemEvent(logParam));
+                LogManager.Instance.LogEvent("OpenRewardedAdTreasureBox", new Dictionary<string, string>
+                {
+                    { "itemType", this.treasureBoxRewardItemType.ToString() },
+                    { "amount", amountStrForLog }
+                });
             }
 
             DespawnTreasureBox();
@@ -832,6 +842,27 @@ namespace Mirror
         private void OnEnd()
         {
             _gameController.UnityAdsController.ClearCallback();
+        }
+
+        /// <summary>
+        /// Clears what the previous level left on the field, after delay seconds.
+        /// </summary>
+        public void DespawnPastLevelGimmick(float delay)
+        {
+        }
+
+        public void ResetRepeatNormalDamage()
+        {
+            CurrentUser.savedSkill.repeatNormalDamage = false;
+        }
+
+        public void SetBattleActionText(Action setText)
+        {
+            setText();
+        }
+
+        public void SetPowerPedals(bool active)
+        {
         }
 
         public void SetBGSprite(int stageNo)

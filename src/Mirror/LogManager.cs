@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using Firebase;
 using Firebase.Analytics;
 using UnityEngine;
@@ -48,15 +50,15 @@ namespace Mirror
 		}
 
 		/// <summary>
-		/// Any reward type other than CANDY or RIBBON reports as "Green".
+		/// Any reward type other than Candy or Ribbon reports as "Green".
 		/// </summary>
 		private string GetTBColorFromRewardType(EnumDict.TreasureRewardType rewardType)
 		{
 			switch(rewardType)
 			{
-				case EnumDict.TreasureRewardType.CANDY:
+				case EnumDict.TreasureRewardType.Candy:
 					return "Brown";
-				case EnumDict.TreasureRewardType.RIBBON:
+				case EnumDict.TreasureRewardType.Ribbon:
 					return "Red";
 				default:
 					return "Green";
@@ -133,6 +135,18 @@ namespace Mirror
 			LogEvent("Tap_Reincarnation", FirebaseAnalytics.ParameterValue, stageNo);
 		}
 
+		//광고 시청
+		public void LogEventWatchAd(string bonusId)
+		{
+			LogEvent("watch_ad", "bonus_id", bonusId);
+		}
+
+		//Login bonus
+		public void LogEventReceiveLoginBonus(EnumDict.LoginBonusType bonusType, string amount)
+		{
+			LogEvent("ReceiveLoginBonus", bonusType.ToString(), amount);
+		}
+
 		//성공적인 구매
 		public void LogEventSucceedInPurchase(string productName)
 		{
@@ -147,6 +161,14 @@ namespace Mirror
 		public void LogEventCurrentScene(string sceneName)
 		{
 			SetCurrentScene(sceneName);
+		}
+
+		/// <summary>
+		/// Sends an event with each entry as one parameter.
+		/// </summary>
+		public void LogEvent(string eventName, Dictionary<string, string> parameters)
+		{
+			FirebaseAnalytics.LogEvent(eventName, parameters.Select(o => new Parameter(o.Key, o.Value)).ToArray());
 		}
 
 		private void LogEvent(string eventName)

@@ -1,4 +1,7 @@
+using System;
+using System.Numerics;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Mirror
 {
@@ -8,18 +11,24 @@ namespace Mirror
         public GameItemController gameItemController;
         public PopupController popupController;
 
+        public Text[] _loginText;
+        public LoginBonusManager bonusData;
+        public bool isGetLoginItemsAll;
+        public bool canReceiveLoginBonus;
+        public bool isLoginProcessing;
+
         private LoginBonusData getBonus;
         private bool rewarded;
 
         /// <summary>
-        /// Returns true whenever any entry has Check 0, even if none of those entries is due yet.
+        /// Returns true whenever any entry has check 0, even if none of those entries is due yet.
         /// </summary>
         public bool CheckLoginBonus()
         {
             // Check have login bonus
-            for (var j = 0; j < gameController.LoginBonusDatas.Length; j++)
+            for (var j = 0; j < MasterDataManager.GetAllLoginBonusDatas().Length; j++)
             {
-                if (gameController.LoginBonusDatas[j].Check == 0)
+                if (MasterDataManager.GetAllLoginBonusDatas()[j].check == 0)
                 {
                     ShowLoginBonus();
                     return true;
@@ -36,26 +45,25 @@ namespace Mirror
 
         private void AddLoginBonus()
         {
-            // eventDay is whole days since the first login plus the LoginBonus offset. For
-            // example, a first login 3 days ago with offset 2 gives 5, so every unchecked entry
-            // with BonusDay up to 5 is due.
-            double eventDay = (gameController.Today - gameController.LoginFirstDate).Days + gameController.LoginBonus;
+            // eventDay is whole days since the login bonus schedule began, counting its first
+            // day as day 1. For example, a schedule begun 3 days ago gives 4, so every unchecked
+            // entry with id (its day) up to 4 is due.
+            double eventDay = Scheduler.Instance.GetLoginBonusScheduleDiff().Days + 1;
             // Set login bonus datas
-            for (var i = 0; i < gameController.LoginBonusDatas.Length; i++)
+            for (var i = 0; i < MasterDataManager.GetAllLoginBonusDatas().Length; i++)
             {
                 // Entries are claimed in array order. The walk stops at the first unchecked entry
-                // that is not due, so BonusDay values have to ascend. Several due entries each
+                // that is not due, so id values have to ascend. Several due entries each
                 // open a popup in the same pass.
-                if (gameController.LoginBonusDatas[i].Check == 0)
+                if (MasterDataManager.GetAllLoginBonusDatas()[i].check == 0)
                 {
-                    if ((double) gameController.LoginBonusDatas[i].BonusDay <= eventDay)
+                    if ((double) MasterDataManager.GetAllLoginBonusDatas()[i].id <= eventDay)
                     {
                         // The entry is marked before the popup opens, so a repeated check cannot
                         // grant it twice.
-                        gameController.LoginBonusDatas[i].Check = 1;
-                        gameController.LoginLastDate = gameController.Today;
+                        MasterDataManager.GetAllLoginBonusDatas()[i].check = 1;
 
-                        ShowLoginBonusPopup(gameController.LoginBonusDatas, i);
+                        ShowLoginBonusPopup(MasterDataManager.GetAllLoginBonusDatas(), i);
                     }
                     else
                         break;
@@ -65,79 +73,46 @@ namespace Mirror
 
         private void ShowLoginBonusPopup(LoginBonusData[] loginBonusDatas, int getBonusIndex)
         {
-            // Both arrays are fixed at seven slots, so LoginBonusDatas must hold no more than
-            // seven entries.
-            var imgs = new Sprite[7];
-            var txts = new string[7];
-
-            for (var i = 0; i < loginBonusDatas.Length; i++)
             {
-                imgs[i] = gameItemController.GetBonusSprite(loginBonusDatas[i].GameItemType);
-                txts[i] = loginBonusDatas[i].ItemAmount.ToString();
-            }
+                getBonus = loginBonusDatas[getBonusIndex];
+                popupController.OpenLoginBonusPopup(loginBonusDatas, getBonusIndex, OnCloseLoginBonus, OnWatchAd);
 
-            {
-                popupController.Init(PopupType.LoginBonus, OnCloseLoginBonus, imgs, txts, getBonusIndex);
-
-                var gameItemType = loginBonusDatas[getBonusIndex].GameItemType;
-                gameController.UI.sectionInGame.loginBonus.goodImage.color = Color.white;
-                gameController.UI.sectionInGame.loginBonus.goodImage.sprite = gameItemController.GetBonusSprite(gameItemType);
-                // Only Candy, CandyCommon, Coin and Gem spawn anything. Only CandyCommon uses the
-                // entry's ItemAmount. Candy uses the Heart candy's own amount. Other types are
-                // only logged.
-                switch (gameItemType)
+                var bonusType = loginBonusDatas[getBonusIndex].bonusType;
+                var bonusAmount = BigInteger.Parse(loginBonusDatas[getBonusIndex].bonusAmount);
+                // The entry's amount is added to the balance of its type.
+                switch (bonusType)
                 {
-                    case EnumDict.GameItemType.Candy:
+                    case EnumDict.LoginBonusType.Candy:
                     {
-                        var candyData = gameController.CandyDataDict[(int) EnumDict.CandyType.Heart];
-                        var candySprite = candyData.icon;
-                        gameController.SpawnManager.SpawnSingleCandy(new Vector2(0, 0), candySprite, candyData.amount, true);
+                        gameItemController.AddCandy(bonusAmount);
                         break;
                     }
-                    case EnumDict.GameItemType.CandyCommon:
+                    case EnumDict.LoginBonusType.Ribbon:
                     {
-                        var candyAmount = 0;
-                        candyAmount += loginBonusDatas[getBonusIndex].ItemAmount;
-                        gameController.SpawnManager.SpawnCommonCandy(new Vector2(0, 0), EnumDict.CandySpawnAmount.Large, true, candyAmount);
+                        gameItemController.AddRibbon(bonusAmount);
                         break;
                     }
-                    case EnumDict.GameItemType.Coin:
+                    case EnumDict.LoginBonusType.Ticket:
                     {
-                        gameController.SpawnManager.SpawnCoin(new Vector2(0, 0), EnumDict.CoinSpawnFrom.LevelUp);
+                        gameItemController.AddTicket(bonusAmount);
                         break;
                     }
-                    case EnumDict.GameItemType.Gem:
-                        gameController.SpawnManager.SpawnGem();
-                        break;
                     default:
                         break;
                 }
 
-                var logParam = gameController.PlayFabController.CreateItemLogParam(
-                    "ReceiveLoginBonus",
-                    EnumDict.GameItemLogType.Reward.ToString(),
-                    gameItemType,
-                    1,
-                    loginBonusDatas[getBonusIndex].ItemAmount.ToString()
-                );
-                gameController.StartCoroutine(gameController.PlayFabController.CRC_CallLogItemEvent(logParam));
+                LogManager.Instance.LogEventReceiveLoginBonus(bonusType, loginBonusDatas[getBonusIndex].bonusAmount);
             }
         }
 
+        /// <summary>
+        /// The got-item window shows the entry just claimed, the same on the ad path.
+        /// </summary>
         private void ShowGetItemPopup(bool watchAd)
         {
-            popupController.ClosePopup(PopupType.LoginBonus);
-            popupController.Init(PopupType.LoginBonusEnd, OnCloseItemGet);
-            // This entry is looked up by LoginBonus, not by the index just claimed, so LoginBonus
-            // must be a valid index.
-            getBonus = gameController.LoginBonusDatas[gameController.LoginBonus];
-
-            // The ad path always opens window 0. Otherwise the window is BonusDay - 1, so day 1
-            // maps to window 0.
-            if (watchAd)
-                gameController.UI.sectionInGame.bonusGet.Init(window_id: 0);
-            else
-                gameController.UI.sectionInGame.bonusGet.Init(window_id: getBonus.BonusDay - 1);
+            popupController.CloseLoginBonusPopup();
+            var gameItemType = (EnumDict.GameItemType)Enum.Parse(typeof(EnumDict.GameItemType), getBonus.bonusType.ToString());
+            popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(gameItemType), BigInteger.Parse(getBonus.bonusAmount), OnCloseItemGet);
         }
 
         private void OnCloseLoginBonus()
@@ -145,9 +120,11 @@ namespace Mirror
             ShowGetItemPopup(false);
         }
 
+        /// <summary>
+        /// The got-item window has closed itself.
+        /// </summary>
         private void OnCloseItemGet()
         {
-            popupController.ClosePopup(PopupType.LoginBonusEnd);
         }
 
         private void OnWatchAd()

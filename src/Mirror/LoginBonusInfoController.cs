@@ -21,13 +21,10 @@ namespace Mirror
 
 		public void Init(LoginBonusData bonusData, int getBonusIndex)
 		{
-			int dayIndex = 0;
-			// The loop always breaks after its first pass, so only the first reward is shown and
-			// the day reads as 1.
-			foreach (LoginBonusType bonusType in bonusData.RewardList)
+			// The entry's id is its day, so day 1 has index 0.
+			int dayIndex = bonusData.id - 1;
 			{
-				// Days past the claimed index are dimmed to half alpha. With dayIndex at 0, this
-				// runs only for a negative getBonusIndex.
+				// Days past the claimed index are dimmed to half alpha.
 				if (dayIndex > getBonusIndex)
 				{
 					Color dayColor = dayText.color;
@@ -40,13 +37,12 @@ namespace Mirror
 					amountColor.a = alpha;
 					text.color = amountColor;
 				}
-				int amount = bonusType.Amount;
-				EnumDict.LoginBonusType type = (EnumDict.LoginBonusType)bonusType.BonusType;
+				int amount = int.Parse(bonusData.bonusAmount);
+				EnumDict.LoginBonusType type = bonusData.bonusType;
 				Sprite bonusSprite = GetBonusSprite(type);
 				bonusIcon.sprite = bonusSprite;
 				amountText.text = amount.ToString();
 				dayText.text = string.Format(DAY_FORMAT, dayIndex + 1);
-				break;
 			}
 		}
 

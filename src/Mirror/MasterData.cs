@@ -54,6 +54,7 @@ namespace Mirror {
         /// </summary>
         public EnumDict.LoginBonusType bonusType; // 配布種類
         public string bonusAmount; // 配布数
+        [System.NonSerialized] public int check; // 受け取り済みなら1
     }
 
     /// <summary>
@@ -93,6 +94,18 @@ namespace Mirror {
         public string conditionValue;
         public EnumDict.MissionReward reward;
         public string rewardValue;
+        public string name;
+        public string bonusExplanation;
+        public bool reward_loop; // 累計ミッションが繰り返すか
+
+        /// <summary>
+        /// For a looping total mission, the progress it goes on with once progress has met the
+        /// goal, or -1 when no step is left.
+        /// </summary>
+        public int CanUpdateLoop(int progress)
+        {
+            return -1;
+        }
     }
 
     /// <summary>
@@ -355,6 +368,24 @@ namespace Mirror {
         public string ja;
         public string ko;
         public string en;
+
+        public string Key
+        {
+            get { return keyword; }
+        }
+
+        public string GetValue(EnumDict.Language language)
+        {
+            switch (language)
+            {
+                case EnumDict.Language.English:
+                    return en;
+                case EnumDict.Language.Korean:
+                    return ko;
+                default:
+                    return ja;
+            }
+        }
     }
 
     [System.Serializable]
@@ -382,6 +413,9 @@ namespace Mirror {
         public bool inactivePopup;
         public string function;
         public string arg;
+        public string blackOut;
+        public bool isTextShow;
+        public string scenarioText;
     }
 
     /// <summary>

@@ -81,7 +81,7 @@ namespace Mirror
 			{
 				gameItemMaster = (GameItemMasterData)ScriptableObject.CreateInstance(typeof(GameItemMasterData));
 			}
-			allGameItemData = gameItemMaster.AllGameItemData;
+			allGameItemData = gameItemMaster.gameItemDatas;
 			int index = 0;
 			if (allGameItemData != null && index < allGameItemData.Length)
 			{
@@ -89,7 +89,7 @@ namespace Mirror
 				while (true)
 				{
 					gameItemData = allGameItemData[index];
-					if ((object)gameItemData != null && gameItemData.Id == id)
+					if ((object)gameItemData != null && gameItemData.id == id)
 					{
 						break;
 					}
@@ -117,7 +117,7 @@ namespace Mirror
 			// InvalidOperationException when two or more share the type. A null element throws
 			// NullReferenceException inside the lambda, and a null table throws
 			// ArgumentNullException.
-			return gameItemMaster.AllGameItemData.SingleOrDefault((GameItemData o) => o.GameItemType == type);
+			return gameItemMaster.gameItemDatas.SingleOrDefault((GameItemData o) => o.type == type);
 		}
 
 		public static SupportData[] GetAllSupportData()
@@ -126,7 +126,7 @@ namespace Mirror
 			{
 				supportMaster = (SupportMasterData)ScriptableObject.CreateInstance(typeof(SupportMasterData));
 			}
-			return supportMaster.AllSupportData;
+			return supportMaster.supportDatas;
 		}
 
 		public static SupportData GetSupportDataById(int id)
@@ -136,7 +136,7 @@ namespace Mirror
 			{
 				supportMaster = (SupportMasterData)ScriptableObject.CreateInstance(typeof(SupportMasterData));
 			}
-			allSupportData = supportMaster.AllSupportData;
+			allSupportData = supportMaster.supportDatas;
 			int index = 0;
 			if (allSupportData != null && index < allSupportData.Length)
 			{
@@ -144,7 +144,7 @@ namespace Mirror
 				while (true)
 				{
 					supportData = allSupportData[index];
-					if ((object)supportData != null && supportData.Id == id)
+					if ((object)supportData != null && supportData.id == id)
 					{
 						break;
 					}
@@ -168,7 +168,7 @@ namespace Mirror
 			}
 			// Only Ids up to 199 are returned; higher Ids are still reachable through
 			// GetSupportDataById.
-			return supportMaster.AllSupportData.Where((SupportData o) => o.Rarity == rarity && o.Id <= 199).ToArray();
+			return supportMaster.supportDatas.Where((SupportData o) => o.rarity == rarity && o.id <= 199).ToArray();
 		}
 
 		public static SupportData[] GetShopSupportDataByRarity(int rarity)
@@ -179,7 +179,7 @@ namespace Mirror
 			}
 			// The shop cap of 100 is tighter than the 199 used by GetSupportDataByRarity, so the
 			// shop list is always a subset. For example, Id 150 appears there but not here.
-			return supportMaster.AllSupportData.Where((SupportData o) => o.Rarity == rarity && o.Id <= 100).ToArray();
+			return supportMaster.supportDatas.Where((SupportData o) => o.rarity == rarity && o.id <= 100).ToArray();
 		}
 
 		public static MemoryData[] GetAllMemoryData()
@@ -189,8 +189,8 @@ namespace Mirror
 				memoryMaster = (MemoryMasterData)ScriptableObject.CreateInstance(typeof(MemoryMasterData));
 			}
 			// Ids above 99 are left out of this list, yet GetMemoryDataById still finds them.
-			return (from o in memoryMaster.AllMemoryData
-				where o.Id <= 99
+			return (from o in memoryMaster.memoryDatas
+				where o.id <= 99
 				select o).ToArray();
 		}
 
@@ -200,7 +200,7 @@ namespace Mirror
 			{
 				memoryMaster = (MemoryMasterData)ScriptableObject.CreateInstance(typeof(MemoryMasterData));
 			}
-			return memoryMaster.AllMemoryData.SingleOrDefault((MemoryData o) => o.Id == id);
+			return memoryMaster.memoryDatas.SingleOrDefault((MemoryData o) => o.id == id);
 		}
 
 		public static EnemyData GetEnemyDataByStageNo(int stageNo)
@@ -228,7 +228,7 @@ namespace Mirror
 			{
 				skillMaster = (SkillMasterData)ScriptableObject.CreateInstance(typeof(SkillMasterData));
 			}
-			return skillMaster.AllSkillData;
+			return skillMaster.skillDatas;
 		}
 
 		public static SkillData GetSkillDataByid(int id)
@@ -237,7 +237,7 @@ namespace Mirror
 			{
 				skillMaster = (SkillMasterData)ScriptableObject.CreateInstance(typeof(SkillMasterData));
 			}
-			return skillMaster.AllSkillData.SingleOrDefault((SkillData o) => o.Id == id);
+			return skillMaster.skillDatas.SingleOrDefault((SkillData o) => o.id == id);
 		}
 
 		public static MissionData[] GetAllDailyMissionData()
@@ -257,7 +257,7 @@ namespace Mirror
 			}
 			// Daily, beginner and total missions are separate tables, so the same Id can mean a
 			// different mission in each.
-			return dailyMissionMaster.AllMissionData.SingleOrDefault((MissionData o) => o.Id == id);
+			return dailyMissionMaster.AllMissionData.SingleOrDefault((MissionData o) => o.id == id);
 		}
 
 		public static MissionData[] GetAllBeginnerMissionData()
@@ -275,7 +275,7 @@ namespace Mirror
 			{
 				beginnerMissionMaster = (BeginnerMissionMasterData)ScriptableObject.CreateInstance(typeof(BeginnerMissionMasterData));
 			}
-			return beginnerMissionMaster.AllMissionData.SingleOrDefault((MissionData o) => o.Id == id);
+			return beginnerMissionMaster.AllMissionData.SingleOrDefault((MissionData o) => o.id == id);
 		}
 
 		public static MissionData[] GetAllTotalMissionData()
@@ -284,7 +284,7 @@ namespace Mirror
 			{
 				totalMissionMaster = (TotalMissionMasterData)ScriptableObject.CreateInstance(typeof(TotalMissionMasterData));
 			}
-			return totalMissionMaster.AllMissionData;
+			return totalMissionMaster.missionDatas;
 		}
 
 		public static MissionData GetTotalMissionDataById(int id)
@@ -293,7 +293,7 @@ namespace Mirror
 			{
 				totalMissionMaster = (TotalMissionMasterData)ScriptableObject.CreateInstance(typeof(TotalMissionMasterData));
 			}
-			return totalMissionMaster.AllMissionData.SingleOrDefault((MissionData o) => o.Id == id);
+			return totalMissionMaster.missionDatas.SingleOrDefault((MissionData o) => o.id == id);
 		}
 
 		public static LoginBonusData[] GetAllLoginBonusDatas()
@@ -302,7 +302,7 @@ namespace Mirror
 			{
 				loginBonusMaster = (LoginBonusMasterData)ScriptableObject.CreateInstance(typeof(LoginBonusMasterData));
 			}
-			return loginBonusMaster.AllLoginBonusData;
+			return loginBonusMaster.loginBonusDatas;
 		}
 
 		public static ScenarioMCData GetMCDataByType(EnumDict.ScenarioActionType type)
@@ -311,7 +311,7 @@ namespace Mirror
 			{
 				scenarioMCMaster = (ScenarioMCMasterData)ScriptableObject.CreateInstance(typeof(ScenarioMCMasterData));
 			}
-			return scenarioMCMaster.AllScenarioMCData.SingleOrDefault((ScenarioMCData o) => o.ActionType == type);
+			return scenarioMCMaster.mcDatas.SingleOrDefault((ScenarioMCData o) => o.type == type);
 		}
 
 		public static ScenarioNPCData GetNPCDataByType(EnumDict.ScenarioActionType type)
@@ -320,7 +320,7 @@ namespace Mirror
 			{
 				scenarioNPCMaster = (ScenarioNPCMasterData)ScriptableObject.CreateInstance(typeof(ScenarioNPCMasterData));
 			}
-			return scenarioNPCMaster.AllScenarioNPCData.SingleOrDefault((ScenarioNPCData o) => o.ActionType == type);
+			return scenarioNPCMaster.npcDatas.SingleOrDefault((ScenarioNPCData o) => o.type == type);
 		}
 
 		public static ScenarioNPCData GetNPC2DataByType(EnumDict.ScenarioActionType type)
@@ -331,7 +331,7 @@ namespace Mirror
 			}
 			// This table holds the same ScenarioNPCData element type as the NPC table, so callers
 			// get the same shape from either lookup.
-			return scenarioNPC2Master.AllScenarioNPCDatas1.SingleOrDefault((ScenarioNPCData o) => o.ActionType == type);
+			return scenarioNPC2Master.npcDatas.SingleOrDefault((ScenarioNPCData o) => o.type == type);
 		}
 
 		public static ScenarioImageData GetImageDataByType(EnumDict.ScenarioImageType type)
@@ -340,7 +340,7 @@ namespace Mirror
 			{
 				scenarioImageMaster = (ScenarioImageMasterData)ScriptableObject.CreateInstance(typeof(ScenarioImageMasterData));
 			}
-			return scenarioImageMaster.AllScenarioImageData.SingleOrDefault((ScenarioImageData o) => o.ImageType == type);
+			return scenarioImageMaster.imageData.SingleOrDefault((ScenarioImageData o) => o.type == type);
 		}
 
 		public static int GetScenarioLength()
@@ -351,7 +351,7 @@ namespace Mirror
 			}
 			// This counts every progress entry, whatever its Id, so it can differ from the highest
 			// story Id. A null table throws NullReferenceException.
-			return scenarioProgressMaster.AllScenrioProgressData.Length;
+			return scenarioProgressMaster.progressDatas.Length;
 		}
 
 		public static ScenarioProgressData GetProgressDataByStoryId(int id)
@@ -360,7 +360,7 @@ namespace Mirror
 			{
 				scenarioProgressMaster = (ScenarioProgressMasterData)ScriptableObject.CreateInstance(typeof(ScenarioProgressMasterData));
 			}
-			return scenarioProgressMaster.AllScenrioProgressData.SingleOrDefault((ScenarioProgressData o) => o.Id == id);
+			return scenarioProgressMaster.progressDatas.SingleOrDefault((ScenarioProgressData o) => o.id == id);
 		}
 
 		public static CreditNameData GetCreditNameByIndex(int index)

@@ -27,11 +27,11 @@ namespace Mirror
 		{
 			this.onClick = onClick;
 			memoryData = md;
-			UserMemory userMemory = UserDataManager.Instance.GetUserMemoryData().Find((UserMemory _) => md.Id == _.MemoryId);
+			UserMemory userMemory = UserData.Instance.userMemories.userMemories.Find((UserMemory _) => md.id == _.id);
 			// Unlocked means the player holds a record with this memory id; a locked entry gets no
 			// level.
 			var isUnlocked = userMemory != null;
-			SetObject(md.Sprite, md.Name, !isUnlocked, isUnlocked ? userMemory.Level : null);
+			SetObject(md.sprite, Utils.GetMemoryNameString(md.id), !isUnlocked, isUnlocked ? userMemory.level : null);
             if (badgeVisible)
             {
                 badgeAnim.gameObject.SetActive(true);
@@ -49,7 +49,7 @@ namespace Mirror
 		public override void HideAll()
 		{
 			base.HideAll();
-			button.interactable = false;
+			iconButton.interactable = false;
 		}
 
 		public void OnClick()

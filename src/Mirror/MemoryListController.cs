@@ -32,6 +32,22 @@ namespace Mirror
 		{
 		}
 
+		public void Open()
+		{
+		}
+
+		public void Close()
+		{
+		}
+
+		public void SetMemoryData()
+		{
+		}
+
+		public void HideMemoryListObject()
+		{
+		}
+
 		/// <summary>
 		/// memoryList must be filled before the scroller asks for cells.
 		/// </summary>

@@ -38,14 +38,14 @@ namespace Mirror
             exchangeList.Open();
             upgradeList.Open();
 
-            int userMemoryCount = LevelController.Instance.UserMemoryCount;
+            int userMemoryCount = UserData.Instance.userMemories.userMemories.Count;
 
             // Both badges are cleared first; any memory type with at least one upgradable entry
             // then turns its tab badge back on.
             SetTabBadgeVisiblity(EnumDict.MemoryType.Exchange, false);
             SetTabBadgeVisiblity(EnumDict.MemoryType.Upgrade, false);
 
-            var upgradableMemoryList = LevelController.Instance.GetMemoryListUpgradable();
+            var upgradableMemoryList = UserData.Instance.userMemories.GetMemoryListUpgradable();
 
             for (int i = 0; i < upgradableMemoryList.Count; i++)
             {
@@ -62,8 +62,8 @@ namespace Mirror
             toggles[0].Toggle();
             ReloadListData();
 
-            var chocoCount = LevelController.Instance.GetUserGameItemAmount(EnumDict.GameItemType.Choco);
-            pointText.text = string.Format(LocalizeController.GetString("initiate_menu_basic_04", "{0}"), LocalizeController.GetBigNumberText(chocoCount));
+            var chocoCount = User.MemoryPoint;
+            pointText.text = string.Format(TextManager.Instance.GetText("initiate_menu_basic_04"), BigNumberUtil.ToBigNumber(chocoCount.ToString()));
 
             // Cleared only after the lists, badges and point text have been set up.
             Closed = false;
@@ -93,7 +93,7 @@ namespace Mirror
         //가지고있는 재화
         private void SetPointText()
         {
-            pointText.text = GameUIController.baseMenuPopup.gameItemData.pointText.text;
+            pointText.text = popupController.gameItemController.uiController.memoryPointText.text;
         }
 
         public void SetEmptyObjectVisibility(int userMemoryCount, EnumDict.MemoryType memoryType)
@@ -109,10 +109,10 @@ namespace Mirror
             switch (memoryType)
             {
                 case EnumDict.MemoryType.Exchange:
-                    emptyText.text = LocalizeController.GetString("initiate_menu_basic_02", "");
+                    emptyText.text = TextManager.Instance.GetText("initiate_menu_basic_02");
                     break;
                 case EnumDict.MemoryType.Upgrade:
-                    emptyText.text = LocalizeController.GetString("initiate_menu_basic_01", "");
+                    emptyText.text = TextManager.Instance.GetText("initiate_menu_basic_01");
                     break;
                 default:
                     break;
@@ -191,7 +191,7 @@ namespace Mirror
         public void OpenMemoryUpgrade(MemoryData memoryData)
         {
             // Unlike OpenMemoryDetail, this controller path skips the zero-memory check and opens
-            // the detail popup directly.
+            // the upgrade popup directly.
             popupController.OpenMemoryUpgrade(memoryData, ClosePopup);
         }
 

@@ -20,23 +20,13 @@ namespace Mirror
 				MemoryData memoryData = memoryDatas[i];
 
 				var iconObject = iconObjects[i];
-				if (memoryData.Id == 0)
+				if (memoryData.id == 0)
 				{
 					iconObject.HideAll();
 				}
 				else
 				{
-					UserMemory userMemory = UserDataManager.Instance.GetUserMemoryData().Find((UserMemory _) => memoryData.Id == _.MemoryId);
-					// The badge shows only for entries flagged UnHit 1 that the player already
-					// owns.
-					if (memoryData.UnHit == 1 && userMemory != null)
-					{
-						iconObject.SetMemoryIcon(memoryData, 1, onClick, true);
-					}
-					else
-					{
-						iconObject.SetMemoryIcon(memoryData, 1, onClick);
-					}
+					iconObject.SetMemoryIcon(memoryData, 1, onClick);
 				}
 			}
 		}

@@ -34,16 +34,14 @@ namespace Mirror
 		}
 
 		/// <summary>
-		/// Runs every frame and reads only the first mission's end time.
+		/// Runs every frame and shows the time left until the daily missions are reset.
 		/// </summary>
 		private void Update()
 		{
-			if (!missionList.IsNullOrEmpty())
+			if (missionList != null && missionList.Count > 0)
 			{
-				DateTime endDateTime = missionList[0].EndDateTime;
-				// The end time is compared with the local clock.
-				DateTime now = DateTime.Now;
-				TimeSpan timeSpan = endDateTime - now;
+				// The daily schedule runs for one day from its last reset.
+				TimeSpan timeSpan = TimeSpan.FromDays(1) - Scheduler.Instance.GetDailyMissionScheduleDiff();
 				// Days > 0 means at least 24 hours left. For example, 2 days 5 hours shows the day
 				// text with 2, while 23h 40m shows "23" and "40".
 				if (timeSpan.Days > 0)
@@ -69,6 +67,16 @@ namespace Mirror
 
 		public void OnClickBonusToys(SupportData bonusToysData)
 		{
+		}
+
+		/// <summary>
+		/// Marks the mission's reward as taken, saves, and redraws the list.
+		/// </summary>
+		public void ResetMission(MissionData missionData)
+		{
+			missionList.Find(o => o.id == missionData.id).didGetReward = true;
+			SaveController.Instance.SaveGame();
+			scroller.ReloadData();
 		}
 
 		/// <summary>

@@ -41,7 +41,7 @@ namespace Mirror
 			PlayerPrefs.SetString("焆汪忢汭厭尭媚敬洨懙欨款", "廬尫");
 			PlayerPrefs.SetString("亳侵闉兣嵈囼彮敬洨懙欨款" , System.DateTime.Now.AddDays(0.0).ToBinary().ToString());
 			
-			MissionManager.instance.UpdateMissionUI();
+			popupController.gameController._uiController.SetMenuButtonBadgeVisibility((int)EnumDict.MenuButtonBadgeIndex.Mission, Utils.ShouldShowMissionMenuBadge());
 			base.Close();
 		}
 
@@ -69,44 +69,24 @@ namespace Mirror
 			dailyMissionList.gameObject.SetActive(toggles[0].isOn);
 			beginnerMissionList.gameObject.SetActive(toggles[1].isOn);
 			totalMissionList.gameObject.SetActive(toggles[2].isOn);
-
-			PlayerManager.instance.SetMissionActiveIndex(index);
 		}
 
 		public void OnClickGetBonus(MissionData missionData, MissionListController list)
 		{
-			if (EventManager.instance.IsEvent(missionData.compensations[0]))
+			// A candy reward's value is its amount; a toy reward's value is the toy's id.
+			if (missionData.reward == EnumDict.MissionReward.Candy)
 			{
-				double value = double.Parse(EventManager.instance.CalculateEventValue(missionData.compensations[0], missionData.value, 0.0));
-				BigInteger bigInteger = new BigInteger(value);
-				PlayerManager.instance.GetReward(missionData.compensations[0], bigInteger);
+				BigInteger bigInteger = BigInteger.Parse(missionData.rewardValue);
+				popupController.gameItemController.AddCandy(bigInteger);
+				popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Candy), bigInteger, null);
 			}
 			else
 			{
-				PlayerManager.instance.GetReward(missionData.compensations[0], missionData.value);
+				SupportData toyData = MasterDataManager.GetSupportDataById(int.Parse(missionData.rewardValue));
+				UserData.Instance.userToys.Add(toyData.id);
+				popupController.OpenItemGetPopupForToys(toyData, null);
 			}
-
-			if (missionData.isRandomReward)
-			{
-				PlayerManager.instance.GetReward((EnumDict.GameItemType)missionData.compensationsRandom[1], missionData.valueRandom, "GET_MISSION_BONUS");
-				popupController.miniInfoPopup.UpdateText();
-				popupController.miniInfoPopup.Open(missionData.compensationsRandom[1], missionData.valueRandom, list.boonusImage[1].transform.position, 0f);
-				ViewDropManager.instance.SetDrop(list.boonusImage[1].transform.position, missionData.compensationsRandom[1]);
-			}
-			else
-			{
-				PlayerManager.instance.GetReward(EnumDict.GameItemType.BP, missionData.bp, "GET_MISSION_BONUS");
-				popupController.miniInfoPopup.UpdateText();
-				popupController.miniInfoPopup.Open(EnumDict.GameItemType.BP, missionData.valueAfterMultiply.ToString(), list.boonusImage[1].transform.position, -100f);
-				ViewDropManager.instance.SetDrop(list.boonusImage[1].transform.position, EnumDict.GameItemType.BP);
-			}
-			
-			if (list.lockBtn.gameObject.activeSelf)
-			{
-				PlayerManager.instance.GetReward(EnumDict.GameItemType.FuryCoin, list.value, "GET_MISSION_BONUS");
-			}
-			list.ResetMission(missionData, missionData.group);
-			MissionManager.instance.ResetMission(missionData);
+			list.ResetMission(missionData);
 		}
 
 		public void OnClickBonusToys(SupportData bonusToysData)
@@ -115,7 +95,7 @@ namespace Mirror
 			{
 				
 			};
-			popupController.mini_01Popup.Open(onComplete, bonusToysData);
+			popupController.OpenToysDetailPopup(bonusToysData, onComplete, true);
 		}
 
 		private void OnClosePopup()

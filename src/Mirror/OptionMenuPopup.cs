@@ -21,30 +21,12 @@ namespace Mirror
 
 		private void Awake()
 		{
-			LocalizationHelper.GetText("OPTION_BGM", delegate(string localizedText1)
-			{
-				LocalizationHelper.GetText("OPTION_SE", delegate(string localizedText2)
-				{
-					LocalizationHelper.GetText("OPTION_HAPTIC", delegate(string localizedText3)
-					{
-						LocalizationHelper.GetText("OPTION_TUTORIAL", delegate(string localizedText4)
-						{
-							LocalizationHelper.GetText("OPTION_TUTORIAL_BTN", delegate(string localizedText5)
-							{
-								LocalizationHelper.GetText("OPTION_LANGUAGE", delegate(string localizedText6)
-								{
-									this.bgmText.text = localizedText1;
-									this.seText.text = localizedText2;
-									this.hapticText.text = localizedText3;
-									this.tutorialText.text = localizedText4;
-									this.tutorialBtnText.text = localizedText5;
-									this.languageText.text = localizedText6;
-								});
-							});
-						});
-					});
-				});
-			});
+			this.bgmText.text = TextManager.Instance.GetText("OPTION_BGM");
+			this.seText.text = TextManager.Instance.GetText("OPTION_SE");
+			this.hapticText.text = TextManager.Instance.GetText("OPTION_HAPTIC");
+			this.tutorialText.text = TextManager.Instance.GetText("OPTION_TUTORIAL");
+			this.tutorialBtnText.text = TextManager.Instance.GetText("OPTION_TUTORIAL_BTN");
+			this.languageText.text = TextManager.Instance.GetText("OPTION_LANGUAGE");
 		}
 
 		public override void Open(PopupController popupController)
@@ -66,23 +48,23 @@ namespace Mirror
 
 		private void Save()
 		{
-			UserOption userOption = new UserOption(this.bgmSlider.value, this.seSlider.value, this.hapticToggle.isOn, 1);
-			SoundManager.SaveOption(userOption);
+			UserOption userOption = new UserOption(this.bgmSlider.value, this.seSlider.value, this.hapticToggle.isOn, UserData.Instance.userOption.language);
+			userOption.Save();
 		}
 
 		public void OnBGMValueChanged()
 		{
 			if (SoundManager.IsLoaded())
 			{
-				SoundManager.GetInstance().SetBGMVolume(bgmSlider.value, true);
-				SoundManager.GetInstance().RePlayBGM();
-				SoundManager.GetInstance().SetSeVolume(seSlider.value, true);
-				if (SoundManager.GetInstance().GetSeVolume() == 0f)
+				SoundManager.Instance.SetBGMVolume(bgmSlider.value, true);
+				SoundManager.Instance.RePlayBGM();
+				SoundManager.Instance.SetSeVolume(seSlider.value, true);
+				if (SoundManager.Instance.GetSeVolume() == 0f)
 				{
-					SoundManager.GetInstance().SetSEOn(false);
+					SoundManager.Instance.SetSEOn(false);
 				}
-				UserOption option = new UserOption(this.bgmSlider.value, this.seSlider.value, this.hapticToggle.isOn, 1);
-				SoundManager.SaveOption(option);
+				UserOption option = new UserOption(this.bgmSlider.value, this.seSlider.value, this.hapticToggle.isOn, UserData.Instance.userOption.language);
+				option.Save();
 			}
 		}
 
@@ -90,36 +72,36 @@ namespace Mirror
 		{
 			if (SoundManager.IsLoaded())
 			{
-				SoundManager.GetInstance().SetSeVolume(this.seSlider.value, false);
-				if (SoundManager.GetInstance().GetSeVolume() == 0f)
+				SoundManager.Instance.SetSeVolume(this.seSlider.value, false);
+				if (SoundManager.Instance.GetSeVolume() == 0f)
 				{
-					SoundManager.GetInstance().SetSEOn(false);
+					SoundManager.Instance.SetSEOn(false);
 				}
-				UserOption option = new UserOption(bgmSlider.value, seSlider.value, hapticToggle.isOn, 1);
-				SoundManager.SaveOption(option);
+				UserOption option = new UserOption(bgmSlider.value, seSlider.value, hapticToggle.isOn, UserData.Instance.userOption.language);
+				option.Save();
 			}
 		}
 
 		private void OnHapticValueChanged(bool isOn)
 		{
-			HapticManager.hapticOn = isOn;
+			UserData.Instance.userOption.haptic = isOn;
 			if (SoundManager.IsLoaded())
 			{
-				UserOption option = new UserOption(this.bgmSlider.value, this.seSlider.value, this.hapticToggle.isOn, 1);
-				SoundManager.SaveOption(option);
+				UserOption option = new UserOption(this.bgmSlider.value, this.seSlider.value, this.hapticToggle.isOn, UserData.Instance.userOption.language);
+				option.Save();
 			}
 		}
 
 		public void OnClickTutorial()
 		{
-			base.ClosePopup();
+			popupController.OpenTutorialSelectPopup();
 		}
 
 		private void OnLanguageValueChanged(EnumDict.Language selectedLanguage)
 		{
 			if (SoundManager.IsLoaded())
 			{
-				LocalizationHelper.SetLanguage(selectedLanguage);
+				UserData.Instance.userOption.language = (int)selectedLanguage;
 				for (int i = 0; i < this.languageToggles.Length; i++)
 				{
 					if (selectedLanguage == this.languageToggles[i].language)
@@ -130,10 +112,10 @@ namespace Mirror
 					{
 						this.languageToggles[i].toggle.isOn = false;
 					}
-					this.languageToggles[i].languageNameText.text = LocalizationHelper.GetText(this.languageToggles[i].language.ToString());
+					this.languageToggles[i].languageNameText.text = TextManager.Instance.GetText(this.languageToggles[i].language.ToString());
 				}
-				UserOption option = new UserOption(bgmSlider.value, seSlider.value, hapticToggle.isOn, 1);
-				SoundManager.SaveOption(option);
+				UserOption option = new UserOption(bgmSlider.value, seSlider.value, hapticToggle.isOn, (int)selectedLanguage);
+				option.Save();
 			}
 		}
 	}

@@ -15,14 +15,10 @@ namespace Mirror
 
 		private int lastCellIndex;
 
-		private void Awake()
-		{
-			this.upgradeCalcController = new UpgradeCostCalcController(1.1, new System.Numerics.BigInteger(10), new System.Numerics.BigInteger(20));
-		}
-
 		public override void Open(PopupController popupController)
 		{
 			base.Open(popupController);
+			this.upgradeCalcController = popupController.upgradeCostCalcController;
 			scroller.Delegate = this;
 			scroller.ReloadData();
 		}
@@ -34,12 +30,12 @@ namespace Mirror
 
 		public BigInteger GetPlayerLevelUpCost()
 		{
-			return this.upgradeCalcController.CalcLevelUpCost(PlayerManager.instance.playerData.level, GetBaseDamageUpValue());
+			return this.upgradeCalcController.PlayerLevelUpCost;
 		}
 
 		public BigInteger GetBaseDamageUpValue()
 		{
-			return new BigInteger((double)PlayerManager.instance.playerData.baseDamage * ((double)PlayerManager.instance.playerData.level / 10.0 / 100.0));
+			return new BigInteger((double)TextManager.Instance.GetPlayerDamage(CurrentUser.Level) * ((double)CurrentUser.Level / 10.0 / 100.0));
 		}
 
 		public bool IsBreakLimit(int level)
@@ -60,7 +56,7 @@ namespace Mirror
 
 		public BigInteger GetSkillLevelUpCost(int skillIndex)
 		{
-			return this.upgradeCalcController.CalcLevelUpCost(2, 0);
+			return BigInteger.Parse(this.upgradeCalcController.SkillLevelUpCosts[UserData.Instance.userSkills.userSkills[skillIndex].id]);
 		}
 
 		public string GetCurrentSkillEffectValue(int level, SkillData skillData)

@@ -48,6 +48,11 @@ namespace Mirror
         public SelectionPopup selectionPopup;
         public SystemMessagePopup systemMessagePopup;
 
+        // Set by the battle: a popup is up, which kind it is, and whether its reward was taken.
+        public bool NowActive;
+        public EnumDict.PopupType popupType;
+        public bool isRewardReceived;
+
         private List<Popup> openedPopupList;
 
         public void AddToPopupList(Popup popup)
@@ -109,6 +114,9 @@ namespace Mirror
                 case EnumDict.MenuPopupType.Memory:
                     currentMenuPopup = memoryPopup;
                     break;
+                case EnumDict.MenuPopupType.Mission:
+                    currentMenuPopup = missionPopup;
+                    break;
                 case EnumDict.MenuPopupType.Gacha:
                     currentMenuPopup = gachaPopup;
                     break;
@@ -117,6 +125,9 @@ namespace Mirror
                     break;
                 case EnumDict.MenuPopupType.Option:
                     currentMenuPopup = optionPopup;
+                    break;
+                case EnumDict.MenuPopupType.SkillChange:
+                    currentMenuPopup = skillChangePopup;
                     break;
                 default:
                     break;
@@ -149,51 +160,51 @@ namespace Mirror
         public void OpenMemoryDetailPopup
             (MemoryData memoryData, Action closeCallback, bool showOnOtherPopup = false, bool showNeedPoint = false)
         {
-            if (LevelController.Instance.UserMemoryCount <= 0 && !showOnOtherPopup)
+            if (UserData.Instance.userMemories.userMemories.Count <= 0 && !showOnOtherPopup)
             {
                 return;
             }
 
             memoryDetailPopup.Open(this);
-            memoryDetailPopup.SetData(memoryData, closeCallback, showOnOtherPopup, showNeedPoint);
+            memoryDetailPopup.ShowMemoryDetailData(this, memoryData, closeCallback, showOnOtherPopup, showNeedPoint);
         }
 
         public void OpenMemoryExchange(MemoryMenuPopup menu, MemoryData memoryData, Action closeCallback)
         {
             memoryExchangePopup.Open(this);
-            memoryExchangePopup.SetData(menu, memoryData, closeCallback);
+            memoryExchangePopup.ShowMemoryExchange(this, menu, memoryData, closeCallback);
         }
 
         public void OpenMemoryUpgrade(MemoryData memoryData, Action closeCallback)
         {
-            memoryDetailPopup.Open(this);
-            memoryDetailPopup.SetData(memoryData, closeCallback);
+            memoryExchangePopup.Open(this);
+            memoryExchangePopup.ShowMemoryUpgrade(this, memoryData, closeCallback);
         }
 
         //장난감 상세팝업을 연다
         public void OpenToysDetailPopup(SupportData toyData, Action closeCallback, bool showOnOtherPopup = false)
         {
-            if (LevelController.Instance.UserToyCount <= 0 && !showOnOtherPopup)
+            if (UserData.Instance.userToys.userToys.Count <= 0 && !showOnOtherPopup)
             {
                 return;
             }
 
             toysDetailPopup.Open(this);
-            toysDetailPopup.SetData(toyData, closeCallback, showOnOtherPopup);
+            toysDetailPopup.ShowToysDetailData(this, toyData, closeCallback, showOnOtherPopup);
         }
 
         //장착해제용 장난감 상세팝업을 연다
         public void OpenToysDetailAndUnequipPopup(SupportData toyData, ToysMenuPopup toysMenu, int selectedIndex)
         {
-            toysDetailPopup.Open(this);
-            toysDetailPopup.SetData(toyData, delegate { toysMenu.UnequipToy(selectedIndex); });
+            toysEquipPopup.Open(this);
+            toysEquipPopup.ShowToysDetailDataAndUnequip(this, toyData, toysMenu, selectedIndex);
         }
 
         //장착용 장난감 상세팝업을 연다
         public void OpenToysDetailAndEquipPopup(SupportData toyData, ToysMenuPopup toysMenu)
         {
-            toysDetailPopup.Open(this);
-            toysDetailPopup.SetData(toyData, delegate { toysMenu.OpenToysEquip(toyData); });
+            toysEquipPopup.Open(this);
+            toysEquipPopup.ShowToysDetailDataAndEquip(this, toyData, toysMenu);
         }
 
         /// <summary>
@@ -202,7 +213,7 @@ namespace Mirror
         public void OpenShopConfirmPopup(ShopMenuPopup shopMenu)
         {
             shopConfirmPopup.Open(this);
-            shopConfirmPopup.SetData(shopMenu);
+            shopConfirmPopup.ShowShopConfirm(this, shopMenu);
         }
 
         public void OpenReincarnationPopup()
@@ -211,6 +222,7 @@ namespace Mirror
             FirebaseAnalyticsController.Instance.LogEvent("Click", "MenuPopupButton", "Player_Reincarnation");
 #endif
             reincarnationPopup.Open(this);
+            reincarnationPopup.ShowReincarnationData(this);
         }
 
         /// <summary>
@@ -219,7 +231,7 @@ namespace Mirror
         public void OpenItemGetPopupForGameItem(GameItemData gameItemData, BigInteger amount, Action closeCallback)
         {
             itemGetPopup.Open(this);
-            itemGetPopup.SetDataAsItem(gameItemData, amount, closeCallback);
+            itemGetPopup.ShowItemGetData(this, gameItemData, amount, closeCallback);
         }
 
         /// <summary>
@@ -228,7 +240,7 @@ namespace Mirror
         public void OpenItemGetPopupForMemory(MemoryData memoryData, Action closeCallback)
         {
             itemGetPopup.Open(this);
-            itemGetPopup.SetDataAsMemory(memoryData, closeCallback);
+            itemGetPopup.ShowMemoryGetData(this, memoryData, closeCallback);
         }
 
         /// <summary>
@@ -237,21 +249,21 @@ namespace Mirror
         public void OpenItemGetPopupForToys(SupportData toysData, Action closeCallback)
         {
             itemGetPopup.Open(this);
-            itemGetPopup.SetDataAsToys(toysData, closeCallback);
+            itemGetPopup.ShowToysGetData(this, toysData, closeCallback);
         }
 
         //스테이터스 팝업을 연다
         public void OpenStatusPopup(Action openCallback, Action closeCallback)
         {
             statusPopup.Open(this);
-            statusPopup.SetData(openCallback, closeCallback);
+            statusPopup.ShowStatusData(this, openCallback, closeCallback);
         }
 
         // 셀렉션 팝업을 연다
         public void OpenSelectionPopup(EnumDict.SelectionType type, Action positiveCallback, Action negativeCallback)
         {
             selectionPopup.Open(this);
-            selectionPopup.SetData(type, positiveCallback, negativeCallback);
+            selectionPopup.ShowSelecton(this, type, positiveCallback, negativeCallback);
         }
 
         /// <summary>
@@ -260,14 +272,14 @@ namespace Mirror
         public void OpenSystemMessagePopup(EnumDict.SystemMessageType type, Action onClose = null)
         {
             systemMessagePopup.Open(this);
-            systemMessagePopup.SetData(type, onClose);
+            systemMessagePopup.ShowSystemMessage(this, type, onClose);
         }
 
         //로그인 보상 팝업을 연다
         public void OpenLoginBonusPopup(LoginBonusData[] loginBonusDatas, int getBonusIndex, Action getBonusCallback, Action watchAdCallback)
         {
             loginBonusPopup.Open(this);
-            loginBonusPopup.SetData(loginBonusDatas, getBonusIndex, getBonusCallback, watchAdCallback);
+            loginBonusPopup.ShowLoginBonus(this, loginBonusDatas, getBonusIndex, getBonusCallback, watchAdCallback);
         }
 
         //로그인 보상 팝업을 닫는다
@@ -280,7 +292,7 @@ namespace Mirror
         public void OpenIdleBonusPopup(string bonusValue, Action getBonusCallback, Action watchAdCallback)
         {
             idleBonusPopup.Open(this);
-            idleBonusPopup.SetData(bonusValue, getBonusCallback, watchAdCallback);
+            idleBonusPopup.ShowIdleBonus(this, bonusValue, getBonusCallback, watchAdCallback);
         }
 
         //방치 보상 팝업을 닫는다
@@ -307,6 +319,7 @@ namespace Mirror
             FirebaseAnalyticsController.Instance.LogEvent("Click", "OptionButton", "Option_Tutorial");
 #endif
             tutorialSelectPopup.Open(this);
+            tutorialSelectPopup.ShowTutorialSelect(this);
         }
 
         /// <summary>
@@ -321,13 +334,13 @@ namespace Mirror
         public void OpenMenuOpenPopup(EnumDict.ScenarioTutorialType type, Action onClose)
         {
             menuOpenPopup.Open(this);
-            menuOpenPopup.SetData(type, onClose);
+            menuOpenPopup.ShowMenuOpenPopup(this, type, onClose);
         }
 
         public void OpenCautionPopup(CautionPopup.CautionType type, Action onClose)
         {
             cautionPopup.Open(this);
-            cautionPopup.SetData(type, onClose);
+            cautionPopup.ShowCaution(this, type, onClose);
         }
     }
 }

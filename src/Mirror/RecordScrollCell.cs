@@ -9,7 +9,7 @@ namespace Mirror
 			// Index 1 yields key suffix 37 (0x25) and index 2 yields 38; the background stripe
 			// still uses the raw index.
 			string statusName = string.Format("ui_statuspopup_bettlerecord_{0}", (index - 1) + 0x25);
-			this.nameText.text = Utility.GetTranslationDataText(statusName);
+			this.nameText.text = TextManager.Instance.GetText(statusName);
 
 			double value = statusPopup.GetStatusValue(index);
 			this.valueText.text = value.ToString();

@@ -32,6 +32,11 @@ namespace Mirror
 	public class UserMemory {
 		public int id;
 		public int level;
+
+		public UserMemory(int id, int level) {
+			this.id = id;
+			this.level = level;
+		}
 	}
 
 	//----------------------------------------------
@@ -48,6 +53,20 @@ namespace Mirror
 		public string progress;
 		public bool clear;
 		public bool didGetReward;
+
+		/// <summary>
+		/// The table row of this mission, from the table of its missionType.
+		/// </summary>
+		public MissionData GetMissionData() {
+			switch (missionType) {
+				case EnumDict.MissionType.Daily:
+					return MasterDataManager.GetDailyMissionDataById(id);
+				case EnumDict.MissionType.Beginner:
+					return MasterDataManager.GetBeginnerMissionDataById(id);
+				default:
+					return MasterDataManager.GetTotalMissionDataById(id);
+			}
+		}
 	}
 
 	//----------------------------------------------
@@ -62,6 +81,19 @@ namespace Mirror
 		/// Also stored as text, not as a time value.
 		/// </summary>
 		public string coolTimeEnd;
+		public bool unlocked;
+		/// <summary>
+		/// When the skill last ended, which starts its cool time. Not saved.
+		/// </summary>
+		[System.NonSerialized] public System.DateTime StartTime;
+
+		public UserSkill() {
+		}
+
+		public UserSkill(int id, int level) {
+			this.id = id;
+			this.level = level;
+		}
 	}
 
 	//----------------------------------------------
@@ -72,5 +104,10 @@ namespace Mirror
 		public int id;
 		public int level;
 		public bool equiped;
+
+		public UserToy(int id, int level) {
+			this.id = id;
+			this.level = level;
+		}
 	}
 }

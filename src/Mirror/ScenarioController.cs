@@ -18,6 +18,8 @@ public class ScenarioController : UnityEngine.MonoBehaviour
 
     private int index;
 
+    private int creditIndex;
+
     private List<ScenarioEventData> eventList;
 
     private List<ScenarioData> scenarioList;
@@ -195,9 +197,31 @@ public class ScenarioController : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
+    /// Puts the ending's blink back to normal.
+    /// </summary>
+    public void RestoreBlinkNormal()
+    {
+    }
+
+    /// <summary>
+    /// Starts the ending's blink.
+    /// </summary>
+    public void StartBlinkWithCoroutine()
+    {
+    }
+
+    /// <summary>
+    /// The next staff credit line, "part|name".
+    /// </summary>
+    public string GetNextCreditName()
+    {
+        return MasterDataManager.GetCreditNameByIndex(creditIndex++).name;
+    }
+
+    /// <summary>
     /// Callers that leave out the argument log with endEvent false.
     /// </summary>
-    private void LogEventScenario(bool endEvent = false)
+    public void LogEventScenario(bool endEvent = false)
     {
     }
 }

@@ -56,7 +56,7 @@ namespace Mirror
 
         private void GoNext()
         {
-            this.scenarioController.GoNextEvent();
+            this.scenarioController.GoNext();
         }
 
         private void RestartGameAfterEnding()
@@ -66,7 +66,7 @@ namespace Mirror
 
         private void DisableTap()
         {
-            this.scenarioController.ScenarioView.SetActive(false);
+            this.scenarioController.talkObject.SetActive(false);
         }
 
         public bool CheckAndSetBlackOut(ScenarioEventData currentEventData)
@@ -135,7 +135,7 @@ namespace Mirror
                 }
                 else if (currentEventData.function == FUNCTION_SHOW_CAR)
                 {
-                    this.ShowCar(currentEventData.onlyLight);
+                    this.ShowCar(currentEventData.arg);
                     return;
                 }
                 else if (currentEventData.function == FUNCTION_SHOW_IMAGE)
@@ -150,12 +150,12 @@ namespace Mirror
                 }
                 else if (currentEventData.function == FUNCTION_PAUSE_BGM)
                 {
-                    this.scenarioController.PauseBGM();
+                    SoundManager.Instance.PauseBGM();
                     return;
                 }
                 else if (currentEventData.function == FUNCTION_START_ENDING_BGM)
                 {
-                    this.scenarioController.StartEndingBGM();
+                    SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_ENDING);
                     return;
                 }
                 else if (currentEventData.function == FUNCTION_START_ENDING)
@@ -192,7 +192,7 @@ namespace Mirror
         private void WhiteOutOff()
         {
             CheckAndPlayWhiteOutOff();
-            this.scenarioController.ScenarioEventTextManager.SetLabelTextVisibility(false);
+            this.scenarioController.talkText.gameObject.SetActive(false);
         }
 
         private void AttackByCat()
@@ -201,8 +201,8 @@ namespace Mirror
 
             var originPos = this.scenarioImage.transform.localPosition;
             var originRotation = this.scenarioImage.transform.localEulerAngles;
-            AudioController.Instance.PlayHitVoice();
-            AudioController.Instance.PlaySFX(AudioController.Instance.catExplosion);
+            SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_RED_HIT);
+            SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_CAT_ATTACK);
 
             hitEffect.SetActive(true);
 
@@ -210,7 +210,7 @@ namespace Mirror
             this.scenarioImage.transform.DOJump(new Vector3(350f, -950f, 0f), 30f, 3, 0.6f)
                 .OnComplete(() =>
                 {
-                    AudioController.Instance.PlayCatSoundEffect();
+                    SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_CAT_ATTACK);
 
                     hitEffect.SetActive(false);
                     this.scenarioImage.transform.localEulerAngles = originRotation;
@@ -222,7 +222,7 @@ namespace Mirror
                         this.scenarioImage.transform.localEulerAngles = originRotation;
                         this.scenarioImage.transform.localPosition = originPos;
                         this.scenarioImage.gameObject.SetActive(false);
-                        this.scenarioController.ScenarioEventTextManager.SetLabelTextVisibility(false);
+                        this.scenarioController.talkText.gameObject.SetActive(false);
                         CheckAndPlayWhiteOutOff();
 
                         GoNext();
@@ -243,13 +243,13 @@ namespace Mirror
 
         private void ShowImage(string imageName)
         {
-            this.scenarioController.ScenarioEventTextManager.SetLabelTextVisibility(false);
+            this.scenarioController.talkText.gameObject.SetActive(false);
             this.scenarioImageTween.Kill();
             this.scenarioImageTween = this.scenarioImage.DOFade(1f, 1f)
                 .SetEase(Ease.Linear)
                 .OnComplete(() =>
                 {
-                    this.scenarioController.ScenarioEventTextManager.SetLabelTextVisibility(true);
+                    this.scenarioController.talkText.gameObject.SetActive(true);
                     GoNext();
                 });
         }
@@ -261,21 +261,21 @@ namespace Mirror
 
         private void SetScenarioImage(EnumDict.ScenarioImageType type)
         {
-            var dict = this.scenarioController.ScenarioImages;
-            if (dict.ContainsKey(type) == false)
+            var imageData = MasterDataManager.GetImageDataByType(type);
+            if (imageData == null)
             {
                 return;
             }
 
             this.HideScenarioImage();
-            this.scenarioImage.sprite = dict[type];
+            this.scenarioImage.sprite = imageData.sprite;
             this.scenarioImage.gameObject.SetActive(true);
             this.scenarioImage.color = new Color(255f, 255f, 255f, 0f);
         }
 
         private void ShowEnemy()
         {
-            this.SetScenarioImage(EnumDict.ScenarioImageType.ENEMY);
+            this.SetScenarioImage(EnumDict.ScenarioImageType.Enemy);
         }
 
         private void ShowCar(string onlyLightStr)
@@ -283,46 +283,46 @@ namespace Mirror
             var onlyLight = onlyLightStr == "true";
             if (onlyLight == true)
             {
-                AudioController.Instance.PlaySFX(AudioController.Instance.lightBrake);
+                SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_WHITE_OUT);
                 this.carLightObject.SetActive(true);
             }
             else
             {
-                AudioController.Instance.PlaySFX(AudioController.Instance.carAccel);
+                SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_WIND);
                 this.carLightObject.SetActive(false);
-                this.SetScenarioImage(EnumDict.ScenarioImageType.CAR);
+                this.SetScenarioImage(EnumDict.ScenarioImageType.Car);
             }
         }
 
         private void ShowSchool()
         {
-            this.SetScenarioImage(EnumDict.ScenarioImageType.SCHOOL);
+            this.SetScenarioImage(EnumDict.ScenarioImageType.School);
         }
 
         private void ShowSister()
         {
-            this.SetScenarioImage(EnumDict.ScenarioImageType.SISTER);
+            this.SetScenarioImage(EnumDict.ScenarioImageType.Sister);
         }
 
         private void ShowCarAndSister()
         {
-            this.SetScenarioImage(EnumDict.ScenarioImageType.CAR_AND_SISTER);
+            this.SetScenarioImage(EnumDict.ScenarioImageType.CarAndSister);
         }
 
         private void ShowCat()
         {
-            this.SetScenarioImage(EnumDict.ScenarioImageType.CAT);
+            this.SetScenarioImage(EnumDict.ScenarioImageType.Cat);
         }
 
         private void ShowEnding()
         {
-            this.scenarioController.EndingFirebaseAnalytics();
-            this.scenarioController.StartEndingBGM();
+            this.scenarioController.LogEventScenario(true);
+            SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_ENDING);
             this.scenarioImage.gameObject.SetActive(false);
             CheckAndPlayWhiteOutOff();
-            this.scenarioController.ScenarioEventTextManager.SetLabelTextVisibility(false);
-            this.scenarioController.ScenarioView.SetActive(false);
-            this.scenarioController.EndingView.SetActive(true);
+            this.scenarioController.talkText.gameObject.SetActive(false);
+            this.scenarioController.talkObject.SetActive(false);
+            this.endingImageObject.SetActive(true);
             this.ShowImageWithMist();
         }
 
@@ -340,8 +340,8 @@ namespace Mirror
             this.scenarioImage.gameObject.SetActive(true);
             this.scenarioImage.DOFade(1f, duration).OnComplete(() =>
             {
-                this.scenarioController.ScenarioView.SetActive(false);
-                this.scenarioController.ScenarioFSM.AddTrigger(FsmDict.TriggerType.GO_NEXT);
+                this.scenarioController.talkObject.SetActive(false);
+                this.scenarioController.GoNext();
                 this.scenarioController.StartBlinkWithCoroutine();
 
                 this.creditNameText.text = "";
@@ -356,7 +356,7 @@ namespace Mirror
         {
             yield return new WaitForSeconds(1.6f);
 
-            this.scenarioController.ScenarioView.SetActive(true);
+            this.scenarioController.talkObject.SetActive(true);
             this.ShowImageWithMist();
         }
 
@@ -394,7 +394,7 @@ namespace Mirror
             yield return new WaitForSeconds(2f);
 
 #if !(UNITY_IOS || UNITY_ANDROID) || UNITY_EDITOR
-            this.scenarioController.StopAndRestartBGM();
+            SoundManager.Instance.ResetBGM();
 #endif
             RestartGameAfterEnding();
         }

@@ -15,30 +15,54 @@ namespace Mirror
 	{
 		private void Start()
 		{
+			InAppPurchasing.PurchaseCompleted += PurchaseCompletedHandler;
+			InAppPurchasing.PurchaseFailed += PurchaseFailedHandler;
 		}
 
 		public override void Open(PopupController popupController)
 		{
+			base.Open(popupController);
 		}
 
 		public void ShowShopConfirm(PopupController popupController, ShopMenuPopup shopMenu)
 		{
+			this.shopMenu = shopMenu;
+			currentToyData = shopMenu.GetToysDataToGet();
+			itemToExchange = shopMenu.GetItemToExchange();
+			productName = currentToyData.productName;
 		}
 
+		/// <summary>
+		/// A purchase is left to the store, and the toy comes only with its answer; an exchange
+		/// is paid in items at once.
+		/// </summary>
 		public void OnPositive()
 		{
+			if (itemToExchange == EnumDict.GameItemType.None)
+			{
+				InAppPurchasing.Purchase(productName);
+				return;
+			}
+			Close();
+			shopMenu.OnExchange();
 		}
 
 		private void PurchaseCompletedHandler(IAPProduct product)
 		{
+			UserData.Instance.userToys.Add(currentToyData.id, 1);
+			Close();
+			shopMenu.OnSucceedInPurchase();
 		}
 
 		private void PurchaseFailedHandler(IAPProduct product)
 		{
+			shopMenu.OnFailToPurchase();
+			popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.FailedToPurchase);
 		}
 
 		public void OnCancel()
 		{
+			Close();
 		}
 
 		public Text confirmText;
@@ -80,6 +104,7 @@ namespace Mirror
 
 		public override void Open(PopupController popupController)
 		{
+			base.Open(popupController);
 		}
 
 		public string GetCurrentToysDPS()
@@ -90,6 +115,11 @@ namespace Mirror
 		public float GetCurrentSpawnRate(EnumDict.StatusBuffType buffType)
 		{
 			return default(float);
+		}
+
+		public double GetStatusValue(int index)
+		{
+			return default(double);
 		}
 
 		public void OnClose()
@@ -130,6 +160,7 @@ namespace Mirror
 
 		public override void Open(PopupController popupController)
 		{
+			base.Open(popupController);
 		}
 
 		protected virtual void SetDetail()
@@ -191,10 +222,12 @@ namespace Mirror
 
 		public override void Open(PopupController popupController)
 		{
+			base.Open(popupController);
 		}
 
 		public override void Close()
 		{
+			base.Close();
 		}
 
 		public void ShowToysDetailDataAndUnequip(PopupController popupController, SupportData toyData, ToysMenuPopup toysMenu, int selectedIndex)

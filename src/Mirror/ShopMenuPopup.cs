@@ -29,52 +29,28 @@ namespace Mirror
 
 		private void Start()
 		{
-
+			InAppPurchasing.RestoreCompleted += RestoreCompletedHandler;
+			InAppPurchasing.RestoreFailed += RestoreFailedHandler;
 		}
 
 		public override void Open(PopupController popupController)
 		{
 			base.Open(popupController);
 			clickable = true;
-			ToysDataLoader.LoadToysDataList(ListReloadData);
-			if (MissionManager.instance.IsPurchaseMissionCompleted())
-			{
-				buttonRestorePurchase.SetActive(true);
-				buttonRestoreText.text = LocalizationHelper.GetText(LocalizationKey.RESTORE_HANDLE, "пак╘Ш╢В║Ъ");
-			}
-			else
-			{
-				buttonRestorePurchase.SetActive(false);
-			}
+			ListReloadData();
+			buttonRestorePurchase.SetActive(true);
+			buttonRestoreText.text = TextManager.Instance.GetText("RESTORE_HANDLE");
 			toggles[0].isOn = true;
 		}
 
 		public override void Close()
 		{
-			bool flag = false;
-			for (int i = 0; i < this.products.Length; i++)
-			{
-				if (products[i] != null && this.products[i].id == "20.fury_12")
-				{
-					if (products[i].iapItem != null && PurchaseManager.instance.IsOwned(products[i].iapItem as UnityIAPProduct))
-					{
-						flag = true;
-						break;
-					}
-				}
-			}
-			if (flag && (PlayerManager.instance.playerData.useAutoBP == false || PlayerManager.instance.HasAutoSkill() == false))
-			{
-			}
-			else
-			{
-				base.Close();
-			}
+			base.Close();
 		}
 
 		public string GetToyAttackValue(int id, int level)
 		{
-			return string.Empty;
+			return TextManager.Instance.GetToysDamage(id, level).ToString();
 		}
 
 		private void AddToys(SupportData toysData)
@@ -84,8 +60,8 @@ namespace Mirror
 
 		private void ListReloadData()
 		{
-			SupportData[] array = ToysDataLoader.toysDataList.FindAll(x => x.getType == EnumDict.GetType.구매 && x.id < 100).ToArray();
-			SupportData[] array2 = ToysDataLoader.toysDataList.FindAll(x => x.getType == EnumDict.GetType.교환).ToArray();
+			SupportData[] array = Array.FindAll(MasterDataManager.GetAllSupportData(), x => x.enableToBuy && x.id < 100);
+			SupportData[] array2 = Array.FindAll(MasterDataManager.GetAllSupportData(), x => x.amountToExchange > 0);
 			purchaseList.ReloadData(array);
 			exchangeList.ReloadData(array2);
 		}
@@ -107,7 +83,7 @@ namespace Mirror
 
 		private void ShowConfirmPopup()
 		{
-			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.ToggleBuy, "SHOP_CONFIRM_TITLE_BUY", "SHOP_CONFIRM_DESCRIPTION_BUY", OnSucceedInPurchase, OnFailToPurchase, string.Empty);
+			popupController.OpenShopConfirmPopup(this);
 		}
 
 		public void OnClosePopup()
@@ -133,56 +109,20 @@ namespace Mirror
 
 		public void OnClickToysIcon(SupportData toysData)
 		{
-			int[] itemDataArray = PlayerManager.instance.GetItemDataArray(1);
-			string value = itemDataArray[toysData.id - 1].ToString();
-			if (itemDataArray[toysData.id - 1] <= 0)
-			{
-				value = "0";
-			}
-			string format = "{0:#,###}";
-			string detail = string.Format(format, long.Parse(value));
-			string description;
-			if (toysData.itemType == EnumDict.ItemType.토이 || toysData.itemType == EnumDict.ItemType.선물)
-			{
-				description = LocalizationHelper.GetText(toysData.nameKey);
-			}
-			else if (toysData.itemType == EnumDict.ItemType.코인)
-			{
-				description = LocalizationHelper.GetText(toysData.resultKey, GetToyAttackValue(toysData.id, toysData.level));
-			}
-			else
-			{
-				if (toysData.itemType == EnumDict.ItemType.엑셀)
-				{
-					description = LocalizationHelper.GetText(toysData.resultKey);
-				}
-				else
-				{
-					string text = toysData.resultValue.ToString();
-					if (toysData.resultKey == EnumDict.GameItemType.FuryCoin.ToString())
-					{
-						text = "+" + text.ToUpper();
-					}
-					string format2 = "{0:#,###}";
-					string replace = string.Format(format2, long.Parse(text.ToUpper()));
-					description = LocalizationHelper.GetText(toysData.resultKey, replace);
-				}
-			}
-			popupController.toysDetailPopup.Open(toysData, detail, description);
+			popupController.OpenToysDetailPopup(toysData, null, true);
 		}
 
 		public void OnClickPurchase(SupportData toysData)
 		{
 			toysDataToGet = toysData;
+			itemToExchange = EnumDict.GameItemType.None;
 			if (toysData.id < 14)
 			{
-				initPurchaseManager(DoubleCashGrantPurchases);
 				ShowConfirmPopup();
 				return;
 			}
 			if (15 <= toysData.id && toysData.id <= 20)
 			{
-				initPurchaseManager(SingleCashGrantPurchases);
 				ShowConfirmPopup();
 				return;
 			}
@@ -192,21 +132,19 @@ namespace Mirror
 		{
 			toysDataToGet = toysData;
 			itemToExchange = itemType;
-			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.ToggleBuy, "SHOP_CONFIRM_TITLE_EXCHANGE", "SHOP_CONFIRM_DESCRIPTION_EXCHANGE", OnExchange, OnFailToPurchase, string.Empty);
+			popupController.OpenShopConfirmPopup(this);
 		}
 
 		public void OnRestorePurchase()
 		{
-			initPurchaseManager(RetorePurchase);
-			PurchaseManager.instance.RestorePurchase(RestoreCompletedHandler, RestoreFailedHandler);
+			InAppPurchasing.RestorePurchases();
 		}
 
 		public void OnSucceedInPurchase()
 		{
-			PlayerManager.instance.playerData.purchaseCount[(int)toysDataToGet.id - 1]++;
-			HapticManager.HapticMedium();
+			HapticController.Haptic(MoreMountains.NiceVibrations.HapticTypes.MediumImpact);
 			ListReloadData();
-			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
+			popupController.OpenItemGetPopupForToys(toysDataToGet, null);
 		}
 
 		public void OnFailToPurchase()
@@ -216,24 +154,27 @@ namespace Mirror
 
 		public void OnExchange()
 		{
-			PlayerManager.instance.GetReward(itemToExchange, toysDataToGet.resultValue, "EXCHANGE_TOYS");
-			PlayerManager.instance.playerData.exchangeCount[(int)toysDataToGet.id - 1]++;
-			PlayerManager.instance.AddToy(toysDataToGet, 1);
-			HapticManager.HapticMedium();
+			if (!popupController.gameItemController.UseRibbon(toysDataToGet.amountToExchange))
+			{
+				popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.LackOfRibbon);
+				return;
+			}
+			UserData.Instance.userToys.Add(toysDataToGet.id, 1);
+			HapticController.Haptic(MoreMountains.NiceVibrations.HapticTypes.MediumImpact);
 			ListReloadData();
-			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
+			popupController.OpenItemGetPopupForToys(toysDataToGet, null);
 		}
 		
 		private void RestoreCompletedHandler()
 		{
 			HideLoading();
-			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.SingleButton, "PURCHASE_SUCCESSFULLY", "PURCHASE_RESTORED", null);
+			popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.RestorePurchaseSuccess);
 		}
 
 		private void RestoreFailedHandler()
 		{
 			HideLoading();
-			popupController.confirmPopup.Open(EnumDict.ConfirmPopupType.SingleButton, "PURCHASE_FAILED", "PURCHASE_RESTORE_FAILED", null);
+			popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.RestorePurchaseError);
 		}
 
 		private enum ShopTabType

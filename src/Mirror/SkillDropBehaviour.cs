@@ -18,7 +18,7 @@ namespace Mirror
 		{
 			// skillId is 1-based, so 1 selects sprite 0. An id of 0, or one above the list count,
 			// throws.
-			this.skillIcon.sprite = this.mySSD.SkillSpriteList[skillId - 1];
+			this.skillIcon.sprite = MasterDataManager.GetAllSkillData()[skillId - 1].sprite;
 			base.transform.position = startPosition.position;
 			this.onComplete = onComplete;
 			base.Drop(delegate()

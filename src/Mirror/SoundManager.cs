@@ -40,6 +40,8 @@ namespace Mirror
 
 		private float seVolume;
 
+		private bool seOn = true;
+
 		private Tweener bgmTweener;
 
 		private Tweener subBgmTweener;
@@ -120,6 +122,41 @@ namespace Mirror
 		public void StopLoopingSE([Optional, DefaultParameterValue(false)] bool fadeOut) { }
 
 		public void UpdateSEVolume() { }
+
+		/// <summary>
+		/// True once a SoundManager is in the scene.
+		/// </summary>
+		public static bool IsLoaded() { return Instance != null; }
+
+		/// <summary>
+		/// update applies the new volume to the playing BGM at once.
+		/// </summary>
+		public void SetBGMVolume(float volume, bool update)
+		{
+			bgmVolume = volume;
+			if (update)
+			{
+				UpdateBGMVolume();
+			}
+		}
+
+		public void RePlayBGM() { PlayMainBGM(curBGMIndex); }
+
+		/// <summary>
+		/// update applies the new volume to the playing SE at once.
+		/// </summary>
+		public void SetSeVolume(float volume, bool update)
+		{
+			seVolume = volume;
+			if (update)
+			{
+				UpdateSEVolume();
+			}
+		}
+
+		public float GetSeVolume() { return seVolume; }
+
+		public void SetSEOn(bool on) { seOn = on; }
 	}
 
 	public class ClipData

@@ -22,7 +22,7 @@ namespace Mirror
 			this.SetBgImage(index);
 
 			string statusName = string.Format("ui_statuspopup_text_{0}", index);
-			this.nameText.text = Utility.GetTranslationDataText(statusName);
+			this.nameText.text = TextManager.Instance.GetText(statusName);
 
 			double value = statusPopup.GetStatusValue(index);
 			this.valueText.text = value.ToString();

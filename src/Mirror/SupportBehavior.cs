@@ -47,7 +47,7 @@ namespace Mirror
 					ChangeSortingOrder changeSortingOrder = ((supportAttack2 != null) ? supportAttack2.SortingLayerChange : null);
 					// The display copy is spawned before this object's own sorting change is
 					// applied.
-					this.InstantiateAttackAnimation(attackEffect);
+					this.InstantiateAttackAnimation(attackEffect, id);
 					bool flag3 = changeSortingOrder != null;
 					if (flag3)
 					{
@@ -59,7 +59,7 @@ namespace Mirror
 
 		public void InitAsDisplay(int id, int index, string sortingLayerName, int sortingOrderValue)
 		{
-			MyPlayerPrefs.GetJsonData<List<SupportData>>(EnumDict.PlayerPrefsString.EQUIP_TOY);
+			UserData.Instance.userToys.userToys.FindAll(o => o.equiped);
 			bool flag = id > 0 && id <= this._gameController.mySupportList.Count;
 			if (flag)
 			{
@@ -79,7 +79,7 @@ namespace Mirror
 					{
 						this.ChangeSortingLayerAndOrder(sortingLayerName, sortingOrderValue);
 					}
-					this.InstantiateAttackAnimation(displayObject);
+					this.InstantiateAttackAnimation(displayObject, id);
 					// displayMode stops Update from running attacks on this copy.
 					this.displayMode = true;
 					this.init = true;
@@ -126,8 +126,8 @@ namespace Mirror
 				bool flag2 = this._gameController.targetTeki != null && this._gameController.isBossAppeared;
 				if (flag2)
 				{
-					BigInteger value = this._gameController.targetTeki.HP.DivideByPercentValue(this.supportAttack.ApplyPerHp);
-					this._gameController.targetTeki.SubHP(value);
+					BigInteger value = BigNumberUtil.MultiplyBigNumberByFloat(this._gameController.targetTeki.HP, this.supportAttack.ApplyPerHp / 100f);
+					this._gameController.DamageBySkill(value);
 				}
 			}
 			else
@@ -137,12 +137,9 @@ namespace Mirror
 				{
 					// ApplyPerValue is truncated to an int. The bag is only prepared at
 					// supportParent, not dropped or opened here.
-					BigInteger value2 = GameManager.Instance.CalculateCoin().MultiplyByPercentValue((int)this.supportAttack.ApplyPerValue);
-					GameObject gameObject = GameManager.Instance.gameSceneManager.gameController.gameObject;
-					BaseMonoBehaviour<UIController>.MyInstantiate<CoinBagBehavior>(GameManager.Instance.CoinBagPrefab, new Transform[]
-					{
-						gameObject.transform
-					}).PrepareAnimation(value2, null, GameManager.Instance.gameSceneManager.gameController.supportParent, GameManager.Instance.gameSceneManager.gameController.coinParticle);
+					BigInteger value2 = BigNumberUtil.MultiplyBigNumberByFloat(this._gameController._levelController.TekiCoin, (int)this.supportAttack.ApplyPerValue / 100f);
+					GameObject gameObject = this._gameController.gameObject;
+					Instantiate(Resources.Load<GameObject>(Res.COIN_BAG_OBJECT), gameObject.transform).GetComponent<CoinBagBehavior>().PrepareAnimation(value2, null, this._gameController.supportParent, this._gameController.coinParticle);
 				}
 				else
 				{
@@ -171,15 +168,12 @@ namespace Mirror
 				bool flag2 = this.supportAttack.AttackEffect != null;
 				if (flag2)
 				{
-					BaseMonoBehaviour<EnemyBehavior>.MyInstantiate<GameObject>(this.supportAttack.AttackEffect, transform.position, false, false, new Transform[]
-					{
-						this._gameController.transform
-					});
+					Instantiate(this.supportAttack.AttackEffect, transform.position, UnityEngine.Quaternion.identity, this._gameController.transform);
 				}
 			}
 		}
 
-		private void InstantiateAttackAnimation(GameObject attackAnim)
+		private void InstantiateAttackAnimation(GameObject attackAnim, int id)
 		{
 			bool flag = this.supportAttack.AttackEffect != null;
 			if (flag)
@@ -187,12 +181,8 @@ namespace Mirror
 				// The lookup is by name and throws if "GameObject" or its child
 				// "SupportObjectContainer" is missing.
 				GameObject gameObject = GameObject.Find("GameObject").transform.Find("SupportObjectContainer").gameObject;
-				SupportBehavior component = BaseMonoBehaviour<UIController>.MyInstantiate<GameObject>(attackAnim, new Transform[]
-				{
-					gameObject.transform
-				}).GetComponent<SupportBehavior>();
-				// The copy's id comes from the current gacha toy, not from the id given to Init.
-				component.InitAsDisplay(GameManager.Instance.gachaItemContainer.FindCurrentToy().id, this.equipIndex, "Object", 1);
+				SupportBehavior component = Instantiate(attackAnim, gameObject.transform).GetComponent<SupportBehavior>();
+				component.InitAsDisplay(id, this.equipIndex, "Object", 1);
 			}
 		}
 
@@ -218,7 +208,7 @@ namespace Mirror
 
 		public SupportData GetCurrentToyData()
 		{
-			return this.mySSD.SupportData[this.equipIndex];
+			return MasterDataManager.GetAllSupportData()[this.equipIndex];
 		}
 
 		public void DestroyAttackAnimation()
@@ -227,7 +217,7 @@ namespace Mirror
 			if (flag)
 			{
 				// Only the first child is destroyed.
-				BaseMonoBehaviour<UIController>.MyDestroy(base.transform.GetChild(0).gameObject);
+				Destroy(base.transform.GetChild(0).gameObject);
 			}
 		}
 

@@ -1,5 +1,6 @@
 using System.Numerics;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Mirror
 {
@@ -45,20 +46,20 @@ namespace Mirror
 		/// </summary>
 		public void Init(int stageNo, bool isGateKeeper)
 		{
-			this.coin = GameManager.Instance.CalculateCoin();
+			this.coin = TextManager.Instance.GetTekiCoin(stageNo);
 			bool flag = stageNo % 10 == 0;
 			if (flag)
 			{
 				bool flag2 = isGateKeeper;
 				if (flag2)
 				{
-					this.coin = this.coin.MultiplyByPercentValue(500);
+					this.coin = BigNumberUtil.MultiplyBigNumberByFloat(this.coin, 500 / 100f);
 				}
 				else
 				{
-					this.coin = this.coin.MultiplyByPercentValue(100);
+					this.coin = BigNumberUtil.MultiplyBigNumberByFloat(this.coin, 100 / 100f);
 				}
-				RuntimeAnimatorController runtimeAnimatorController = GameManager.Instance.gameSceneManager.gameController.GetBossTypeAnimController(stageNo);
+				RuntimeAnimatorController runtimeAnimatorController = FindObjectOfType<GameController>().GetBossTypeAnimController(stageNo);
 				// Only bosses on every tenth stage are raised to sorting order 5.
 				this._spriteRenderer.sortingOrder = 5;
 				bool flag3 = runtimeAnimatorController != null;
@@ -76,11 +77,11 @@ namespace Mirror
 				bool flag4 = stageNo % 10 >= 5;
 				if (flag4)
 				{
-					this.coin = this.coin.MultiplyByPercentValue(50 * (1 + stageNo % 10 - 5));
+					this.coin = BigNumberUtil.MultiplyBigNumberByFloat(this.coin, 50 * (1 + stageNo % 10 - 5) / 100f);
 				}
 			}
 			this.hp = GameManager.Instance.BossMaxHP;
-			BaseMonoBehaviour<UIController>.MyInstantiate<GameObject>(GameManager.Instance.gameSceneManager.gameController.supportItemController.mySupportInfoList[GameManager.Instance.supportIndex].BossAppearPrefab, GameManager.Instance.gameSceneManager.gameController.transform);
+			Instantiate(FindObjectOfType<GameController>().mySupportList[GameManager.Instance.supportIndex].BossAppearPrefab, FindObjectOfType<GameController>().transform);
 			// Init applies the same 2.5 size as Awake.
 			this.SetBossSize();
 		}
@@ -88,6 +89,11 @@ namespace Mirror
 		public void SetSpeite(Sprite sprite)
 		{
 			this._spriteRenderer.sprite = sprite;
+		}
+
+		public void DeactivateWithEffect()
+		{
+			base.gameObject.SetActive(false);
 		}
 
 		private void SetBossSize()
@@ -100,5 +106,7 @@ namespace Mirror
 		private BigInteger hp;
 
 		private BigInteger coin;
+
+		public bool isSkillIfNotSkillDisable;
 	}
 }

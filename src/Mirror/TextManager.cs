@@ -25,7 +25,7 @@ namespace Mirror
 
 		public void Init()
 		{
-			base.gameObject.GetComponent<JsonReaderWriter>().LoadTexts(this.TEXT_FILE_PATH);
+			this.textTables = base.gameObject.GetComponent<JsonReaderWriter>().LoadTexts(this.TEXT_FILE_PATH);
 			this.jsonReader = base.gameObject.GetComponent<JsonReaderWriter>();
 			// GetComponentInChildren also checks this GameObject, so this branch runs whenever the
 			// reader sits on this object or any child.
@@ -87,6 +87,20 @@ namespace Mirror
 		}
 
 		/// <summary>
+		/// The key's text in the current language (the saved option); an unknown key gives an
+		/// empty string.
+		/// </summary>
+		public string GetText(string key)
+		{
+			TextTable textTable = this.textTables.Find((TextTable tt) => tt.Key == key);
+			if (textTable == null)
+			{
+				return string.Empty;
+			}
+			return textTable.GetValue((EnumDict.Language)UserData.Instance.userOption.language);
+		}
+
+		/// <summary>
 		/// Reads key+"1", key+"2", … up to key+"100" and stops at the first empty value, so the
 		/// pages must be numbered without gaps.
 		/// </summary>
@@ -122,7 +136,7 @@ namespace Mirror
 		/// </summary>
 		public BigInteger GetPlayerDamage(int level)
 		{
-			string strAttack = this.playerDamageList.Find((PlayerDamageData pd) => pd.level == level).attack;
+			string strAttack = this.playerDamageList.Find((PlayerDamageData pd) => pd.level == level).damage;
 			return BigInteger.Parse(strAttack);
 		}
 
@@ -133,7 +147,7 @@ namespace Mirror
 		/// </summary>
 		public string GetPlayerDamageString(int level)
 		{
-			string attack = this.playerDamageList.Find((PlayerDamageData pd) => pd.level == level).attack;
+			string attack = this.playerDamageList.Find((PlayerDamageData pd) => pd.level == level).damage;
 			int pow = Mathf.Min(level - 1, 11);
 			BigInteger num = BigInteger.Parse("1000");
 			BigInteger bigInteger = BigInteger.Parse(attack) / BigInteger.Pow(num, pow);
@@ -216,8 +230,8 @@ namespace Mirror
 		/// </summary>
 		public float GetToysDamage(int id, int level)
 		{
-			List<ToysDamageData> list = this.toysDamageList.Find((ToysDamageDataList tdl) => tdl.id == id).list;
-			return (float)list.Find((ToysDamageData td) => td.level == level).damage;
+			List<ToysDamageData> list = this.toysDamageList.Find((ToysDamageDataList tdl) => tdl.id == id).attack_rate_list;
+			return (float)list.Find((ToysDamageData td) => td.level == level).attack_rate;
 		}
 
 		public BigInteger GetToysCost(int level)
@@ -228,15 +242,15 @@ namespace Mirror
 
 		public float GetMemoryBuff(int id, int level)
 		{
-			List<MemoryBuffData> list = this.memoryBuffList.Find((MemoryBuffDataList mbl) => mbl.id == id).list;
-			return (float)list.Find((MemoryBuffData mb) => mb.level == level).value;
+			List<MemoryBuffData> list = this.memoryBuffList.Find((MemoryBuffDataList mbl) => mbl.id == id).buff_list;
+			return (float)list.Find((MemoryBuffData mb) => mb.level == level).buff;
 		}
 
 		public int GetMemoryCost(int rarity, int level)
 		{
 			// Memory costs are grouped by rarity, not by memory id.
-			List<MemoryCostData> list = this.memoryCostList.Find((MemoryCostDataList mcl) => mcl.rarity == rarity).list;
-			return list.Find((MemoryCostData mc) => mc.level == level).cost;
+			List<MemoryCostData> list = this.memoryCostList.Find((MemoryCostDataList mcl) => mcl.rare == rarity).cost_list;
+			return int.Parse(list.Find((MemoryCostData mc) => mc.level == level).cost);
 		}
 
 		public BigInteger GetSkillCost(int level)
@@ -247,13 +261,13 @@ namespace Mirror
 
 		public BigInteger GetTekiHp(int stageNo)
 		{
-			string strHp = this.tekiHpList.Find((TekiHpData td) => td.stageNo == stageNo).hp;
+			string strHp = this.tekiHpList.Find((TekiHpData td) => td.stage == stageNo).hp;
 			return BigInteger.Parse(strHp);
 		}
 
 		public BigInteger GetTekiCoin(int stageNo)
 		{
-			string strHp = this.tekiCoinList.Find((TekiCoinData td) => td.stageNo == stageNo).coin;
+			string strHp = this.tekiCoinList.Find((TekiCoinData td) => td.stage == stageNo).coin;
 			return BigInteger.Parse(strHp);
 		}
 
@@ -291,7 +305,7 @@ namespace Mirror
 
 		private readonly string MEMORY_COST_FILE_PATH = "Json/MemoryCostList/memory_cost_list";
 
-		private readonly string SKILL_RATE_FILE_PATH;
+		private readonly string SKILL_RATE_FILE_PATH = "Json/SkillRateList/skill_rate_list";
 
 		private readonly string SKILL_COST_FILE_PATH = "Json/SkillCostList/skill_cost_list";
 

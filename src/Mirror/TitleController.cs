@@ -15,6 +15,22 @@ using Garvovia;
 namespace Mirror {
 	public partial class TitleController : MonoBehaviour
 	{
+		public Spine.Unity.SkeletonAnimation skullAnim;
+
+		public Spine.Unity.SkeletonAnimation memoriaAnim;
+
+		public Spine.Unity.SkeletonAnimation memoriaKeyEffect;
+
+		public GameObject bg;
+
+		public string memoria_skin_name;
+
+		public string memoria_key_skin_name;
+
+		public string skull_skin_name;
+
+		private bool anim_forward_status;
+
 		#region animation
 
 		/// <summary>
@@ -98,7 +114,7 @@ namespace Mirror {
 				skullAnim.clearStateCallbacksEvenIfDispose = true;
 				skullAnim.skeleton.SetSkin (skull_skin_name);
 				skullAnim.AnimationState.ClearTracks ();
-				SetSorting (memoriaAnim, skullAnim);
+				Utils.SetSorting (memoriaAnim, skullAnim);
 				// Set after SetSorting so this order overrides the one SetSorting gave.
 				skullAnim.GetComponent<MeshRenderer> ().sortingOrder = 3;
 
@@ -143,7 +159,7 @@ namespace Mirror {
 				yield return new WaitForSeconds (13.0f);
 			}
 
-			titleSound.EndForawrdSound ();
+			SoundManager.Instance.StopLoopingSE ();
 			KeyboardController.instance.KeyboardMoveToBack ();
 		}
 

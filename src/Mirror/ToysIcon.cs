@@ -18,16 +18,13 @@ namespace Mirror
 		private Action<SupportData> onClick;
 
 		/// <summary>
-		/// Shows a toy with its lobby sprite from the icon master data and the caller's level. No
-		/// locked flag is passed.
+		/// Shows a toy with its sprite and the caller's level. No locked flag is passed.
 		/// </summary>
 		public void SetToysIcon(SupportData toyData, int lv, Action<SupportData> onClick)
 		{
 			this.onClick = onClick;
-			var sprMasterData = MasterDataManager.Instance.masterdataSupportIcons.TryGet(toyData.SupportIconId);
 			this.toyData = toyData;
-			SetObject(ImageDatasheet.GetInstance().LoadSprite(sprMasterData.LobbyFile), 
-				toyData.Name, null, lv);
+			SetObject(toyData.sprite, Utils.GetToysNameString(toyData.id), null, lv);
 		}
 
 		/// <summary>
@@ -36,7 +33,7 @@ namespace Mirror
 		public override void HideAll()
 		{
 			base.HideAll();
-			button.interactable = false;
+			iconButton.interactable = false;
 		}
 
 		public void OnClick()

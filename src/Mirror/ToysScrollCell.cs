@@ -15,13 +15,10 @@ namespace Mirror
 		{
 			for (int k = 0; k < userToys.Count; k++)
 			{
-				int count = 1;
-
-				this.iconObjects[k].SetData(userToys[k], delegate (SupportData tData)
+				this.iconObjects[k].SetToysIcon(MasterDataManager.GetSupportDataById(userToys[k].id), userToys[k].level, delegate (SupportData tData)
 				{
 					onClick(tData);
 				});
-				this.iconObjects[k].SetMergeCount(count, userToys[k].needHighlightNumber);
 			}
 		}
 	}

@@ -10,7 +10,7 @@ namespace Mirror
 		{
 			// The key is "TutorialTitle" plus the numeric enum value, e.g. 2 → "TutorialTitle2",
 			// so the pages are read from "TutorialTitle21", "TutorialTitle22", and so on.
-			this.tutorialDescTexts = TextManager.instance.GetTutorialDescTextArray(TextManager.TextType.TutorialTitle.ToString() + Convert.ToInt32(this.type).ToString());
+			this.tutorialDescTexts = TextManager.Instance.GetTutorialDescTextArray(TextManager.TextType.TutorialTitle.ToString() + Convert.ToInt32(this.type).ToString());
 			this.SetContents(0);
 		}
 
@@ -39,6 +39,10 @@ namespace Mirror
 		public Sprite[] tutorialSprites;
 
 		public Text tutorialDesc;
+
+		public Image Image1;
+
+		public Image Image2;
 
 		[SerializeField]
 		protected EnumDict.TutorialType type;

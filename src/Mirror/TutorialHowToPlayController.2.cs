@@ -10,8 +10,27 @@ using UnityEngine.UI;
 using Garvovia;
 
 namespace Mirror {
-	public class TutorialHowToPlayController : TutorialBaseController
+	public partial class TutorialHowToPlayController : TutorialBaseController
 	{
+		public Spine.Unity.SkeletonAnimation skull;
+
+		public Spine.Unity.SkeletonAnimation keyChan;
+
+		public Spine.Unity.SkeletonAnimation memoriaKey;
+
+		public TextMeshProUGUI tc_speachBallB;
+
+		public GameObject obsessiveEffect;
+
+		private int pattern;
+
+		/// <summary>
+		/// Plays Memoria's animation of the given number.
+		/// </summary>
+		private void PlayMemory(int animationNumber)
+		{
+		}
+
 		#region animation
 
 		/// <summary>
@@ -50,7 +69,7 @@ namespace Mirror {
 			keyChan.timeScale = 1.0f;
 
 			keyChan.skeleton.SetSkin ("3rd");
-			SetSorting (memoriaKey, keyChan);
+			Utils.SetSorting (memoriaKey, keyChan);
 
 			// Set after SetSorting so this order overrides whatever SetSorting assigned.
 			keyChan.GetComponent<MeshRenderer> ().sortingOrder = 4;
@@ -85,7 +104,7 @@ namespace Mirror {
 			keyChan.clearStateCallbacksEvenIfDispose = true;
 
 			keyChan.skeleton.SetSkin ("4th");
-			SetSorting (memoriaKey, keyChan);
+			Utils.SetSorting (memoriaKey, keyChan);
 
 			keyChan.GetComponent<MeshRenderer> ().sortingOrder = 4;
 			// atk01 runs ten times slower, so the attack pose lasts through the 8s move.

@@ -1,12 +1,11 @@
 using System.Collections;
 using DG.Tweening;
-using Caldalor;
 using I2.Loc;
 using UnityEngine;
 
 namespace Mirror
 {
-    public class TutorialHowToPlayController : TutorialBaseController
+    public partial class TutorialHowToPlayController : TutorialBaseController
     {
         [SerializeField]
         public Transform fingerSwipe;
@@ -24,11 +23,8 @@ namespace Mirror
         /// </summary>
         public override void SetContents(int index)
         {
-            LocalizedString text1 = Contents01.Text;
-            text1.mTerm = "tutorial_how_to_play_0" + (index + 1);
-
-            LocalizedString text2 = Contents02.Text;
-            text2.mTerm = "tutorial_how_to_play_0" + (index + 1) + "_desc";
+            tutorialTitle.text = TextManager.Instance.GetText("tutorial_how_to_play_0" + (index + 1));
+            tutorialDesc.text = TextManager.Instance.GetText("tutorial_how_to_play_0" + (index + 1) + "_desc");
 
             switch (index)
             {
@@ -53,7 +49,7 @@ namespace Mirror
         {
             if (tween != null)
             {
-                Caldalor.TweenHelper.KillSafe(tween);
+                tween.Kill();
                 tween = null;
             }
         }
@@ -64,14 +60,14 @@ namespace Mirror
 
             var renderer = fingerSwipe.GetComponent<SpriteRenderer>();
             fingerSwipe.transform.localPosition = new Vector3(0f, 0f, 0f);
-            renderer.DIFade(0f, 0f);
+            renderer.DOFade(0f, 0f);
 
             // The finger rises 5.6 units in 3 s and fades out from 2.5 s. At 3 s it snaps back to
             // the origin, fully visible.
             tween = DOTween.Sequence()
             .Insert(0, fingerSwipe.DOLocalMoveY(5.6f, 3f).SetEase(Ease.Linear))
-            .InsertCallback(2.5f, () => renderer.DIFade(0, 0.5f))
-            .InsertCallback(3f, () => renderer.DIFade(1f, 0))
+            .InsertCallback(2.5f, () => renderer.DOFade(0, 0.5f))
+            .InsertCallback(3f, () => renderer.DOFade(1f, 0))
             .InsertCallback(3f, () => fingerSwipe.transform.localPosition = new Vector3(0, 0, 0));
             // Repeats by waiting 0.5 s after completion and then rebuilding the sequence in Swipe.
             tween.Play().OnComplete(() => StartCoroutine(WaitAndRestartSwipe()));
@@ -89,15 +85,15 @@ namespace Mirror
 
             var renderer = fingerTap.GetComponent<SpriteRenderer>();
             fingerTap.transform.localPosition = new Vector3(-3.08f, -5.74f, 0f);
-            renderer.DIFade(1f, 0f);
+            renderer.DOFade(1f, 0f);
 
             // The finger starts visible at (-3.08, -5.74), fades over the first 0.5 s and slides
             // to x 3.03. The tap effect shows from 2.5 s to 3 s.
             tween = DOTween.Sequence()
             .Insert(0, fingerTap.DOLocalMoveX(3.03f, 3f).SetEase(Ease.Linear))
-            .InsertCallback(0f, () => renderer.DIFade(0, 0.5f))
+            .InsertCallback(0f, () => renderer.DOFade(0, 0.5f))
             .InsertCallback(2.5f, () => tapEffect.SetActive(true))
-            .InsertCallback(3f, () => renderer.DIFade(1, 0f))
+            .InsertCallback(3f, () => renderer.DOFade(1, 0f))
             .InsertCallback(3f, () => tapEffect.SetActive(false));
 
             // The tap loop pauses 1 s between runs.

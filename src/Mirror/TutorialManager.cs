@@ -28,11 +28,9 @@ namespace Mirror
         {
             tutorialType = checkType;
             tutorialCloseCallback = callback;
-            if (GameData.Instance.UserGeneralData.GetTotalData().TutorialProgress.CheckProgressTutorial(checkType))
+            if (UserData.Instance.tutorialProgress.CheckProgressTutorial(checkType))
             {
-                PopupTutorialController popupTutorialController = popupController.PopupTutorial;
-                popupTutorialController.Init(OnCloseTutorial);
-                popupTutorialController.SetPopup(checkType);
+                popupController.OpenTutorialPopup(checkType, OnCloseTutorial);
             }
             else
             {
@@ -51,12 +49,9 @@ namespace Mirror
         public void CheckMenuOpen(PopupController popupController, Action callback)
         {
             menuOpenCloseCallback = callback;
-            if (!GameData.Instance.UserGeneralData.GetTotalData().TutorialProgress.HasOpenedMenu)
+            if (!UserData.Instance.tutorialProgress.HasOpenedMenu)
             {
-                PopupTutorialController popupTutorialController = popupController.PopupTutorial;
-                popupTutorialController.Init(OnCloseMenuOpen);
-                popupTutorialController.SetPopup(EnumDict.TutorialType.NONE);
-                popupTutorialController.SetImageOpenMenu();
+                popupController.OpenMenuOpenPopup(scenarioTutorialType, OnCloseMenuOpen);
             }
         }
 
@@ -65,7 +60,7 @@ namespace Mirror
         /// </summary>
         void OnCloseMenuOpen()
         {
-            GameData.Instance.UserGeneralData.GetTotalData().TutorialProgress.SetOpenedMenu(true);
+            UserData.Instance.tutorialProgress.SetOpenedMenu(true);
             menuOpenCloseCallback?.Invoke();
         }
     }

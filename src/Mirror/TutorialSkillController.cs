@@ -1,4 +1,3 @@
-using Caldalor;
 using I2.Loc;
 
 namespace Mirror
@@ -10,11 +9,8 @@ namespace Mirror
         /// </summary>
         public override void SetContents(int index)
         {
-            LocalizedString text1 = Contents01.Text;
-            text1.mTerm = "tutorial_skill_0" + (index + 1);
-
-            LocalizedString text2 = Contents02.Text;
-            text2.mTerm = "tutorial_skill_0" + (index + 1) + "_desc";
+            tutorialTitle.text = TextManager.Instance.GetText("tutorial_skill_0" + (index + 1));
+            tutorialDesc.text = TextManager.Instance.GetText("tutorial_skill_0" + (index + 1) + "_desc");
         }
     }
 }

@@ -129,6 +129,10 @@ namespace Mirror
 		{
 		}
 
+		public void AddKillCount()
+		{
+		}
+
 		[SerializeField]
 		[Header("ゲーム数値関係")]
 		private GameController _gameController;
@@ -152,22 +156,28 @@ namespace Mirror
 
 		[SerializeField]
 		[Header("キャンディーの画像")]
-		private Image imgCandy;
+		public Image imgCandy;
 
 		[SerializeField]
-		private Text txtCandy;
+		public Text candyText;
 
 		[SerializeField]
 		private Image imgTicket;
 
 		[SerializeField]
-		private Text txtTicket;
+		public Text ticketText;
 
 		[SerializeField]
 		private Image imgCoin;
 
 		[SerializeField]
-		private Text txtCoin;
+		public Text coinText;
+
+		public Text memoryPointText;
+
+		public Text ribbonText;
+
+		public Image GoldRankingImage;
 
 		[SerializeField]
 		private GameObject tekiNameObject;
@@ -182,7 +192,7 @@ namespace Mirror
 		private GameObject hpGauge;
 
 		[SerializeField]
-		private Image imgHpGaugeTop;
+		public Image imgHpGaugeTop;
 
 		[SerializeField]
 		private Image imgHpGaugeMiddle;
@@ -191,7 +201,7 @@ namespace Mirror
 		private GameObject timerGauge;
 
 		[SerializeField]
-		private Image imgTimerGauge;
+		public Image imgTimerGauge;
 
 		[SerializeField]
 		private Transform instantKillBar;
@@ -200,7 +210,7 @@ namespace Mirror
 		private Transform easyKillBar;
 
 		[SerializeField]
-		private TextMeshProUGUI leftHpValue;
+		public TextMeshProUGUI leftHpValue;
 
 		[SerializeField]
 		private Button dropSkillButton;
@@ -230,5 +240,39 @@ namespace Mirror
 		private readonly float gaugeTweenDelayValue;
 
 		private float gaugeTweenDelayTimer;
+
+		[Header("バトル")]
+		public EnumDict.MenuCommand menuCommand;
+		public Text bossKillRestCountText;
+		public bool isPerfect;
+		public float battleTimerMax;
+		public SpriteRenderer enemyTargeting;
+		public bool IsContinuousDmg;
+		public Image flashImage;
+		public GameObject core;
+		public Image bossOrGatekeeperTimer;
+		public TextMeshProUGUI bossOrGatekeeperTimerTMPText;
+		public Text killCountValueText;
+		public TextMeshProUGUI restTekiSpawnTMPText;
+		public Text candyCountChangeText;
+		public Image menuBadgeImage;
+
+		[Header("戦闘結果")]
+		public GameObject victoryResultWindow;
+		public Text resultTitleText;
+		public Text resultText;
+		public BigInteger totalGetCandy;
+
+		[Header("転生")]
+		public Text reincarnationCandyAmountText;
+		public Text reincarnationMemoryAmountText;
+		public Text reincarnationValueDoubleText;
+		public Button plus_button;
+
+		[Header("スキル")]
+		public Image attemptSkillButtonSecond;
+		public GameObject[] attemptSkillButtons;
+		public Transform uiSkillButtonGroupController;
+		public UISkillButton[] uiSkillButtons;
 	}
 }

@@ -14,7 +14,7 @@ namespace Mirror
 		{
 			get
 			{
-				return default(BigInteger);
+				return this.playerLevelUpCost;
 			}
 		}
 
@@ -22,7 +22,7 @@ namespace Mirror
 		{
 			get
 			{
-				return null;
+				return this.skillLevelUpCosts;
 			}
 		}
 

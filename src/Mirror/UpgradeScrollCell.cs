@@ -58,6 +58,8 @@ namespace Mirror
 
 		public Color reincarnationButtonTxtColor;
 
+		public float CellSize;
+
 		private PlayerMenuPopup menuPopup;
 
 		private EnumDict.PlayerMenuButtonType buttonType;
@@ -97,8 +99,8 @@ namespace Mirror
 		{
 			if (this.button != null)
 			{
-				// Enabled when gold is at least the cost, so an exact match is enough.
-				this.button.enabled = cost <= User.instance.gamer.asset.gameGold.GetCount();
+				// Enabled when the coins UseCoin spends are at least the cost, so an exact match is enough.
+				this.button.enabled = cost <= (GameManager.Instance.IsChallengeStadeLevel() ? User.BattleCoin : User.Coin);
 			}
 		}
 
@@ -134,7 +136,7 @@ namespace Mirror
 			{
 				if (transform.name.Equals("Player_LevelUp"))
 				{
-					if (this.buttonType == EnumDict.PlayerMenuButtonType.NormalAttack)
+					if (this.buttonType == EnumDict.PlayerMenuButtonType.PlayerLevelUp)
 					{
 						this.levelUpEffect = transform;
 						this.levelUpEffect.gameObject.SetActive(true);
@@ -142,7 +144,7 @@ namespace Mirror
 				}
 				else if (transform.name.Equals("Reincarnation_LevelUp"))
 				{
-					if (this.buttonType == EnumDict.PlayerMenuButtonType.Skill_Reincarnation)
+					if (this.buttonType == EnumDict.PlayerMenuButtonType.Reincarnaion)
 					{
 						this.levelUpEffect = transform;
 						this.levelUpEffect.gameObject.SetActive(true);
@@ -150,7 +152,7 @@ namespace Mirror
 				}
 				else if (transform.name.Equals("Skill_LevelUp"))
 				{
-					if (this.buttonType == EnumDict.PlayerMenuButtonType.Skill_Upgrade)
+					if (this.buttonType == EnumDict.PlayerMenuButtonType.SkillLevelUp)
 					{
 						this.levelUpEffect = transform;
 						this.levelUpEffect.gameObject.SetActive(true);
@@ -185,9 +187,9 @@ namespace Mirror
 			// Play(true) also starts the particle systems on the children.
 			component.Play(true);
 
-			if (this.buttonType == EnumDict.PlayerMenuButtonType.NormalAttack)
+			if (this.buttonType == EnumDict.PlayerMenuButtonType.PlayerLevelUp)
 			{
-				// Only the NormalAttack effect needs a LevelUpEffect component.
+				// Only the PlayerLevelUp effect needs a LevelUpEffect component.
 				this.levelUpEffect.GetComponent<LevelUpEffect>().UpgradeVisual();
 			}
 		}

@@ -16,12 +16,12 @@ namespace Mirror
             if (userMissionData != null)
             {
                 MissionData missionData = userMissionData.GetMissionData();
-                userMissionData.progress = int.Parse(progress) >= missionData.reward_condition
-                    ? missionData.reward_condition.ToString()
+                userMissionData.progress = int.Parse(progress) >= int.Parse(missionData.conditionValue)
+                    ? missionData.conditionValue
                     : progress;
 
                 if (!userMissionData.clear)
-                    userMissionData.clear = int.Parse(progress) >= missionData.reward_condition;
+                    userMissionData.clear = int.Parse(progress) >= int.Parse(missionData.conditionValue);
 
                 if (userMissionData.clear)
                 {
@@ -33,7 +33,7 @@ namespace Mirror
 
         protected override void Save()
         {
-            GameData.Instance.UserMissionData.Save();
+            SaveController.Instance.SaveGame();
         }
     }
 }

@@ -9,19 +9,19 @@ namespace Mirror
     public class UserDailyMissionDatas : UserMissionDatas
     {
         /// <summary>
-        /// Replaces the whole list with the table rows chosen by player prefab and banner. Every
-        /// row starts at "0", not cleared and not rewarded.
+        /// Replaces the whole list with the daily table's rows. Every row starts at "0", not
+        /// cleared and not rewarded.
         /// </summary>
         public void Reset()
         {
             List<MissionData> missionDatas =
-                TableManager.Instance.MissionData.GetDailyMissionDatas(GameData.Instance.UserGeneralData.UserPlayerData.PlayerPrefabInt, UserBanner.Id);
+                MasterDataManager.GetAllDailyMissionData().ToList();
             userMissionDatas = new List<UserMissionData>(missionDatas.Count);
 
             for (int i = 0; i < missionDatas.Count; i++)
             {
                 MissionData missionData = missionDatas[i];
-                userMissionDatas.Add(new UserMissionData(missionData.id, "0", false, false));
+                userMissionDatas.Add(new UserMissionData { id = missionData.id, missionType = EnumDict.MissionType.Daily, conditionType = missionData.conditionType, progress = "0" });
             }
 
             Save();
@@ -38,13 +38,13 @@ namespace Mirror
 
                 // Stored progress is capped at the goal: with a goal of 10, progress "15" stores
                 // "10".
-                userMissionData.progress = progressIntConst >= missionData.reward_condition
-                    ? missionData.reward_condition.ToString()
+                userMissionData.progress = progressIntConst >= int.Parse(missionData.conditionValue)
+                    ? missionData.conditionValue
                     : progress;
 
                 // Once cleared, a mission stays cleared even if later progress is lower.
                 if (!userMissionData.clear)
-                    userMissionData.clear = progressIntConst >= missionData.reward_condition;
+                    userMissionData.clear = progressIntConst >= int.Parse(missionData.conditionValue);
 
                 if (userMissionData.clear)
                 {
@@ -54,9 +54,14 @@ namespace Mirror
             }
         }
 
+        public bool IsAllCleared()
+        {
+            return userMissionDatas.TrueForAll(o => o.clear);
+        }
+
         protected override void Save()
         {
-            GameData.Instance.UserMissionData.Save();
+            SaveController.Instance.SaveGame();
         }
     }
 }

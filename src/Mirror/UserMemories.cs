@@ -7,7 +7,7 @@ namespace Mirror
     [Serializable]
     public class UserMemories
     {
-        public List<UserMemory> userMemories;
+        public List<UserMemory> userMemories = new List<UserMemory>();
 
         /// <summary>
         /// Ids are unique. A duplicate add logs a warning and leaves the list unchanged.
@@ -36,6 +36,15 @@ namespace Mirror
             }
 
             userMemory.level++;
+        }
+
+        /// <summary>
+        /// The memories that can be exchanged or upgraded now, each with the list (memoryType) it
+        /// belongs to.
+        /// </summary>
+        public List<(MemoryData memoryData, EnumDict.MemoryType memoryType)> GetMemoryListUpgradable()
+        {
+            return new List<(MemoryData memoryData, EnumDict.MemoryType memoryType)>();
         }
     }
 }

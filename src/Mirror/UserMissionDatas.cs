@@ -21,20 +21,17 @@ namespace Mirror
         /// </summary>
         protected UserMissionData GetUserMissionDataByConditionType(EnumDict.MissionConditionType conditionType)
         {
-            return userMissionDatas.FindAll(o => o.GetMissionData().CheckMissionType(conditionType)).Find(o => !o.reward);
+            return userMissionDatas.FindAll(o => o.conditionType == conditionType).Find(o => !o.didGetReward);
         }
 
         public abstract void UpdateProgress(EnumDict.MissionConditionType conditionType, string progress);
 
         /// <summary>
-        /// The toast shows the gold from the table row passed in. The mission is then marked
-        /// cleared and saved.
+        /// The mission menu badge is shown. The mission is then marked cleared and saved.
         /// </summary>
         protected void Clear(UserMissionData userMissionData, MissionData missionData)
         {
-            string text = string.Format(ArrayString.Format(LocalizeKey._8004.ToText()),
-                LocalizeKey._65000.ToText() + missionData.reward_gold);
-            Toast.Instance.Show(text, TextManager.Instance.ambassadorSystemToast);
+            Utils.ShowMissionMenuBadge();
 
             userMissionData.clear = true;
             Save();
@@ -42,7 +39,7 @@ namespace Mirror
 
         /// <summary>
         /// Unknown ids and repeat claims log and grant nothing. The reward flag is set and saved
-        /// before the gold is added.
+        /// before the reward is added: a candy amount, or the toy whose id is the reward value.
         /// </summary>
         public void GetReward(int id)
         {
@@ -53,25 +50,26 @@ namespace Mirror
                 return;
             }
 
-            if (userMissionData.reward)
+            if (userMissionData.didGetReward)
             {
                 Debug.LogWarning(string.Format("GetReward Fail: already received id({0})", id));
                 return;
             }
 
-            userMissionData.reward = true;
+            userMissionData.didGetReward = true;
             Save();
 
             MissionData missionData = userMissionData.GetMissionData();
-            Param param = new();
-            param.Add(EnumDict.RewardType.Gold, missionData.reward_gold);
-            UserItem.Add(param);
+            if (missionData.reward == EnumDict.MissionReward.Candy)
+                User.Candy += System.Numerics.BigInteger.Parse(missionData.rewardValue);
+            else
+                UserData.Instance.userToys.Add(int.Parse(missionData.rewardValue));
         }
 
         public bool HasClearedMission()
         {
             // 클리어는 했는데 보상은 받지 않은 미션이 있다면 true;
-            return userMissionDatas.Exists(o => o.clear && !o.reward);
+            return userMissionDatas.Exists(o => o.clear && !o.didGetReward);
         }
 
         protected abstract void Save();

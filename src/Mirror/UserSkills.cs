@@ -8,7 +8,7 @@ namespace Mirror
     [Serializable]
     public class UserSkills
     {
-        public List<UserSkill> userSkills;
+        public List<UserSkill> userSkills = new List<UserSkill>();
 
         public void Add(int id, int level = 1)
         {

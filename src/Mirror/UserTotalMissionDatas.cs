@@ -10,7 +10,7 @@ namespace Mirror
         {
             // Takes the first mission of this type whether rewarded or not, because lifetime
             // missions advance by changing their id.
-            UserMissionData userMissionData = userMissionDatas.Find(o => o.GetMissionData().CheckMissionType(conditionType));
+            UserMissionData userMissionData = userMissionDatas.Find(o => o.conditionType == conditionType);
             if (userMissionData != null)
             {
                 MissionData missionData = userMissionData.GetMissionData();
@@ -20,7 +20,7 @@ namespace Mirror
                 // Progress is stored uncapped, unlike daily and beginner missions. The loop check
                 // below reads this value.
                 if (!userMissionData.clear)
-                    userMissionData.clear = int.Parse(progress) >= missionData.reward_condition;
+                    userMissionData.clear = int.Parse(progress) >= int.Parse(missionData.conditionValue);
 
                 // clear 된 미션은 반복 가능한 미션인지 확인하고
                 if (userMissionData.clear)
@@ -30,13 +30,13 @@ namespace Mirror
                     {
                         // The same CanUpdateLoop call decides the branch and supplies the new
                         // progress.
-                        if (missionData.CanUpdateLoop(int.Parse(userMissionData.progress)))
+                        if (missionData.CanUpdateLoop(int.Parse(userMissionData.progress)) >= 0)
                         {
                             // 클리어하지 못한 구간이 존재할 경우
                             userMissionData.progress = missionData.CanUpdateLoop(int.Parse(userMissionData.progress)).ToString();
 
                             // 클리어 했으므로 업데이트 된 진행도 보다 높은 기준 조건의 missionData를 받아온다.
-                            MissionData updatedMissionData = TableManager.Instance.MissionData.GetTotalMissionData(conditionType, missionData.reward_condition + 1);
+                            MissionData updatedMissionData = Array.Find(MasterDataManager.GetAllTotalMissionData(), o => o.conditionType == conditionType && int.Parse(o.conditionValue) >= int.Parse(missionData.conditionValue) + 1);
                             // The row moves to the table entry with a goal above the one just met.
                             // With no such entry, the id stays on the last one.
                             if (updatedMissionData is not null)
@@ -65,7 +65,7 @@ namespace Mirror
 
         protected override void Save()
         {
-            GameData.Instance.UserMissionData.Save();
+            SaveController.Instance.SaveGame();
         }
     }
 }

@@ -8,7 +8,9 @@ namespace Mirror {
 [Serializable]
 public class UserToys
 {
-  public List<UserToy> userToys;
+  public List<UserToy> userToys = new List<UserToy>();
+
+  public List<EquippedToyInfo> euippedToyInfoList = new List<EquippedToyInfo>();
 
   /// <summary>
   /// Adding an id already owned raises its level by the given amount instead of adding a second
@@ -18,8 +20,8 @@ public class UserToys
   {
     if(userToys == null)
     {
-      // The Exists call below runs right after this, so LoadUserToys is expected to fill userToys.
-      BoxToysManager.Instance.LoadUserToys();
+      // A save without the list starts an empty one.
+      userToys = new List<UserToy>();
     }
 
     if(!userToys.Exists(o => o.id == id))
@@ -46,7 +48,7 @@ public class UserToys
   {
     if(userToys == null)
     {
-      BoxToysManager.Instance.LoadUserToys();
+      userToys = new List<UserToy>();
     }
 
     if(!userToys.Exists(o => o.id == newId))
@@ -59,45 +61,16 @@ public class UserToys
 
     if(oldId > 0)
     {
-      EquippedToyInfo existInfo = WorldDataManager.Instance.euippedToyInfoList.Find(o => o.id == oldId);
+      EquippedToyInfo existInfo = euippedToyInfoList.Find(o => o.id == oldId);
       if(existInfo != null)
       {
         // Only the first equipped entry with oldId is removed.
-        WorldDataManager.Instance.euippedToyInfoList.Remove(existInfo);
+        euippedToyInfoList.Remove(existInfo);
       }
     }
-    WorldDataManager.Instance.euippedToyInfoList.Add(info);
+    euippedToyInfoList.Add(info);
 
-    SoundManager.Instance.PlaySfx(Sounds.SFX_SLOT_CHANGE);
-
-    // Quest and achievement progress counts only once owned-toy data has finished loading.
-    if(BoxToysManager.Instance.OwnToysDataState == DataState.COMPLETE)
-    {
-      UserToy userToy = userToys.Find(o => o.id == newId);
-      BoxToysManager.Instance.dicMissionQuestData[Quest.EQUIP_ANY_TOYS.ToString()].MissionClear(1);
-      // Only toys at levels 1 to 9 count toward this quest.
-      if(0 < userToy.level && userToy.level < 10)
-      {
-        BoxToysManager.Instance.dicMissionQuestData[Quest.EQUIP_LEVEL_TOYS.ToString()].MissionClear(1);
-      }
-      int attributeType = ToysHelper.GetToysAttribute(newId);
-
-      if((int) EnumDict.ToysAttributeType.FASHION == attributeType)
-      {
-        ((AchieveData) BoxToysManager.Instance.dicAchieveData[Achieve.EQUIP_FASHION_TOYS.ToString()]).AchieveClear(1);
-        BoxToysManager.Instance.dicMissionQuestData[Quest.EQUIP_FASHION_TOYS.ToString()].MissionClear(1);
-      }
-      else if((int) EnumDict.ToysAttributeType.DEVICE == attributeType)
-      {
-        ((AchieveData) BoxToysManager.Instance.dicAchieveData[Achieve.EQUIP_DEVICE_TOYS.ToString()]).AchieveClear(1);
-        BoxToysManager.Instance.dicMissionQuestData[Quest.EQUIP_DEVICE_TOYS.ToString()].MissionClear(1);
-      }
-      else if((int) EnumDict.ToysAttributeType.FURNITURE == attributeType)
-      {
-        ((AchieveData) BoxToysManager.Instance.dicAchieveData[Achieve.EQUIP_FURNITURE_TOYS.ToString()]).AchieveClear(1);
-        BoxToysManager.Instance.dicMissionQuestData[Quest.EQUIP_FURNITURE_TOYS.ToString()].MissionClear(1);
-      }
-    }
+    SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_TOYS_EQUIP);
   }
 
   /// <summary>
@@ -107,7 +80,7 @@ public class UserToys
   {
     if(userToys == null)
     {
-      BoxToysManager.Instance.LoadUserToys();
+      userToys = new List<UserToy>();
     }
 
     if(!userToys.Exists(o => o.id == id))
@@ -115,10 +88,10 @@ public class UserToys
       return;
     }
 
-    EquippedToyInfo info = WorldDataManager.Instance.euippedToyInfoList.Find(o => o.id == id);
+    EquippedToyInfo info = euippedToyInfoList.Find(o => o.id == id);
     if(info != null)
     {
-      WorldDataManager.Instance.euippedToyInfoList.Remove(info);
+      euippedToyInfoList.Remove(info);
     }
   }
 
@@ -126,7 +99,7 @@ public class UserToys
   {
     if(userToys == null)
     {
-      BoxToysManager.Instance.LoadUserToys();
+      userToys = new List<UserToy>();
     }
 
     if(!userToys.Exists(o => o.id == id))

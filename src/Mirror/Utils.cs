@@ -14,6 +14,7 @@ using Firebase.Analytics;
 using TMPro;
 using Stores;
 using DG.Tweening;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Mirror {
 public static class Utils
@@ -106,20 +107,20 @@ public static class Utils
 
     public static string GetBuffTypeString(EnumDict.StatusBuffType buffType)
     {
-        if (EnumDict.StatusBuffType.CHAPTPOINT == buffType)
+        if (EnumDict.StatusBuffType.NormalAttack == buffType)
         {
-            return LocalizeProvider.GetText("TXT_CHARPOINT");
+            return TextManager.Instance.GetText("TXT_CHARPOINT");
         }
-        else if (EnumDict.StatusBuffType.CRITICAL == buffType)
+        else if (EnumDict.StatusBuffType.CriticalAttack == buffType)
         {
-            return LocalizeProvider.GetText("TXT_CRITICAL");
+            return TextManager.Instance.GetText("TXT_CRITICAL");
         }
-        else if (EnumDict.StatusBuffType.TOYSDPS == buffType)
+        else if (EnumDict.StatusBuffType.ToysDPS == buffType)
         {
-            return LocalizeProvider.GetText("TXT_TOYSDPS");
+            return TextManager.Instance.GetText("TXT_TOYSDPS");
         }
 
-        return LocalizeProvider.GetText("TXT_CHARPOINT");
+        return TextManager.Instance.GetText("TXT_CHARPOINT");
     }
 
     public static void SetLevelTextValueAndColor(ref TextMeshProUGUI text, int level, int maxLevel)
@@ -182,27 +183,27 @@ public static class Utils
 
     public static string GetToysNameString(int id)
     {
-        return LocalizeProvider.GetText("TXT_TOYSINFO_" + id + "_NAME");
+        return TextManager.Instance.GetText("TXT_TOYSINFO_" + id + "_NAME");
     }
 
     public static string GetToysDescString(int id)
     {
-        return LocalizeProvider.GetText("TXT_TOYSINFO_" + id + "_DESC");
+        return TextManager.Instance.GetText("TXT_TOYSINFO_" + id + "_DESC");
     }
 
     public static string GetAttributeName(EnumDict.ToysAttributeType type)
     {
-        if (EnumDict.ToysAttributeType.FASHION == type)
+        if (EnumDict.ToysAttributeType.Princess == type)
         {
-            return LocalizeProvider.GetText("TXT_ATTRIBUTE_TYPE_1");
+            return TextManager.Instance.GetText("TXT_ATTRIBUTE_TYPE_1");
         }
-        else if (EnumDict.ToysAttributeType.DEVICE == type)
+        else if (EnumDict.ToysAttributeType.Instrument == type)
         {
-            return LocalizeProvider.GetText("TXT_ATTRIBUTE_TYPE_2");
+            return TextManager.Instance.GetText("TXT_ATTRIBUTE_TYPE_2");
         }
-        else if (EnumDict.ToysAttributeType.FURNITURE == type)
+        else if (EnumDict.ToysAttributeType.Vehicle == type)
         {
-            return LocalizeProvider.GetText("TXT_ATTRIBUTE_TYPE_3");
+            return TextManager.Instance.GetText("TXT_ATTRIBUTE_TYPE_3");
         }
 
         return string.Empty;
@@ -210,17 +211,17 @@ public static class Utils
 
     public static string GetMemoryNameString(int id)
     {
-        return LocalizeProvider.GetText("TXT_JURNALINFO_" + id + "_JOBNAME");
+        return TextManager.Instance.GetText("TXT_JURNALINFO_" + id + "_JOBNAME");
     }
 
     public static string GetMemoryDescString(int id)
     {
-        return LocalizeProvider.GetText("TXT_JURNALINFO_" + id + "_DESC");
+        return TextManager.Instance.GetText("TXT_JURNALINFO_" + id + "_DESC");
     }
 
     public static string GetSKillNameString(int id)
     {
-        return LocalizeProvider.GetText("TXT_SKILLINFO_" + id + "_NAME");
+        return TextManager.Instance.GetText("TXT_SKILLINFO_" + id + "_NAME");
     }
 
     // 11[value:5, name:E, cool:3] -> (n(effect), cool:3) E+5 / 3s
@@ -232,7 +233,7 @@ public static class Utils
 
     private static string GetSkillExplainString(int id)
     {
-        return LocalizeProvider.GetText("TXT_SKILLINFO_" + id + "_SKILLEXPLAIN");
+        return TextManager.Instance.GetText("TXT_SKILLINFO_" + id + "_SKILLEXPLAIN");
     }
 
     private static string GetSkillEffectString(string effectValue)
@@ -252,30 +253,30 @@ public static class Utils
 
     public static void GetTotalDamageBuff(ref float normalBuff, ref float criticalBuff, ref float toysDPSBuff)
     {
-        normalBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.CHAPTPOINT)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillEffectType.CHAPTERPOINT)
+        normalBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.NormalAttack)
+            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.NormalAttackPlus)
             + WorldDataManager.Instance.GetBuffValue((int)EnumDict.AchieveBuffType.GET_ANIMAL);
 
-        criticalBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.CRITICAL)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillEffectType.CRITICAL);
+        criticalBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.CriticalAttack)
+            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.CriticalAttackPlus);
 
-        toysDPSBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.TOYSDPS)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillEffectType.TOYSDPS);
+        toysDPSBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.ToysDPS)
+            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.ToysAttackUp);
     }
 
     public static void GetTotalCriticalAndToysDamageBuff(ref float criticalBuff, ref float toysDPSBuff)
     {
-        criticalBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.CRITICAL)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillEffectType.CRITICAL);
+        criticalBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.CriticalAttack)
+            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.CriticalAttackPlus);
 
-        toysDPSBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.TOYSDPS)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillEffectType.TOYSDPS);
+        toysDPSBuff = WorldDataManager.Instance.GetBuffValue((int)EnumDict.StatusBuffType.ToysDPS)
+            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.ToysAttackUp);
     }
 
     public static float GetTotalBuffValueByType(EnumDict.StatusBuffType buffType)
     {
         return WorldDataManager.Instance.GetBuffValue((int)buffType)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillEffectType.CRITICAL);
+            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.CriticalAttackPlus);
     }
 
     public static void InitMissionMenuBadge()
@@ -345,8 +346,8 @@ public static class Utils
     {
         if(activeSilhouette)
         {
-            AudioController.Instance.PlaySfx(SFX.SFX_WHOOSH_LOW1.ToString());
-            silhouetteEffect.MoveAndFadeOutTransition(() => {
+            SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_WIND);
+            silhouetteEffect.FadeOutEffect(fadeSpeedFast, () => {
                 silhouetteEffect.gameObject.SetActive(false);
                 silhouetteEffect.GetComponent<Image>().color = new Color(0f, 0f, 0f, 0f);
             });
@@ -366,9 +367,9 @@ public static class Utils
     {
         if(activeSilhouette)
         {
-            AudioController.Instance.PlaySfx(SFX.SFX_WHOOSH_HIGH2.ToString());
+            SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_WIND);
             silhouetteEffect.gameObject.SetActive(true);
-            silhouetteEffect.FadeInAndMoveTransition(() => {
+            silhouetteEffect.FadeInEffect(fadeSpeedFast, () => {
                 silhouetteEffect.GetComponent<Image>().color = new Color(0f, 0f, 0f, 0f);
             });
         }
@@ -404,6 +405,15 @@ public static class Utils
 
         spriteRenderer.sortingLayerName = sortingName;
         spriteRenderer.sortingOrder     = addOrderValue == true ? spriteRenderer.sortingOrder + orderValue : orderValue;
+    }
+
+    // Puts back on front's sorting layer, one order behind it.
+    public static void SetSorting(Spine.Unity.SkeletonAnimation front, Spine.Unity.SkeletonAnimation back)
+    {
+        MeshRenderer frontRenderer = front.GetComponent<MeshRenderer>();
+        MeshRenderer backRenderer = back.GetComponent<MeshRenderer>();
+        backRenderer.sortingLayerName = frontRenderer.sortingLayerName;
+        backRenderer.sortingOrder = frontRenderer.sortingOrder - 1;
     }
 
     public static Sequence SetSlotShakeAnimation(Transform target)

@@ -4,6 +4,12 @@ namespace Mirror {
 public class WaitForSecondsRealtime : CustomYieldInstruction
 {
     private float waitTime;
+
+    public WaitForSecondsRealtime(float time)
+    {
+        waitTime = Time.realtimeSinceStartup + time;
+    }
+
     public override bool keepWaiting
     {
         get {

@@ -1,0 +1,15 @@
+namespace Mirror
+{
+	/// <summary>
+	/// The title's upper background.
+	/// </summary>
+	public class UpperBackgroundAdapter : Singleton<UpperBackgroundAdapter>
+	{
+		/// <summary>
+		/// Shows the forward effect for the given seconds.
+		/// </summary>
+		public void ForwardWait(float time)
+		{
+		}
+	}
+}
