@@ -30,7 +30,7 @@ namespace UnityEngine
         internal GameObject(string name, bool register)
         {
             this.name = name;
-            components.Add(new Transform { gameObjectValue = this });
+            components.Add(new RectTransform { gameObjectValue = this });
             if (register) Register();
         }
 
@@ -68,11 +68,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            if (type == typeof(Transform) || type == typeof(RectTransform))
-            {
-                if (type == typeof(RectTransform) && !(transform is RectTransform)) transform.BecomeRect();
-                return transform;
-            }
+            if (type == typeof(Transform) || type == typeof(RectTransform)) return transform;
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (GetComponent(r.requiredType) == null) AddComponent(r.requiredType);
             var c = (Component)Activator.CreateInstance(type);

@@ -56,8 +56,10 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
-        public static T[] FindObjectsOfType<T>() where T : Object =>
-            GameObject.All().Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
+        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T), false).Cast<T>().ToArray();
+
+        public static Object[] FindObjectsOfType(Type type, bool includeInactive) =>
+            GameObject.All().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
 
         // Instantiate copies a GameObject with its children and components; references inside the
         // copied hierarchy point at the copies, references outside stay as they are.

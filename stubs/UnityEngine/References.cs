@@ -17,7 +17,6 @@ namespace UnityEngine
     public static partial class Engine
     {
         static GameObject prefabRoot;
-        static readonly List<GameObject> prefabs = new List<GameObject>();
 
         internal static bool BuildingPrefab => prefabRoot != null || buildingPrefab;
         static bool buildingPrefab;
@@ -26,10 +25,12 @@ namespace UnityEngine
         public static void BuildScene(Action build)
         {
             Building = true;
-            try { build(); }
+            try
+            {
+                build();
+                FillReferences(GameObject.Roots.Where(r => !r.dontDestroy).ToList(), null);
+            }
             finally { Building = false; }
-            List<GameObject> roots = GameObject.Roots.Where(r => !r.dontDestroy).ToList();
-            FillReferences(roots, null);
             foreach (GameObject root in GameObject.Roots.ToList()) Wake(root);
         }
 
@@ -39,13 +40,14 @@ namespace UnityEngine
             Building = true;
             buildingPrefab = true;
             GameObject root;
-            try { root = build(); }
-            finally { buildingPrefab = false; Building = wasBuilding; }
-            root.Unroot();
-            prefabs.Add(root);
-            prefabRoot = root;
-            try { FillReferences(new List<GameObject> { root }, root); }
-            finally { prefabRoot = null; }
+            try
+            {
+                root = build();
+                root.Unroot();
+                prefabRoot = root;
+                FillReferences(new List<GameObject> { root }, root);
+            }
+            finally { prefabRoot = null; buildingPrefab = false; Building = wasBuilding; }
             return root;
         }
 

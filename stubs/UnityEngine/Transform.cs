@@ -103,15 +103,6 @@ namespace UnityEngine
                 foreach (Transform d in c.Descendants()) yield return d;
         }
 
-        internal void BecomeRect()
-        {
-            var rect = new RectTransform { gameObjectValue = gameObject, parentValue = parentValue, localPosition = localPosition, localRotation = localRotation, localScale = localScale };
-            rect.children.AddRange(children);
-            foreach (Transform c in children) c.parentValue = rect;
-            if (parentValue != null) parentValue.children[parentValue.children.IndexOf(this)] = rect;
-            gameObject.components[0] = rect;
-        }
-
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 

@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using Host;
+using Mirror;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void PlaySceneStartsTheGameController()
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Scene.Load();
+                Engine.Run(0.5f);
+            }
+            finally { Console.SetOut(console); }
+            Assert.True(Scene.Get<GameController>().isActiveAndEnabled);
+            Assert.Contains("Status → Init", output.ToString());
+        }
+
+        [Fact]
+        public void SavedPrefsAreReadAfterTheSceneLoadsAgain()
+        {
+            Scene.Load();
+            PlayerPrefs.SetInt("test-key", 42);
+            Scene.Load(freshData: false);
+            Assert.Equal(42, PlayerPrefs.GetInt("test-key"));
+        }
+    }
+}
