@@ -230,7 +230,8 @@ namespace Mirror
 			// Token: 0x04000B05 RID: 2821
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B05")]
 			Ribbon,
-			MemoryPoint
+			MemoryPoint,
+			FuryCoin
 		}
 
 		// Token: 0x0200021A RID: 538
@@ -759,7 +760,25 @@ namespace Mirror
 			// Token: 0x04000B16 RID: 2838
 			[Il2CppDummyDll.TokenAttribute(Token = "0x4000B16")]
 			TimeStop,
-			ContinuousCriticalAttack
+			ContinuousCriticalAttack,
+			tSK_ALIVE,
+			tSK_DEFENSE,
+			tSK_BERSERKER,
+			tSK_POWER_ATTACTK,
+			tSK_ADB_BLADE,
+			tSK_DIVINE_HAND,
+			tSK_RESPECT,
+			tSK_GOD_OF_CHANCE,
+			tSK_BLESS,
+			tSK_FIRE_WALL,
+			tSK_LIGHTNING_STORM,
+			tSK_DARK_MATTER,
+			tSK_METEO,
+			tSK_ENDURE,
+			tSK_RADIATION_RESIST,
+			tSK_CHARGER,
+			tSK_HOLYSHIELD,
+			tSK_FORCEOFDEFENSE
 		}
 
 		public enum StageType : int
@@ -1058,6 +1077,30 @@ namespace Mirror
 		public enum AchieveBuffType : int
 		{
 			GET_ANIMAL
+		}
+
+		public enum ToysStatusType : int
+		{
+			Attack,
+			Equipment,
+			Trap,
+			Building,
+			Ribbon,
+			Object,
+			ObjectUpgrade
+		}
+
+		public enum GameResultToyNum : int
+		{
+			Satellite
+		}
+
+		public enum ItemType : int
+		{
+			토이,
+			선물,
+			코인,
+			엑셀
 		}
 	}
 }

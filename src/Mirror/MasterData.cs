@@ -143,6 +143,61 @@ namespace Mirror {
         public int amountToExchange;
         public string productName;
         public decimal price;
+
+        // The shop rows' names for this toy's data (ShopScrollCell, ShopMenuPopup).
+
+        /// <summary>
+        /// The game's toys never sell out.
+        /// </summary>
+        public bool IsSoldOut() { return false; }
+
+        /// <summary>
+        /// Every toy of the game is an attacking one.
+        /// </summary>
+        public EnumDict.ToysStatusType supportType => EnumDict.ToysStatusType.Attack;
+        public EnumDict.ItemType itemType => EnumDict.ItemType.토이;
+        public string toyName => Utils.GetToysNameString(id);
+        public string nameKey => "TXT_TOYSINFO_" + id + "_NAME";
+        public string resultKey => "TXT_TOYSINFO_" + id + "_DESC";
+        public int itemIdx => id;
+        public SupportData data => this;
+
+        /// <summary>
+        /// What getting the toy gives: one toy, at level 1.
+        /// </summary>
+        public int resultValue => 1;
+        public int level => 1;
+
+        /// <summary>
+        /// The held count of what the toy is exchanged for: the player's ribbons.
+        /// </summary>
+        public int count => (int)User.Ribbon;
+
+        /// <summary>
+        /// The merge count an icon highlights: the toy's max level (copies raise the level).
+        /// </summary>
+        public int needHighlightNumber => maxLevel;
+
+        public float GetToysAttack() { return baseAttackRate; }
+        public float GetToysAttackInterval() { return attackInterval; }
+        public decimal GetPurchaseCost() { return price; }
+
+        /// <summary>
+        /// The game's toys have an attribute but no ratio per kind of toy, so the three give the
+        /// attribute's name.
+        /// </summary>
+        public string GetAttributeDamageRatioString() { return Utils.GetAttributeName(attributeType); }
+        public string GetAttributeTrapRatioString() { return Utils.GetAttributeName(attributeType); }
+        public string GetAttributeBuildingRatioString() { return Utils.GetAttributeName(attributeType); }
+
+        /// <summary>
+        /// The owned level of the toy (0 when not owned); an upgrade raises the attack only, so
+        /// the interval has no upgrade level and keeps its value.
+        /// </summary>
+        public int upgradeLevel => UserData.Instance.userToys.userToys.Find(o => o.id == id)?.level ?? 0;
+        public float GetUpgradeOutput(int levels) { return TextManager.Instance.GetToysDamage(id, upgradeLevel + levels); }
+        public int upgradeIntervalLevel => 0;
+        public float GetUpgradeIntervalOutput() { return attackInterval; }
     }
 
     /// <summary>
@@ -275,6 +330,22 @@ namespace Mirror {
         public float defaultValue;
         public float defaultDuration;
         public float levelUpValue;
+
+        // The skill rows' names for this skill's data (SkillChangeScrollCell).
+        public EnumDict.SkillType skillType => type;
+        public string skillName => Utils.GetSKillNameString(id);
+
+        /// <summary>
+        /// The skill's icon is its sprite, found by this name (ResourcesComponent.GetSkillIcon).
+        /// </summary>
+        public string skillIconNane => id.ToString();
+
+        public SkillData GetData() { return this; }
+
+        /// <summary>
+        /// The effect at a level: the default value at level 1, plus levelUpValue a level.
+        /// </summary>
+        public float GetSkillEffectValue(int level) { return defaultValue + levelUpValue * (level - 1); }
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Mirror
 		public Text buttonRestoreText;
 
 		[HideInInspector]
-		public IAPProduct[] products;
+		public IAPProduct[] products = new IAPProduct[0];
 
 		private bool clickable;
 
@@ -29,23 +29,47 @@ namespace Mirror
 
 		private void Start()
 		{
-			InAppPurchasing.RestoreCompleted += RestoreCompletedHandler;
-			InAppPurchasing.RestoreFailed += RestoreFailedHandler;
+
 		}
 
 		public override void Open(PopupController popupController)
 		{
 			base.Open(popupController);
 			clickable = true;
-			ListReloadData();
-			buttonRestorePurchase.SetActive(true);
-			buttonRestoreText.text = TextManager.Instance.GetText("RESTORE_HANDLE");
+			ToysDataLoader.LoadToysDataList(ListReloadData);
+			if (MissionManager.instance.IsPurchaseMissionCompleted())
+			{
+				buttonRestorePurchase.SetActive(true);
+				buttonRestoreText.text = LocalizationHelper.GetText(LocalizationKey.RESTORE_HANDLE, "пак╘Ш╢В║Ъ");
+			}
+			else
+			{
+				buttonRestorePurchase.SetActive(false);
+			}
 			toggles[0].isOn = true;
 		}
 
 		public override void Close()
 		{
-			base.Close();
+			bool flag = false;
+			for (int i = 0; i < this.products.Length; i++)
+			{
+				if (products[i] != null && this.products[i].id == "20.fury_12")
+				{
+					if (products[i].iapItem != null && PurchaseManager.instance.IsOwned(products[i].iapItem as UnityIAPProduct))
+					{
+						flag = true;
+						break;
+					}
+				}
+			}
+			if (flag && (PlayerManager.instance.playerData.useAutoBP == false || PlayerManager.instance.HasAutoSkill() == false))
+			{
+			}
+			else
+			{
+				base.Close();
+			}
 		}
 
 		public string GetToyAttackValue(int id, int level)
@@ -109,7 +133,42 @@ namespace Mirror
 
 		public void OnClickToysIcon(SupportData toysData)
 		{
-			popupController.OpenToysDetailPopup(toysData, null, true);
+			int[] itemDataArray = PlayerManager.instance.GetItemDataArray(1);
+			string value = itemDataArray[toysData.id - 1].ToString();
+			if (itemDataArray[toysData.id - 1] <= 0)
+			{
+				value = "0";
+			}
+			string format = "{0:#,###}";
+			string detail = string.Format(format, long.Parse(value));
+			string description;
+			if (toysData.itemType == EnumDict.ItemType.토이 || toysData.itemType == EnumDict.ItemType.선물)
+			{
+				description = LocalizationHelper.GetText(toysData.nameKey);
+			}
+			else if (toysData.itemType == EnumDict.ItemType.코인)
+			{
+				description = LocalizationHelper.GetText(toysData.resultKey, GetToyAttackValue(toysData.id, toysData.level));
+			}
+			else
+			{
+				if (toysData.itemType == EnumDict.ItemType.엑셀)
+				{
+					description = LocalizationHelper.GetText(toysData.resultKey);
+				}
+				else
+				{
+					string text = toysData.resultValue.ToString();
+					if (toysData.resultKey == EnumDict.GameItemType.FuryCoin.ToString())
+					{
+						text = "+" + text.ToUpper();
+					}
+					string format2 = "{0:#,###}";
+					string replace = string.Format(format2, long.Parse(text.ToUpper()));
+					description = LocalizationHelper.GetText(toysData.resultKey, replace);
+				}
+			}
+			popupController.toysDetailPopup.Open(toysData, detail, description);
 		}
 
 		public void OnClickPurchase(SupportData toysData)
@@ -137,14 +196,15 @@ namespace Mirror
 
 		public void OnRestorePurchase()
 		{
-			InAppPurchasing.RestorePurchases();
+			PurchaseManager.instance.RestorePurchase(RestoreCompletedHandler, RestoreFailedHandler);
 		}
 
 		public void OnSucceedInPurchase()
 		{
-			HapticController.Haptic(MoreMountains.NiceVibrations.HapticTypes.MediumImpact);
+			PlayerManager.instance.playerData.purchaseCount[(int)toysDataToGet.id - 1]++;
+			HapticManager.HapticMedium();
 			ListReloadData();
-			popupController.OpenItemGetPopupForToys(toysDataToGet, null);
+			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
 		}
 
 		public void OnFailToPurchase()
@@ -159,10 +219,11 @@ namespace Mirror
 				popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.LackOfRibbon);
 				return;
 			}
-			UserData.Instance.userToys.Add(toysDataToGet.id, 1);
-			HapticController.Haptic(MoreMountains.NiceVibrations.HapticTypes.MediumImpact);
+			PlayerManager.instance.playerData.exchangeCount[(int)toysDataToGet.id - 1]++;
+			PlayerManager.instance.AddToy(toysDataToGet, 1);
+			HapticManager.HapticMedium();
 			ListReloadData();
-			popupController.OpenItemGetPopupForToys(toysDataToGet, null);
+			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
 		}
 		
 		private void RestoreCompletedHandler()
