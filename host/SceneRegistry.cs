@@ -26,6 +26,7 @@ namespace Host
 
         static void BuildPlayScene()
         {
+            AddSingletons();
             Add<CameraShakeController>("Main Camera").gameObject.AddComponent<Camera>();
             Add<GameController>("GameController");
             Add<LevelController>("LevelController");
@@ -38,19 +39,18 @@ namespace Host
             Add<IdleBonusController>("IdleBonusController");
             Add<LoadingController>("LoadingController", null, false);
             AddPopups(Add<PopupController>("PopupController"));
-            AddSingletons();
         }
 
         static void BuildTitleScene()
         {
+            AddSingletons();
             Add<TitleController>("TitleController");
             Add<ScenarioController>("ScenarioController");
             Add<ScenarioEventController>("ScenarioEventController");
-            AddSingletons();
         }
 
-        // The managers the code reaches through Singleton<T>.Instance; TextManager reads its tables
-        // through the JsonReaderWriter beside it.
+        // The managers the code reaches through Singleton<T>.Instance, first, so that TextManager
+        // has loaded the tables (through the JsonReaderWriter beside it) when the others wake.
         static void AddSingletons()
         {
             Add<TextManager>("TextManager").gameObject.AddComponent<JsonReaderWriter>();

@@ -91,7 +91,7 @@ public static class BigNumberUtil
 
 	public static float AddDecimal(BigInteger a, BigInteger b)
 	{
-		float value = default;
+		float value = ConvertToFloat(BigInteger.Add(a, b));
 		return value;
 	}
 	

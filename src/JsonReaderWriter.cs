@@ -82,23 +82,34 @@ public class JsonReaderWriter : MonoBehaviour
 
 	public void GetJsonFromText(TextAsset file)
 	{
+		this.reader = new StringReader(file.text);
 	}
 	
 	public T[] GetJsonFromTextToList<T>(string text)
 	{
-		return default;
+		return JsonConvert.DeserializeObject<T[]>(text);
 	}
 	
+	/// <summary>
+	/// The rest of the text set by GetJsonFromText.
+	/// </summary>
 	public string ReadContents()
 	{
-		return default;
+		return this.reader.ReadToEnd();
 	}
 
+	/// <summary>
+	/// fileName is a path under Application.persistentDataPath.
+	/// </summary>
 	public void SaveJsonToFile(string fileName, string data)
 	{
+		string path = Application.persistentDataPath + fileName;
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllText(path, data);
 	}
 	
 	public void SaveContents(string text)
 	{
+		this.SaveJsonToFile(FILE_PATH, text);
 	}
 }

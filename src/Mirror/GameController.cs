@@ -150,6 +150,7 @@ namespace Mirror
 
         private void Awake()
         {
+            SaveController.Instance.LoadGame();
             Action<CleverCrow.Fluid.FSMs.StateBuilder> initState = init => init
             .Enter(action =>
             {
@@ -202,6 +203,7 @@ namespace Mirror
 
         private void Start()
         {
+            _gameItemController.Init();
             playFSM = FSM.Create()
              .SetContext(this)
              .AddState("Init", init => init

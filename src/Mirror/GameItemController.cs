@@ -13,6 +13,10 @@ namespace Mirror
 	{
 		public void Init()
 		{
+			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
+			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ticket, User.Ticket);
+			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ribbon, User.Ribbon);
+			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.MemoryPoint, User.MemoryPoint);
 			if (GameManager.Instance.IsChallengeStadeLevel())
 			{
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.BattleCoin);

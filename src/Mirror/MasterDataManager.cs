@@ -44,27 +44,33 @@ namespace Mirror
 		private static CreditNameMasterData creditNameMaster;
 
 		/// <summary>
-		/// Replaces every table with a fresh instance, including any that a getter already created,
-		/// so references handed out earlier keep pointing at the old ones.
+		/// Loads every table from Resources (MasterData/ + the table's type name), replacing any
+		/// that a getter already created, so references handed out earlier keep pointing at the old
+		/// ones.
 		/// </summary>
 		public static void Init()
 		{
-			gameItemMaster = (GameItemMasterData)ScriptableObject.CreateInstance(typeof(GameItemMasterData));
-			supportMaster = (SupportMasterData)ScriptableObject.CreateInstance(typeof(SupportMasterData));
-			memoryMaster = (MemoryMasterData)ScriptableObject.CreateInstance(typeof(MemoryMasterData));
-			enemyMaster = (EnemyMasterData)ScriptableObject.CreateInstance(typeof(EnemyMasterData));
-			gateKeeperMaster = (GateKeeperMasterData)ScriptableObject.CreateInstance(typeof(GateKeeperMasterData));
-			skillMaster = (SkillMasterData)ScriptableObject.CreateInstance(typeof(SkillMasterData));
-			dailyMissionMaster = (DailyMissionMasterData)ScriptableObject.CreateInstance(typeof(DailyMissionMasterData));
-			beginnerMissionMaster = (BeginnerMissionMasterData)ScriptableObject.CreateInstance(typeof(BeginnerMissionMasterData));
-			totalMissionMaster = (TotalMissionMasterData)ScriptableObject.CreateInstance(typeof(TotalMissionMasterData));
-			loginBonusMaster = (LoginBonusMasterData)ScriptableObject.CreateInstance(typeof(LoginBonusMasterData));
-			scenarioMCMaster = (ScenarioMCMasterData)ScriptableObject.CreateInstance(typeof(ScenarioMCMasterData));
-			scenarioNPCMaster = (ScenarioNPCMasterData)ScriptableObject.CreateInstance(typeof(ScenarioNPCMasterData));
-			scenarioNPC2Master = (ScenarioNPC2MasterData)ScriptableObject.CreateInstance(typeof(ScenarioNPC2MasterData));
-			scenarioImageMaster = (ScenarioImageMasterData)ScriptableObject.CreateInstance(typeof(ScenarioImageMasterData));
-			scenarioProgressMaster = (ScenarioProgressMasterData)ScriptableObject.CreateInstance(typeof(ScenarioProgressMasterData));
-			creditNameMaster = (CreditNameMasterData)ScriptableObject.CreateInstance(typeof(CreditNameMasterData));
+			gameItemMaster = Load<GameItemMasterData>();
+			supportMaster = Load<SupportMasterData>();
+			memoryMaster = Load<MemoryMasterData>();
+			enemyMaster = Load<EnemyMasterData>();
+			gateKeeperMaster = Load<GateKeeperMasterData>();
+			skillMaster = Load<SkillMasterData>();
+			dailyMissionMaster = Load<DailyMissionMasterData>();
+			beginnerMissionMaster = Load<BeginnerMissionMasterData>();
+			totalMissionMaster = Load<TotalMissionMasterData>();
+			loginBonusMaster = Load<LoginBonusMasterData>();
+			scenarioMCMaster = Load<ScenarioMCMasterData>();
+			scenarioNPCMaster = Load<ScenarioNPCMasterData>();
+			scenarioNPC2Master = Load<ScenarioNPC2MasterData>();
+			scenarioImageMaster = Load<ScenarioImageMasterData>();
+			scenarioProgressMaster = Load<ScenarioProgressMasterData>();
+			creditNameMaster = Load<CreditNameMasterData>();
+		}
+
+		private static T Load<T>() where T : ScriptableObject
+		{
+			return Resources.Load<T>(MasterDataCommonPath + typeof(T).Name);
 		}
 
 		/// <summary>

@@ -21,6 +21,8 @@ namespace Mirror
 				TextManager.instance = this;
 			}
 			UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+			MasterDataManager.Init();
+			this.Init();
 		}
 
 		public void Init()
