@@ -16,9 +16,15 @@ public class DepthSortByY : MonoBehaviour
 
 	void Update()
 	{
+		ChangeSortingOrder();
 	}
 
+	/// <summary>
+	/// Lower on screen draws in front: the order is -y in hundredths of a unit.
+	/// </summary>
 	void ChangeSortingOrder()
 	{
+		actualDepth = -(int)(transform.position.y * IsometricRangePerYUnit);
+		GetComponent<SpriteRenderer>().sortingOrder = actualDepth;
 	}
 }

@@ -35,39 +35,85 @@ public class SilhouetteTransitionEffect : MonoBehaviour
 	{
 		get
 		{
-			return default;
+			if (curMaterial == null)
+			{
+				curMaterial = new Material(curShader);
+			}
+			return curMaterial;
 		}
 	}
 
 	void Start()
 	{
+		ActiveShader();
 	}
 
 	private void OnEnable()
 	{
+		ActiveShader();
 	}
 
+	/// <summary>
+	/// Without a shader the effect stays off.
+	/// </summary>
 	void ActiveShader()
 	{
+		if (curShader == null)
+		{
+			enabled = false;
+		}
 	}
 
 	void OnRenderImage(RenderTexture src, RenderTexture dest)
 	{
+		if (curShader != null)
+		{
+			material.SetTexture("_TransitionTex", _TransitionTex);
+			material.SetColor("_Outside", outside);
+			material.SetColor("_Inside", inside);
+			material.SetFloat("_Radius", radius);
+			Graphics.Blit(src, dest, material);
+		}
+		else
+		{
+			Graphics.Blit(src, dest);
+		}
 	}
 
 	private void OnDisable()
 	{
+		if (curMaterial)
+		{
+			DestroyImmediate(curMaterial);
+		}
 	}
 
 	public void HideEffect()
 	{
+		DOTween.Kill(this);
+		radius = 0f;
 	}
 
+	/// <summary>
+	/// The radius grows from 0 to maxRadius in time, then the callback runs.
+	/// </summary>
 	public void FadeInEffect(float time, Action callback = null)
 	{
+		TweenRadius(0f, maxRadius, time, fadeIn, callback);
 	}
 
+	/// <summary>
+	/// The radius shrinks from maxRadius to 0 in time, then the callback runs.
+	/// </summary>
 	public void FadeOutEffect(float time, Action callback = null)
 	{
+		TweenRadius(maxRadius, 0f, time, fadeOut, callback);
+	}
+
+	private void TweenRadius(float from, float to, float time, Ease ease, Action callback)
+	{
+		DOTween.Kill(this);
+		radius = from;
+		DOTween.To(() => radius, r => radius = r, to, time).SetEase(ease).SetTarget(this).OnComplete(() => callback?.Invoke());
 	}
 }

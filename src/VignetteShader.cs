@@ -19,17 +19,33 @@ public class VignetteShader : MonoBehaviour
     {
         get
         {
-            return default;
+            if (curMaterial == null)
+            {
+                curMaterial = new Material(curShader);
+            }
+            return curMaterial;
         }
     }
 
     void Start()
     {
-
+        // Without a shader the vignette stays off.
+        if (curShader == null)
+        {
+            enabled = false;
+        }
     }
     void OnRenderImage(RenderTexture sourceTexture, RenderTexture destTexture)
     { 
-       
+        if (curShader != null)
+        {
+            material.SetFloat("_VignettePower", VignettePower);
+            Graphics.Blit(sourceTexture, destTexture, material);
+        }
+        else
+        {
+            Graphics.Blit(sourceTexture, destTexture);
+        }
     }
 
     private void Update()
@@ -38,6 +54,9 @@ public class VignetteShader : MonoBehaviour
     }
     private void OnDisable()
     {
-
+        if (curMaterial)
+        {
+            DestroyImmediate(curMaterial);
+        }
     }
 }

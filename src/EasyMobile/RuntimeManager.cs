@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using EasyMobile.Internal;
 
 namespace EasyMobile
 {
@@ -12,22 +13,37 @@ namespace EasyMobile
 
         public static void Init()
         {
+            if (mIsInitialized)
+            {
+                return;
+            }
+
+            RuntimeHelper.Init();
+
+            // The time of the first init stands for the installation time.
+            if (!PlayerPrefs.HasKey(APP_INSTALLATION_TIMESTAMP_PPKEY))
+            {
+                PlayerPrefs.SetString(APP_INSTALLATION_TIMESTAMP_PPKEY, DateTime.Now.ToBinary().ToString());
+            }
+
+            mIsInitialized = true;
         }
 
-        /// <summary>
-        /// Stays false even after Init runs.
-        /// </summary>
         public static bool IsInitialized()
         {
-            return false;
+            return mIsInitialized;
         }
 
         /// <summary>
-        /// Always returns default(DateTime), i.e. DateTime.MinValue, so callers see no recorded
-        /// install time.
+        /// The time of the first Init, kept in PlayerPrefs; default(DateTime), i.e. DateTime.MinValue,
+        /// before any Init.
         /// </summary>
         public static DateTime GetAppInstallationTimestamp()
         {
+            if (PlayerPrefs.HasKey(APP_INSTALLATION_TIMESTAMP_PPKEY))
+            {
+                return DateTime.FromBinary(long.Parse(PlayerPrefs.GetString(APP_INSTALLATION_TIMESTAMP_PPKEY)));
+            }
             return default(DateTime);
         }
 

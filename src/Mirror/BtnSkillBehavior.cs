@@ -103,7 +103,7 @@ namespace Mirror
             if(!isUsing
                && skillController.GetUserSkill(skillId).StartTime.Add(new System.TimeSpan(0, 0, (int)skillData.coolTime)) < System.DateTime.Now)
             {
-    			UserData.Instance.userDailyMissions.UpdateProgress(EnumDict.MissionConditionType.UseSkill, "1"); // 스킬 버튼 클릭 시 미션 업데이트
+    			UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.UseSkill); // 스킬 버튼 클릭 시 미션 업데이트
                 // Attack speed below 7 goes through the charge delay. At 7 or more it starts at
                 // once.
                 if(gameController._skillController.newMyStatus.AttackSpeed < 7)

@@ -9,36 +9,86 @@ namespace Mirror
 	/// </summary>
 	public class CharacterActionController : MonoBehaviour
 	{
+		/// <summary>
+		/// While an action plays, the sprite swaps between the action and the default every
+		/// swapDuration seconds.
+		/// </summary>
 		private void Update()
 		{
+			if (!this.swap)
+			{
+				return;
+			}
+			this.swapTimer += Time.deltaTime;
+			if (this.swapTimer >= this.swapDuration)
+			{
+				this.swapTimer = 0f;
+				this.SwapSprite();
+			}
 		}
 
 		private void OnEnable()
 		{
+			this.SetDefault();
 		}
 
 		private void OnDisable()
 		{
+			this.StopAction();
 		}
 
 		private void SetDefault()
 		{
+			this.charaImage.sprite = this.defaultSprite;
 		}
 
 		private void SwapSprite()
 		{
+			this.charaImage.sprite = this.charaImage.sprite == this.actionSprite ? this.defaultSprite : this.actionSprite;
 		}
 
+		/// <summary>
+		/// The action's sprite: the main character's, else the NPC's (the sister's once SetSister ran).
+		/// None stops the action.
+		/// </summary>
 		public void StartAction(EnumDict.ScenarioActionType actionType)
 		{
+			this.currentActionType = actionType;
+			if (actionType == EnumDict.ScenarioActionType.None)
+			{
+				this.StopAction();
+				return;
+			}
+			ScenarioSpriteData spriteData;
+			if (this.mainCharacter)
+			{
+				spriteData = MasterDataManager.GetMCDataByType(actionType);
+			}
+			else if (this.sisterMode)
+			{
+				spriteData = MasterDataManager.GetNPC2DataByType(actionType);
+			}
+			else
+			{
+				spriteData = MasterDataManager.GetNPCDataByType(actionType);
+			}
+			this.actionSprite = spriteData.sprite;
+			this.charaImage.sprite = this.actionSprite;
+			this.swapTimer = 0f;
+			this.swap = true;
 		}
 
 		public void StopAction()
 		{
+			this.swap = false;
+			this.SetDefault();
 		}
 
 		public void SetSister(Sprite sisterSprite)
 		{
+			this.sisterMode = true;
+			this.defaultSprite = sisterSprite;
+			this.SetDefault();
 		}
 
 		/// <summary>

@@ -18,7 +18,8 @@ namespace Mirror
 		public static int Level = 1;
 		public static int ReincarnationCount;
 		public static int bossKillCount;
-		public static int nextBossboundary;
+		// The boss battles of a round (Battle.Enter's bossKillCount < 3): a first run has 3 to go.
+		public static int nextBossboundary = 3;
 		public static bool gateKeepFlag;
 		public static int tekiNumber;
 		public static int killCountNormal;
@@ -32,7 +33,7 @@ namespace Mirror
 		// Battle
 		public static BigInteger soldierDamage;
 		public static BigInteger toyDamage;
-		public static bool isToyEffectEnable;
+		public static bool isToyEffectEnable = true;
 		public static bool isPerfectControlActivated;
 		public static bool isNormalAttackEnable;
 		public static SavedSkill savedSkill = new SavedSkill();

@@ -22,6 +22,7 @@ namespace Mirror
 			// Word wrapping is off so long numbers stay on one line.
 			txtPoints.enableWordWrapping = false;
 			txtPoints.text = pointsStr;
+			Debug.Log(GetType().Name + " " + pointsStr);
 			StartAnimation();
 		}
 

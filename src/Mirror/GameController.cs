@@ -146,11 +146,13 @@ namespace Mirror
         public bool BossForCoin;
         public bool BossForCandy;
         public long AdsRemovalEndTimeStampInOneDay;
+        [NonSerialized] public int adsReward = 1;//広告を見たボーナスの倍率
         [NonSerialized] public bool dropItemUpgraded;
 
         private void Awake()
         {
             SaveController.Instance.LoadGame();
+            UserData.Instance.InitMissions();
             Action<CleverCrow.Fluid.FSMs.StateBuilder> initState = init => init
             .Enter(action =>
             {
@@ -173,6 +175,7 @@ namespace Mirror
                 // DOVirtual.DelayedCall ignores time scale by default, so delayed calls still fire
                 // during the pause.
                 Time.timeScale = 0.0f;
+                _uiController.ChangeState(EnumDict.GameState.Pause);
                 _uiController.menuCommand = EnumDict.MenuCommand.OPEN_MENU;
                 
 
@@ -196,6 +199,24 @@ namespace Mirror
                 gameState = FSM.Create()
                 .SetContext(this)
                 .AddState("Pause", pauseState)
+                .AddState("Init", initState)
+                .AddState("Play", play => play.Enter(action =>
+                {
+                    Debug.Log("Status → Play");
+                    _uiController.ChangeState(EnumDict.GameState.Play);
+                }))
+                .AddState("RevengeOrVictory", kill => kill.Enter(action =>
+                {
+                    // The teki is down: it leaves while playFSM is still in its battle state, then
+                    // the stage moves on to the next enemy.
+                    Debug.Log("Status → RevengeOrVictory");
+                    DespawnEnemyWhenVictory();
+                    playFSM.Transition("RevengeOrVictory");
+                }))
+                .AddState("Revenge", revengeState)
+                .AddState("GameOver", gameOver => { })
+                .AddTransition("BackToPlay", "Play")
+                .AddTransition("TekiBattle/EnemyDefeated", "RevengeOrVictory")
                 .SetInitialState("Pause")
                 .Start();
             }).SetAutoKill(true);
@@ -228,7 +249,7 @@ namespace Mirror
                 {
                     //初期化終了 *********
 
-                    if(!UserData.Instance.IsExistData())  //セーブデータがない場合
+                    if(UserData.Instance.IsExistData())  //セーブデータがある場合 (Init leaves only then): the day's login bonus
                     {
                         _loginBonusController.CheckLoginBonus();
                     }
@@ -252,6 +273,7 @@ namespace Mirror
                     Debug.LogWarning("is teki batte=>" + (((int)CurrentUser.Progress) % 15 > 0));
                     Debug.LogWarning("is boss=>" + (((int)CurrentUser.Progress) % 15 == 0));
                     Debug.LogWarning("is k=>" + (CurrentUser.isKpatternNow));
+                    UserData.Instance.UpdateMissionProgress(EnumDict.MissionConditionType.StageNumber, CurrentUser.Progress);
 
                     _damageCalcController.CalculateFinalDamage();
                     _levelController.charaActionController.NewStatusCall(CurrentUser.isFirstTimePlay);
@@ -273,6 +295,7 @@ namespace Mirror
                         //ボスバトル発生
 
                         playFSM.Transition("Boss");
+                        SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_BOSS_BATTLE);
                         SetReincarnationData();
                         // Shows bosses left until the boundary: nextBossboundary 5 and
                         // bossKillCount 2 show "残り : 3".
@@ -283,12 +306,14 @@ namespace Mirror
                     {
                         //門番バトル発生
                         playFSM.Transition("GateKeeper");
+                        SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_GATEKEEPER_BATTLE);
                         _uiController.bossKillRestCountText.text = "門番バトル!";
                     }
                     else
                     {
                         //敵バトル発生
                         playFSM.Transition("Teki");
+                        SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_NORMAL_BATTLE);
                         _uiController.bossKillRestCountText.text = "";
                     }
 
@@ -317,6 +342,29 @@ namespace Mirror
 
                 }))
 
+             // Each enemy state brings the teki of the level in.
+             .AddState("Teki", teki => teki.Enter(action => _levelController.Init()))
+             .AddState("Boss", boss => boss.Enter(SetBossOrGatekeeperBattleUI).Enter(action => _levelController.Init()))
+             .AddState("GateKeeper", gateKeeper => gateKeeper.Enter(SetBossOrGatekeeperBattleUI).Enter(action => _levelController.Init()))
+             .AddState("NewMonster", newMonster => { })
+             .AddState("Victory", victory => { })
+             .AddState("Revenge", revenge => { })
+             .AddState("Play", play => { })
+             .AddState("RevengeOrVictory", kill => kill
+                .Enter(action =>
+                {
+                    // Kill reward, kill count, then the next teki after the coin effect.
+                    _levelController.DespawnTeki(true);
+                    _gameItemController.AddCoinByEnemyKill(_levelController.TekiCoin);
+                    IncrementTekiNumber();
+                    CurrentUser.killCountNormal++;
+                    StartCoroutine(CallTekiAfterCoinOpenEffect());
+
+                }).Exit(action =>
+                {
+                    gameState.Transition("Play");
+                }))
+
              .AddTransition("Initialized", "Battle")
 
              .Start();
@@ -342,6 +390,7 @@ namespace Mirror
             
 
             gameState.Tick();
+            playFSM.Tick();
 
             // Time.deltaTime is scaled, so this counter does not advance while Pause holds time
             // scale at 0. A save runs after just over 10 s of unpaused play.
@@ -452,6 +501,7 @@ namespace Mirror
 
         public void SendAttack(GameObject soldier, EnumDict.AttackType attackType)
         {
+            UserData.Instance.AddMissionProgress(attackType == EnumDict.AttackType.Critical ? EnumDict.MissionConditionType.CriticalAttack : EnumDict.MissionConditionType.NormalAttack);
             if (IsDamageEnable())
             {
                 // With damage enabled, a soldier attack hits twice: soldierDamage is applied now
@@ -548,8 +598,8 @@ namespace Mirror
             // non-numeric fill.
             var filterValue = 1f - ((float)currentValue / (float)maxValue);
 
-            _uiController.leftHpValue.text = BigNumberUtil.ToBigNumber(currentValue.ToString());
-            _uiController.imgHpGaugeTop.fillAmount = filterValue;
+            _uiController.UpdateLeftHPText(currentValue);
+            _uiController.GaugeHP(filterValue);
         }
 
         private void SetTimerJauge()
@@ -571,7 +621,7 @@ namespace Mirror
 
             DOVirtual.Float(_uiController.imgTimerGauge.fillAmount, 1f, _uiController.battleTimerMax, value =>
             {
-                _uiController.imgTimerGauge.fillAmount = value;
+                _uiController.JaugeTimer(value);
             }).SetEase(Ease.Linear)
                 .SetId(this);
         }
@@ -878,6 +928,7 @@ namespace Mirror
 
         private void UpdateHPValueAndGauge(BigInteger damage)
         {
+            UserData.Instance.UpdateMissionProgress(EnumDict.MissionConditionType.DamageValue, damage);
             //敵のHPを減らしてゲージの表示を変更
             if (playFSM.IsInState("Teki") || playFSM.IsInState("Boss") || playFSM.IsInState("GateKeeper"))
             {
@@ -906,6 +957,7 @@ namespace Mirror
             var num = Utils.CallInPool("Prefabs/Effect/" + fxPoints, Consts.POOL_PARTICLES, null, new Vector2(0, 1)).GetComponent<Animator>();
             var dmgTextMesh = num.GetComponent<TextMeshPro>();
             dmgTextMesh.text = txt;
+            num.GetComponent<DamagePointsFX>().Init(txt);
 
             Vector3 finalPos = new Vector2(0, 1) + position;
             num.transform.DOMove(finalPos, 0.4f).SetEase(Ease.OutCubic)
@@ -986,8 +1038,9 @@ namespace Mirror
             mpAmountByReincarnation = CurrentUser.ReincarnationCount;
         }
 
-        private void EndReincarnate()
+        public void EndReincarnate()
         {
+            UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.Reincarnation);
             User.Candy = User.Candy + CurrentUser.ReincarnationGetCandy;
             User.MemoryPoint = User.MemoryPoint + CurrentUser.reincarnationGetMemoryPoint;
 
@@ -1028,6 +1081,7 @@ namespace Mirror
             // The counter is raised before PrepareForNextEnemy, so DespawnEnemy there looks up the
             // enemy with the new number.
             CurrentUser.tekiNumber++;
+            UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.BeatEnemy);
             PrepareForNextEnemy();
         }
 
@@ -1183,6 +1237,7 @@ namespace Mirror
 
             _uiController.resultTitleText.text = "戦闘結果";
             _uiController.resultText.text = $"ゲームクリア！\n\n";
+            LogManager.Instance.LogEventClearStage(CurLevel);
 
             //ボスは預ける形に変更したが、門番は従来の結果に加算するスタイルを残したほうがレポートが作りやすいため、残置
             _uiController.totalGetCandy =
@@ -1437,6 +1492,7 @@ namespace Mirror
         {
             yield return new WaitForSeconds(2.0f);
             playFSM.Transition("Teki");
+            SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_NORMAL_BATTLE);
         }
 
         //menu-badge
@@ -1537,6 +1593,7 @@ namespace Mirror
                 {
                     {"reward_ad", null }
                 });
+                UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.WatchAd);
                 onRewarded();
             });
             rewardAdController.OnClosed((rewarded) =>
@@ -1545,6 +1602,7 @@ namespace Mirror
                 {
                       HideLoding();
                 }
+                onClosed(rewarded);
             });
             rewardAdController.OnFail(() =>
             {
@@ -1604,9 +1662,21 @@ namespace Mirror
         {
         }
 
+        /// <summary>
+        /// Every HitTime seconds each living soldier swings (animator State 3), and the swing lands
+        /// on the teki through SendAttack.
+        /// </summary>
         public IEnumerator CRC_UpdateTekiAI()
         {
-            yield break;
+            while (true)
+            {
+                yield return new WaitForSeconds(HitTime);
+                foreach (var soldier in listEnemyBehavs.ToArray())
+                {
+                    if (soldier.currentState == EnemyBehavior.STATE.ALIVE)
+                        soldier.GetComponentInChildren<Animator>().SetInteger("State", 3);
+                }
+            }
         }
 
         public IEnumerator CRC_UpdateToysAttack()

@@ -207,6 +207,7 @@ namespace Mirror
 		{
 			User.Ticket = BigInteger.Add(User.Ticket, addValue);
 			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ticket, User.Ticket);
+			LogManager.Instance.LogEventGetTicket((int)addValue);
 		}
 
 		public bool UseTicket(BigInteger minusValue)
@@ -217,6 +218,7 @@ namespace Mirror
 			{
 				User.Ticket = BigInteger.Subtract(User.Ticket, minusValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ticket, User.Ticket);
+				LogManager.Instance.LogEventUseTicket((int)minusValue);
 				result = true;
 			}
 			else
@@ -230,6 +232,7 @@ namespace Mirror
 		{
 			User.Ribbon = BigInteger.Add(User.Ribbon, addValue);
 			this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ribbon, User.Ribbon);
+			LogManager.Instance.LogEventGetRibbon((int)addValue);
 		}
 
 		public bool UseRibbon(BigInteger minusValue)
@@ -240,6 +243,7 @@ namespace Mirror
 			{
 				User.Ribbon = BigInteger.Subtract(User.Ribbon, minusValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ribbon, User.Ribbon);
+				LogManager.Instance.LogEventUseRibbon((int)minusValue);
 				result = true;
 			}
 			else

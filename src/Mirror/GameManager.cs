@@ -30,9 +30,9 @@ namespace Mirror
 		public bool IsTutorialStage;
 
 		/// <summary>
-		/// The full HP of the current boss teki.
+		/// The full HP of the current boss teki, kept by GameController.
 		/// </summary>
-		public System.Numerics.BigInteger BossMaxHP;
+		public System.Numerics.BigInteger BossMaxHP => UnityEngine.Object.FindObjectOfType<GameController>().CurrentEnemyHP;
 
 		/// <summary>
 		/// The index in GameController.mySupportList of the support whose boss-appear effect plays.

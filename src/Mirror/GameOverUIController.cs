@@ -37,6 +37,7 @@ namespace Mirror
 			if(gameObject.activeSelf && !sendAdAppearLog)
 			{
 				sendAdAppearLog = true;
+				LogManager.Instance.LogEventGameOverAdFunnel_Appear();
 			}
 		}
 
@@ -91,6 +92,7 @@ namespace Mirror
 
 		public void OnAd()
 		{
+			LogManager.Instance.LogEventGameOverAdFunnel_Tap();
 			OnWatchAd();
 		}
 
@@ -102,6 +104,7 @@ namespace Mirror
 			// the ad popup shows the current reward and remaining time instead.
 			if(localAdCount < 5)
 			{
+				LogManager.Instance.LogEventGameOverAdFunnel_Watch();
 				gameController.WatchRewardAd(OnRewarded, OnClosed, () => { });
 			}
 			else
@@ -113,6 +116,7 @@ namespace Mirror
 
 		void OnRewarded()
 		{
+			LogManager.Instance.LogEventGameOverAdFunnel_Rewarded();
 			BigInteger amount = gameController.GetAdReward().Item1;
 
 			// The reward is never less than 1.

@@ -28,9 +28,26 @@ namespace Mirror
             coin = MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Coin);
         }
 
+        /// <summary>
+        /// On start, time away earns the idle bonus: its popup offers to take it, or more through an
+        /// ad.
+        /// </summary>
+        void Start()
+        {
+            UpdateIdleBonusMinuteDiff();
+            canReceiveIdleBonus = CheckIdleBonus();
+            if (canReceiveIdleBonus)
+            {
+                popupController.OpenIdleBonusPopup(BigNumberUtil.ToBigNumber(CalculateBonusValue().ToString()), ShowIdleBonus, OnWatchAd);
+            }
+        }
+
+        /// <summary>
+        /// The minutes away count up to IDLE_BONUS_LIMIT_MINUTES.
+        /// </summary>
         public void UpdateIdleBonusMinuteDiff()
         {
-            minutesDiff = Scheduler.Instance.GetIdleBonusMinutesDiff();
+            minutesDiff = Math.Min(Scheduler.Instance.GetIdleBonusMinutesDiff(), Consts.IDLE_BONUS_LIMIT_MINUTES);
         }
 
         public bool CheckIdleBonus()
@@ -43,19 +60,24 @@ namespace Mirror
             BigInteger bonus = CalculateBonusValue();
             gameItemController.AddCoin(bonus);
             Scheduler.Instance.ResetIdleBonusSchedule();
+            gameController.adsReward = 1;
+            canReceiveIdleBonus = false;
+            SaveController.Instance.SaveGame();
             ShowGetItemPopup(bonus);
         }
 
         private void ShowGetItemPopup(BigInteger bonus)
         {
+            popupController.CloseIdleBonusPopup();
             popupController.OpenItemGetPopupForGameItem(this.coin, bonus, OnCloseGetItem);
         }
 
         private BigInteger CalculateBonusValue()
         {
-            // An hour away earns the coin of a teki at the current stage.
+            // An hour away earns the coin of a teki at the current stage, times adsReward after an
+            // ad.
             bonusValue = TextManager.Instance.GetTekiCoin((int)CurrentUser.Progress);
-            return new BigInteger(Math.Floor(((double)minutesDiff / 60.0) * (double)bonusValue));
+            return new BigInteger(Math.Floor(((double)minutesDiff / 60.0) * (double)bonusValue)) * gameController.adsReward;
         }
 
         public void OnClickClose()
@@ -76,6 +98,8 @@ namespace Mirror
 
         private void OnRewarded()
         {
+            gameController.adsReward = 2;
+            UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.WatchAd);
         }
 
         private void OnClosed(bool rewarded)

@@ -10,15 +10,20 @@ namespace Mirror {
 		/// The bonus arrives as a string, so any number formatting happens before this call.
 		/// </summary>
 		public void ShowIdleBonus(PopupController popupController, string bonusValue, Action onGetBonus, Action onWatchAd) {
+			bonusText.text = bonusValue;
+			getBonusCallback = onGetBonus;
+			watchAdCallback = onWatchAd;
 		}
 
 		private void PlayBlinkAnimation() {
 		}
 
 		public void OnClickGetBonus() {
+			getBonusCallback();
 		}
 
 		public void OnClickAd() {
+			watchAdCallback();
 		}
 
 		public Text titleText;

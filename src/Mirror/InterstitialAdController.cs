@@ -10,6 +10,7 @@ namespace Mirror
     /// </summary>
     public class InterstitialAdController : MonoBehaviour
     {
+        // Ad service stand-in.
         public bool adFails;
 
         private EnumDict.AdState adState = EnumDict.AdState.Loaded;

@@ -5,6 +5,11 @@ namespace Mirror
 	/// </summary>
 	public class KeyboardController : Singleton<KeyboardController>
 	{
+		private void Awake()
+		{
+			instance = this;
+		}
+
 		/// <summary>
 		/// Moves the keyboard back behind the title.
 		/// </summary>

@@ -62,9 +62,9 @@ namespace Mirror
         private EnumDict.GameItemType treasureBoxRewardItemType;
         private BigInteger treasureBoxRewardAmount;
         private BigInteger currentTekiHP;
-        public BigInteger TekiHP { get => currentTekiHP; }
+        public BigInteger TekiHP { get => _gameController.CurrentEnemyHP; }
         private BigInteger currentTekiLeftHP;
-        public BigInteger TekiLeftHP { get => currentTekiLeftHP; }
+        public BigInteger TekiLeftHP { get => _gameController.CurrentEnemyLeftHP; }
         private BigInteger currentTekiCoin;
         public BigInteger TekiCoin { get => currentTekiCoin; }
 
@@ -105,6 +105,16 @@ namespace Mirror
         private bool enemySpriteTest;
         [SerializeField]
         private Sprite enemyTestSprite;
+
+        private void Awake()
+        {
+            allActiveEnemies = new List<GameObject>();
+            activeNormalEnemies = new List<GameObject>();
+            heroBehaviour = _gameController.HeroContoller;
+            heroObject = heroBehaviour.gameObject;
+            // The base spawn rate: one spawn every NormalSpawnRate seconds before skill buffs.
+            rateBuff = 1f;
+        }
 
         /// <summary>
         /// Entry point for a level. The skill slot reset comes first so a slot-up won from a draw
@@ -252,6 +262,15 @@ namespace Mirror
                 _gameController.CurrentEnemyHP = _gameController.EnemyHP;
                 _gameController.CurrentEnemyLeftHP = _gameController.EnemyHP;
             }
+            // The teki is found by the name "敵" + its number, and it is the supports' target.
+            teki.name = "敵" + CurrentUser.tekiNumber;
+            teki.gameObject.SetActive(true);
+            _gameController.isBossAppeared = false;
+            _gameController.targetTeki = teki.GetComponent<TekiBehavior>();
+            _gameController.targetTeki.Init(stageNo, isGateKeeper);
+            currentTekiCoin = _gameController.targetTeki.Coin;
+            _gameController._uiController.ChangeTekiName(teki.name);
+            _gameController._uiController.ActiveHPGauge(true);
             // Supports are built only once and kept across levels. Each support starts at
             // supportPositions[0].
             if (supports == null)
@@ -305,6 +324,9 @@ namespace Mirror
                     // battle start
                     startSpawn = true;
                     startTreasureBox = true;
+                    _gameController.isBossAppeared = true;
+                    _gameController.SetDamageEnable();
+                    SwitchToysAttackEnable(true);
 
                     // One spawn right away, so the first enemy does not wait a full interval.
                     SpawnEnemy();
@@ -362,9 +384,17 @@ namespace Mirror
             StartCoroutine(SpawnEnemy(1, howMany));
         }
 
+        /// <summary>
+        /// Brings howMany normal soldiers in, one a frame, each set walking as it spawns.
+        /// </summary>
         private System.Collections.IEnumerator SpawnEnemy(int wave, int howMany)
         {
-            yield break;
+            for (var i = 0; i < howMany; i++)
+            {
+                SpawnEnemy(EnumDict.AttackType.Normal);
+                _gameController.listEnemyBehavs[_gameController.listEnemyBehavs.Count - 1].Init(this);
+                yield return null;
+            }
         }
 
         public void SpawnEnemy(EnumDict.AttackType attackType)
@@ -464,6 +494,10 @@ namespace Mirror
                 if (supports != null)
                     _gameController.toysAttackCoroutine = StartCoroutine(_gameController.CRC_UpdateToysAttack());
             }
+
+            // The supports attack on their own interval while enabled.
+            foreach (var support in supports ?? new SupportBehavior[0])
+                support.AttackEnable = enable;
         }
 
         public float GetToysAttackIntervalBuff()
@@ -628,6 +662,7 @@ namespace Mirror
                     break;
             }
             treasureBox.SetReward(reward, treasureBoxRewardAmount, rewardSprite);
+            LogManager.Instance.LogEventTBAdFunnel_Appear(reward);
 
             // move to rand position
             treasureBox.MoveToRandPosition(_gameController.TreasureBoxMoveTime, OnOpened, OnCancel);
@@ -752,6 +787,7 @@ namespace Mirror
             }
 
             this.rewardTypeForLog = rewardType;
+            LogManager.Instance.LogEventTBAdFunnel_Open(rewardType);
             this.treasureBoxRewardItemType = _gameController.FromTreasureRewardToGameItemType(rewardType);
             LogManager.Instance.LogEvent("OpenBasicTreasureBox", new Dictionary<string, string>
             {
@@ -791,12 +827,15 @@ namespace Mirror
             // Callbacks are registered before the ad is shown, so a fast finish still reaches
             // OnRewarded and OnClosed.
             _gameController.UnityAdsController.SetCallback(OnRewarded, OnClosed);
+            LogManager.Instance.LogEventTBAdFunnel_Watch(rewardTypeForLog);
             _gameController.UnityAdsController.ShowRewardedVideo();
         }
 
         // --- FOR AD ----------------------------------------------------------
         private void OnRewarded()
         {
+            UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.WatchAd);
+            LogManager.Instance.LogEventTBAdFunnel_Rewarded(rewardTypeForLog);
             var amountStrForLog = treasureBoxRewardAmount.ToString();
             switch (rewardTypeForLog)
             {

@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 
 namespace Mirror
@@ -7,8 +8,14 @@ namespace Mirror
 	/// </summary>
 	public class LevelUpEffect : MonoBehaviour
 	{
+		/// <summary>
+		/// Plays the level-up sound and pops the effect up and back to its size.
+		/// </summary>
 		public void UpgradeVisual()
 		{
+			SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_PLAYER_LEVELUP);
+			base.transform.localScale = Vector3.one * 1.2f;
+			base.transform.DOScale(Vector3.one, 0.3f);
 		}
 	}
 }

@@ -79,40 +79,48 @@ namespace Mirror
 
                 var bonusType = loginBonusDatas[getBonusIndex].bonusType;
                 var bonusAmount = BigInteger.Parse(loginBonusDatas[getBonusIndex].bonusAmount);
-                // The entry's amount is added to the balance of its type.
-                switch (bonusType)
-                {
-                    case EnumDict.LoginBonusType.Candy:
-                    {
-                        gameItemController.AddCandy(bonusAmount);
-                        break;
-                    }
-                    case EnumDict.LoginBonusType.Ribbon:
-                    {
-                        gameItemController.AddRibbon(bonusAmount);
-                        break;
-                    }
-                    case EnumDict.LoginBonusType.Ticket:
-                    {
-                        gameItemController.AddTicket(bonusAmount);
-                        break;
-                    }
-                    default:
-                        break;
-                }
+                AddBonus(bonusType, bonusAmount);
 
                 LogManager.Instance.LogEventReceiveLoginBonus(bonusType, loginBonusDatas[getBonusIndex].bonusAmount);
+                SaveController.Instance.SaveGame();
             }
         }
 
         /// <summary>
-        /// The got-item window shows the entry just claimed, the same on the ad path.
+        /// The amount is added to the balance of the bonus type.
+        /// </summary>
+        private void AddBonus(EnumDict.LoginBonusType bonusType, BigInteger bonusAmount)
+        {
+            switch (bonusType)
+            {
+                case EnumDict.LoginBonusType.Candy:
+                {
+                    gameItemController.AddCandy(bonusAmount);
+                    break;
+                }
+                case EnumDict.LoginBonusType.Ribbon:
+                {
+                    gameItemController.AddRibbon(bonusAmount);
+                    break;
+                }
+                case EnumDict.LoginBonusType.Ticket:
+                {
+                    gameItemController.AddTicket(bonusAmount);
+                    break;
+                }
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The got-item window shows what the entry just claimed paid: twice its amount after an ad.
         /// </summary>
         private void ShowGetItemPopup(bool watchAd)
         {
             popupController.CloseLoginBonusPopup();
             var gameItemType = (EnumDict.GameItemType)Enum.Parse(typeof(EnumDict.GameItemType), getBonus.bonusType.ToString());
-            popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(gameItemType), BigInteger.Parse(getBonus.bonusAmount), OnCloseItemGet);
+            popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(gameItemType), BigInteger.Parse(getBonus.bonusAmount) * (watchAd ? 2 : 1), OnCloseItemGet);
         }
 
         private void OnCloseLoginBonus()
@@ -137,6 +145,10 @@ namespace Mirror
         private void OnRewarded()
         {
             rewarded = true;
+            // The ad pays the claimed entry once more, doubling it.
+            AddBonus(getBonus.bonusType, BigInteger.Parse(getBonus.bonusAmount));
+            UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.WatchAd);
+            SaveController.Instance.SaveGame();
         }
 
         private void OnClosed(bool rewarded)

@@ -1,5 +1,6 @@
 using DragonU3DSDK;
 using DragonU3DSDK.Storage;
+using I2.Loc;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
@@ -9,7 +10,7 @@ namespace Mirror
 {
 	public class LoginBonusInfoController : MonoBehaviour
 	{
-		private readonly string DAY_FORMAT;
+		private string DAY_FORMAT => ScriptLocalization.Get("DAY_FORMAT");
 
 		public Text dayText;
 
@@ -43,12 +44,15 @@ namespace Mirror
 				bonusIcon.sprite = bonusSprite;
 				amountText.text = amount.ToString();
 				dayText.text = string.Format(DAY_FORMAT, dayIndex + 1);
+				// The days up to the one claimed now are stamped.
+				stamp.SetActive(dayIndex <= getBonusIndex);
 			}
 		}
 
 		private Sprite GetBonusSprite(EnumDict.LoginBonusType type)
 		{
-			return null;
+			// The login bonus types are named as the game items they pay.
+			return MasterDataManager.GetGameItemDataByType((EnumDict.GameItemType)System.Enum.Parse(typeof(EnumDict.GameItemType), type.ToString())).sprite;
 		}
 	}
 }

@@ -11,6 +11,12 @@ namespace Mirror {
 	/// </summary>
 	public class LoginBonusPopup : BasePopup {
 		public void ShowLoginBonus(PopupController popupController, LoginBonusData[] loginBonusDatas, int getBonusIndex, Action onGetBonus, Action onWatchAd) {
+			this.getBonusIndex = getBonusIndex;
+			this.onGetBonus = onGetBonus;
+			this.onWatchAd = onWatchAd;
+			for (int i = 0; i < bonusInfos.Length; i++) {
+				bonusInfos[i].Init(loginBonusDatas[i], getBonusIndex);
+			}
 		}
 
 		private void PlayStampAnimation() {
@@ -20,9 +26,11 @@ namespace Mirror {
 		}
 
 		public void OnGetBonus() {
+			onGetBonus();
 		}
 
 		public void OnClickAd() {
+			onWatchAd();
 		}
 
 		public Text titleText;

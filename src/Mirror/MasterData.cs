@@ -54,7 +54,14 @@ namespace Mirror {
         /// </summary>
         public EnumDict.LoginBonusType bonusType; // 配布種類
         public string bonusAmount; // 配布数
-        [System.NonSerialized] public int check; // 受け取り済みなら1
+        /// <summary>
+        /// 受け取り済みなら1. Kept in the player's save (UserData.loginBonusChecks), not in the table.
+        /// </summary>
+        public int check
+        {
+            get { return UserData.Instance.loginBonusChecks.Contains(id) ? 1 : 0; }
+            set { if (value == 1 && check == 0) UserData.Instance.loginBonusChecks.Add(id); }
+        }
     }
 
     /// <summary>

@@ -36,7 +36,7 @@ namespace Mirror
 			});
 		}
 
-		private void Lock()
+		public void Lock()
 		{
 			lockObject.SetActive(true);
 			iconObject.SetActive(false);
@@ -75,7 +75,7 @@ namespace Mirror
 			}
 		}
 
-		private void Unlock()
+		public void Unlock()
 		{
 			lockObject.SetActive(false);
 			iconObject.SetActive(true);

@@ -63,10 +63,21 @@ namespace Mirror
 
 		public void OnClickGetBonus(MissionData missionData)
 		{
+			menuPopup.OnClickGetBonus(missionData, this);
 		}
 
 		public void OnClickBonusToys(SupportData bonusToysData)
 		{
+			menuPopup.OnClickBonusToys(bonusToysData);
+		}
+
+		/// <summary>
+		/// Lists the player's missions of this list's type.
+		/// </summary>
+		public void SetMissionData()
+		{
+			missionList = UserData.Instance.GetMissionDatas(missionListType).userMissionDatas;
+			scroller.ReloadData();
 		}
 
 		/// <summary>
@@ -94,7 +105,9 @@ namespace Mirror
 
 		public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
 		{
-			return null;
+			MissionScrollCell cellView = scroller.GetCellView(cell) as MissionScrollCell;
+			cellView.SetData(missionList[dataIndex], this);
+			return cellView;
 		}
 	}
 }

@@ -22,7 +22,11 @@ namespace Mirror
 
 		private void Update()
 		{
-			
+			// The daily missions start anew once a day of the daily schedule has passed.
+			if (Scheduler.Instance.GetDailyMissionScheduleDiff().Days >= 1)
+			{
+				ForceReloadDailyMission();
+			}
 		}
 
 		public override void Open(PopupController popupController)
@@ -34,6 +38,13 @@ namespace Mirror
 			beginnerMissionList.gameObject.SetActive(false);
 			totalMissionList.gameObject.SetActive(false);
 			toggles[0].isOn = true;
+
+			dailyMissionList.SetMissionData();
+			beginnerMissionList.SetMissionData();
+			totalMissionList.SetMissionData();
+			SetToggleTabBadgeVisibility(EnumDict.MissionType.Daily, UserData.Instance.userDailyMissions.HasClearedMission());
+			SetToggleTabBadgeVisibility(EnumDict.MissionType.Beginner, UserData.Instance.userBeginnerMissions.HasClearedMission());
+			SetToggleTabBadgeVisibility(EnumDict.MissionType.Total, UserData.Instance.userTotalMissions.HasClearedMission());
 		}
 
 		public override void Close()
@@ -57,11 +68,15 @@ namespace Mirror
 
 		public void SetToggleTabBadgeVisibility(EnumDict.MissionType missionType, bool visible)
 		{
-			
+			// The tabs are in MissionTabType order: Daily, Beginner, Total.
+			toggles[(int)missionType - (int)EnumDict.MissionType.Daily].SetBadgeVisibility(visible);
 		}
 
 		private void ForceReloadDailyMission()
 		{
+			UserData.Instance.InitMissions();
+			dailyMissionList.SetMissionData();
+			SetToggleTabBadgeVisibility(EnumDict.MissionType.Daily, false);
 		}
 
 		public void OnToggleChanged(int index)
@@ -87,6 +102,11 @@ namespace Mirror
 				popupController.OpenItemGetPopupForToys(toyData, null);
 			}
 			list.ResetMission(missionData);
+			if (list.missionListType == EnumDict.MissionType.Beginner)
+			{
+				UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.BeginnerMissionComplete);
+			}
+			SetToggleTabBadgeVisibility(list.missionListType, UserData.Instance.GetMissionDatas(list.missionListType).HasClearedMission());
 		}
 
 		public void OnClickBonusToys(SupportData bonusToysData)

@@ -118,10 +118,12 @@ namespace Mirror
 
 		public void OnClickGetBonus()
 		{
+			listController.OnClickGetBonus(missionData);
 		}
 
 		private void OnClickToysBonus(SupportData bonusToysData)
 		{
+			listController.OnClickBonusToys(bonusToysData);
 		}
 	}
 }

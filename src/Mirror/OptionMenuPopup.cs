@@ -32,6 +32,16 @@ namespace Mirror
 		public override void Open(PopupController popupController)
 		{
 			base.Open(popupController);
+			// The saved options, shown again on every open.
+			this.bgmSlider.value = UserData.Instance.userOption.bgmVolume;
+			this.seSlider.value = UserData.Instance.userOption.seVolume;
+			this.hapticToggle.isOn = UserData.Instance.userOption.haptic;
+			for (int i = 0; i < this.languageToggles.Length; i++)
+			{
+				this.languageToggles[i].toggle.isOn = (int)this.languageToggles[i].language == UserData.Instance.userOption.language;
+				this.languageToggles[i].languageNameText.text = TextManager.Instance.GetText(this.languageToggles[i].language.ToString());
+				this.languageToggles[i].Init(this.OnLanguageValueChanged);
+			}
 			this.bgmSlider.onValueChanged.AddListener(delegate(float value)
 			{
 				this.OnBGMValueChanged();

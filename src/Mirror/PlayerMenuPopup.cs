@@ -19,12 +19,26 @@ namespace Mirror
 		{
 			base.Open(popupController);
 			this.upgradeCalcController = popupController.upgradeCostCalcController;
+			this.upgradeCalcController.CalculateNextSkillLevelUpCost();
 			scroller.Delegate = this;
 			scroller.ReloadData();
 		}
 
+		/// <summary>
+		/// Spends the cost in coins, raises the level and shows the next cost and damage. With
+		/// too few coins nothing changes.
+		/// </summary>
 		public void PlayerLevelUp(UpgradeScrollCell cell)
 		{
+			if (this.popupController.gameItemController.UseCoin(this.GetPlayerLevelUpCost()))
+			{
+				CurrentUser.Level++;
+				UnityEngine.Debug.Log("Player level up: Lv. " + CurrentUser.Level);
+				this.upgradeCalcController.CalculateNextPlayerLevelUpCost();
+				cell.PlayLevelUpEffect(this.IsBreakLimit(CurrentUser.Level));
+				cell.SetPlayerLevelUpUI();
+				return;
+			}
 			UnityEngine.Debug.Log("id " + " level" + " 1 can't Up!!");
 		}
 
@@ -35,13 +49,13 @@ namespace Mirror
 
 		public BigInteger GetBaseDamageUpValue()
 		{
-			return new BigInteger((double)TextManager.Instance.GetPlayerDamage(CurrentUser.Level) * ((double)CurrentUser.Level / 10.0 / 100.0));
+			return TextManager.Instance.GetPlayerDamage(CurrentUser.Level + 1) - TextManager.Instance.GetPlayerDamage(CurrentUser.Level);
 		}
 
 		public bool IsBreakLimit(int level)
 		{
 			bool flag = false;
-			if (level % 20 == 0)
+			if (this.upgradeCalcController.IsBreakLimit(level))
 			{
 				flag = true;
 			}
@@ -49,34 +63,58 @@ namespace Mirror
 			return flag;
 		}
 
+		/// <summary>
+		/// Spends the skill's cost in coins and raises it. At the last level ("-") or with too few
+		/// coins nothing changes.
+		/// </summary>
 		public void SkillLevelUp(int skillIndex, UpgradeScrollCell cell)
 		{
-			UnityEngine.Debug.Log("skill level up");
+			UserSkill userSkill = UserData.Instance.userSkills.userSkills[skillIndex];
+			if (this.GetSkillLevelUpCostText(skillIndex) != Consts.DEFAULT_SKILL_LAST_UPGRADE_COST && this.popupController.gameItemController.UseCoin(this.GetSkillLevelUpCost(skillIndex)))
+			{
+				UserData.Instance.userSkills.LevelUp(userSkill.id);
+				UnityEngine.Debug.Log("skill level up");
+				this.upgradeCalcController.CalculateNextSkillLevelUpCost();
+				cell.PlayLevelUpEffect(false);
+				cell.SetSkillLevelUpUI(skillIndex);
+			}
 		}
 
 		public BigInteger GetSkillLevelUpCost(int skillIndex)
 		{
-			return BigInteger.Parse(this.upgradeCalcController.SkillLevelUpCosts[UserData.Instance.userSkills.userSkills[skillIndex].id]);
+			return BigInteger.Parse(this.GetSkillLevelUpCostText(skillIndex));
+		}
+
+		/// <summary>
+		/// The skill's next cost as the cost table holds it: "-" at the last level.
+		/// </summary>
+		public string GetSkillLevelUpCostText(int skillIndex)
+		{
+			return this.upgradeCalcController.SkillLevelUpCosts[UserData.Instance.userSkills.userSkills[skillIndex].id];
 		}
 
 		public string GetCurrentSkillEffectValue(int level, SkillData skillData)
 		{
-			return "0";
+			return skillData.GetSkillEffectValue(level).ToString();
 		}
 
 		public string GetSkillEffectUpValue(SkillData skillData)
 		{
-			return "0";
+			return skillData.levelUpValue.ToString();
 		}
 
 		public void Reincarnation()
 		{
 			Debug.Log("Reincarnation");
+			this.popupController.OpenReincarnationPopup();
 		}
 
+		/// <summary>
+		/// The player row, one row a owned skill, then the reincarnation row.
+		/// </summary>
 		public int GetNumberOfCells(EnhancedScroller scroller)
 		{
-			return 2;
+			return UserData.Instance.userSkills.userSkills.Count + 2;
 		}
 
 		public float GetCellViewSize(EnhancedScroller scroller, int dataIndex)
@@ -88,7 +126,21 @@ namespace Mirror
 		{
 			try
 			{
-				return scroller.GetCellView(this.cell);
+				UpgradeScrollCell cellView = (UpgradeScrollCell)scroller.GetCellView(this.cell);
+				int skillCount = UserData.Instance.userSkills.userSkills.Count;
+				if (dataIndex == 0)
+				{
+					cellView.SetData(this, EnumDict.PlayerMenuButtonType.PlayerLevelUp);
+				}
+				else if (dataIndex <= skillCount)
+				{
+					cellView.SetData(this, EnumDict.PlayerMenuButtonType.SkillLevelUp, dataIndex - 1);
+				}
+				else
+				{
+					cellView.SetData(this, EnumDict.PlayerMenuButtonType.Reincarnaion);
+				}
+				return cellView;
 			}
 			catch (Exception)
 			{

@@ -11,6 +11,7 @@ namespace Mirror
     /// </summary>
     public class RewardAdController : MonoBehaviour
     {
+        // Ad service stand-in.
         public bool adFails;
 
         private Action onRewarded;
@@ -28,6 +29,7 @@ namespace Mirror
             StartCoroutine(ShowMovie());
         }
 
+        // Ad service stand-in.
         private IEnumerator ShowMovie()
         {
             yield return null;

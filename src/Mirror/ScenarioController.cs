@@ -2,6 +2,7 @@ using Mirror.Scenario;
 using System.Collections.Generic;
 using System.Numerics;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace Mirror;
@@ -44,13 +45,13 @@ public class ScenarioController : UnityEngine.MonoBehaviour
     /// These readonly values can be assigned only in an initializer or constructor, so they stay
     /// fixed for the life of the controller.
     /// </summary>
-    private readonly string BASE_PATH;
+    private readonly string BASE_PATH = "Json/Scenario/";
 
-    private readonly string SCENARIO_DATA_FILE_PATH;
+    private readonly string SCENARIO_DATA_FILE_PATH = "scenario_";
 
-    private readonly string EVENT_DATA_FILE_PATH;
+    private readonly string EVENT_DATA_FILE_PATH = "event_";
 
-    private readonly Color GRAY_COLOR;
+    private readonly Color GRAY_COLOR = new Color(0.5f, 0.5f, 0.5f, 1f);
 
     public Image fadeImg;
 
@@ -90,65 +91,175 @@ public class ScenarioController : UnityEngine.MonoBehaviour
 
     private void Awake()
     {
+        this.Init();
+        this.PrepareScenario();
+        this.StartScenario();
     }
 
     public Image GetLeftCharacterImage()
     {
-        return null;
+        return this.leftCharacter;
     }
 
     public CharacterActionController GetRightActionController()
     {
-        return null;
+        return this.rightActionController;
     }
 
     public Image GetRightCharacterImage()
     {
-        return null;
+        return this.rightCharacter;
     }
 
     private void Init()
     {
+        this.jsonReader = base.gameObject.GetComponent<JsonReaderWriter>();
+        this.eventController.Init(this);
+        this.leftActionController = this.leftCharacter.GetComponent<CharacterActionController>();
+        this.rightActionController = this.rightCharacter.GetComponent<CharacterActionController>();
+        this.nextButton.onClick.AddListener(this.OnTapNext);
     }
 
+    /// <summary>
+    /// The story after the last one played, with its lines and events.
+    /// </summary>
     private void PrepareScenario()
     {
+        this.scenarioProgressData = MasterDataManager.GetProgressDataByStoryId(CurrentUser.lastPlayPrologue + 1);
+        this.scenarioList = new List<ScenarioData>(this.jsonReader.GetJsonFromFileToList<ScenarioData>(this.GetScenarioFilePath()));
+        this.eventList = new List<ScenarioEventData>(this.jsonReader.GetJsonFromFileToList<ScenarioEventData>(this.GetEventFilePath()));
     }
 
     private void StartScenario()
     {
+        // The play scene may have left the game paused; the story runs in normal time.
+        Time.timeScale = 1f;
+        this.eventController.HideWhiteOutImage();
+        this.eventController.HideScenarioImage();
+        SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_STORY, true);
+        this.LogEventScenario();
+        Utils.FadeOut(this.fadeImg, this.silhouetteEffect, this.FadeInCallback);
     }
 
     private void SetEvent()
     {
+        this.currentEventData = this.eventList[this.index];
+        this.talkText.gameObject.SetActive(true);
+        this.SetTalker();
+        this.SetCharacterVisibility();
+        this.talkText.text = this.GetMessage(this.scenarioList.Find((ScenarioData o) => o.keyword == this.currentEventData.message));
+        this.tapEnable = true;
+        this.triangle.SetActive(true);
+        this.eventController.SetScenarioImageVisibility(this.currentEventData);
+        if (this.eventController.CheckAndSetBlackOut(this.currentEventData))
+        {
+            return;
+        }
+        this.eventController.ExecuteEvent(this.currentEventData);
     }
 
+    /// <summary>
+    /// The line in the player's language; a row without a line shows none.
+    /// </summary>
+    private string GetMessage(ScenarioData scenarioData)
+    {
+        if (scenarioData == null)
+        {
+            return string.Empty;
+        }
+        switch ((EnumDict.Language)UserData.Instance.userOption.language)
+        {
+            case EnumDict.Language.English:
+                return scenarioData.en;
+            case EnumDict.Language.Korean:
+                return scenarioData.ko;
+            default:
+                return scenarioData.ja;
+        }
+    }
+
+    /// <summary>
+    /// charaType: 1 the girl (left), 2 the cat and 3 the sister (right); 0 no talker.
+    /// </summary>
     private void SetTalker()
     {
+        var charaType = this.currentEventData.charaType;
+        this.talkerObject.SetActive(charaType != 0);
+        switch (charaType)
+        {
+            case 1:
+                this.talkerIcon.sprite = this.talkerGirl;
+                this.ActiveLeft();
+                break;
+            case 2:
+                this.talkerIcon.sprite = this.talkerCat;
+                this.ActiveRight();
+                break;
+            case 3:
+                this.talkerIcon.sprite = this.talkerSister;
+                this.ActiveRight();
+                break;
+        }
+        this.talkerName.text = charaType == 0 ? string.Empty : TextManager.Instance.GetText(TextManager.TextType.ScenarioTalker, charaType, (EnumDict.Language)UserData.Instance.userOption.language);
     }
 
     private void ActiveLeft()
     {
+        this.leftCharacter.color = Color.white;
+        this.rightCharacter.color = this.GRAY_COLOR;
+        this.leftActionController.StartAction((EnumDict.ScenarioActionType)this.currentEventData.actionType);
+        this.rightActionController.StopAction();
     }
 
     private void ActiveRight()
     {
+        this.rightCharacter.color = Color.white;
+        this.leftCharacter.color = this.GRAY_COLOR;
+        this.rightActionController.StartAction((EnumDict.ScenarioActionType)this.currentEventData.actionType);
+        this.leftActionController.StopAction();
     }
 
     private void SetCharacterVisibility()
     {
+        this.rightCharacter.gameObject.SetActive(!this.currentEventData.inactiveNPC);
+        this.leftCharacter.gameObject.SetActive(!this.currentEventData.inactiveMChara);
+        this.talkObject.SetActive(!this.currentEventData.inactivePopup);
     }
 
+    /// <summary>
+    /// Pays the story's bonus, leaves its tutorial to the play scene, saves that this story was
+    /// played, and goes to the play scene once the BGM has stopped.
+    /// </summary>
     private void EndScenario()
     {
+        this.DisableTap();
+        this.LogEventScenario(true);
+        switch (this.scenarioProgressData.bonusType)
+        {
+            case EnumDict.ScenarioBonusTyp.Toys:
+                UserData.Instance.userToys.Add(int.Parse(this.scenarioProgressData.bonusValue));
+                break;
+            case EnumDict.ScenarioBonusTyp.Ticket:
+                this.gameItemController.AddTicket(BigInteger.Parse(this.scenarioProgressData.bonusValue));
+                break;
+            case EnumDict.ScenarioBonusTyp.Ribbon:
+                this.gameItemController.AddRibbon(BigInteger.Parse(this.scenarioProgressData.bonusValue));
+                break;
+        }
+        TutorialManager.Instance.SetTutorialCheck(this.scenarioProgressData.tutorialType);
+        CurrentUser.lastPlayPrologue = this.scenarioProgressData.id;
+        SaveController.Instance.SaveGame();
+        SoundManager.Instance.StopBGM(true, this.StopBGMCallcack);
     }
 
     private void StopBGMCallcack()
     {
+        this.MoveToPlayScene();
     }
 
     private void MoveToPlayScene()
     {
+        SceneManager.LoadScene(EnumDict.SceneName.Play + "Scene");
     }
 
     /// <summary>
@@ -158,8 +269,13 @@ public class ScenarioController : UnityEngine.MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// After the black out's white flash: the talk window is back and the next event runs.
+    /// </summary>
     public void OnEndBlackOutOff()
     {
+        this.talkObject.SetActive(true);
+        this.GoNext();
     }
 
     public void OnEndWhiteOutOff()
@@ -168,6 +284,15 @@ public class ScenarioController : UnityEngine.MonoBehaviour
 
     public void GoNext()
     {
+        this.index++;
+        if (this.index < this.eventList.Count)
+        {
+            this.SetEvent();
+        }
+        else
+        {
+            this.EndScenario();
+        }
     }
 
     public void RestartGameAfterEnding()
@@ -176,24 +301,31 @@ public class ScenarioController : UnityEngine.MonoBehaviour
 
     public void DisableTap()
     {
+        this.tapEnable = false;
+        this.triangle.SetActive(false);
     }
 
     private string GetEventFilePath()
     {
-        return null;
+        return this.BASE_PATH + this.EVENT_DATA_FILE_PATH + this.scenarioProgressData.id;
     }
 
     private string GetScenarioFilePath()
     {
-        return null;
+        return this.BASE_PATH + this.SCENARIO_DATA_FILE_PATH + this.scenarioProgressData.id;
     }
 
     private void FadeInCallback()
     {
+        this.SetEvent();
     }
 
     public void OnTapNext()
     {
+        if (this.tapEnable)
+        {
+            this.GoNext();
+        }
     }
 
     /// <summary>
@@ -223,5 +355,27 @@ public class ScenarioController : UnityEngine.MonoBehaviour
     /// </summary>
     public void LogEventScenario(bool endEvent = false)
     {
+        EnumDict.TutorialFunnelType funnelType;
+        switch (this.scenarioProgressData.tutorialType)
+        {
+            case EnumDict.ScenarioTutorialType.HowToPlay:
+                funnelType = endEvent ? EnumDict.TutorialFunnelType.EndOpeningStory : EnumDict.TutorialFunnelType.StartOpeningStory;
+                break;
+            case EnumDict.ScenarioTutorialType.PlayerUpgrade:
+                funnelType = endEvent ? EnumDict.TutorialFunnelType.EndUpgradeStory : EnumDict.TutorialFunnelType.StartUpgradeStory;
+                break;
+            case EnumDict.ScenarioTutorialType.ToysChallengeShop:
+                funnelType = endEvent ? EnumDict.TutorialFunnelType.EndToysStory : EnumDict.TutorialFunnelType.StartToysStory;
+                break;
+            case EnumDict.ScenarioTutorialType.Skill:
+                funnelType = endEvent ? EnumDict.TutorialFunnelType.EndSkillStory : EnumDict.TutorialFunnelType.StartSkillStory;
+                break;
+            case EnumDict.ScenarioTutorialType.ReincarnationMemory:
+                funnelType = endEvent ? EnumDict.TutorialFunnelType.EndReincarnationStory : EnumDict.TutorialFunnelType.StartReincarnationStory;
+                break;
+            default:
+                return;
+        }
+        LogManager.Instance.LogEventTutorialFunnel(funnelType);
     }
 }

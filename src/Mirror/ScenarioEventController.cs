@@ -67,6 +67,7 @@ namespace Mirror
         private void DisableTap()
         {
             this.scenarioController.talkObject.SetActive(false);
+            this.scenarioController.DisableTap();
         }
 
         public bool CheckAndSetBlackOut(ScenarioEventData currentEventData)
@@ -140,7 +141,7 @@ namespace Mirror
                 }
                 else if (currentEventData.function == FUNCTION_SHOW_IMAGE)
                 {
-                    this.ShowImageWithFade();
+                    this.ShowImage(currentEventData.arg);
                     return;
                 }
                 else if (currentEventData.function == FUNCTION_CHANGE_TO_SISTER)
@@ -186,6 +187,7 @@ namespace Mirror
                 .OnComplete(() =>
                 {
                     this.whiteOutImage.raycastTarget = false;
+                    this.scenarioController.OnEndBlackOutOff();
                 });
         }
 
@@ -237,12 +239,25 @@ namespace Mirror
             DOVirtual.DelayedCall(0.2f, () =>
             {
                 // 블링 퍼지고 난 후 스프라이트 바꿔쥼
-                this.sisterDefaultSprite = null;
+                this.scenarioController.GetRightActionController().SetSister(this.sisterDefaultSprite);
             });
         }
 
         private void ShowImage(string imageName)
         {
+            switch (imageName)
+            {
+                case IMAGE_NAME_ENEMY: this.ShowEnemy(); break;
+                case IMAGE_NAME_SOLDIER: this.SetScenarioImage(EnumDict.ScenarioImageType.Soldier); break;
+                case IMAGE_NAME_COIN: this.SetScenarioImage(EnumDict.ScenarioImageType.Coin); break;
+                case IMAGE_NAME_TOYS: this.SetScenarioImage(EnumDict.ScenarioImageType.Toys); break;
+                case IMAGE_NAME_CANDY: this.SetScenarioImage(EnumDict.ScenarioImageType.Candy); break;
+                case IMAGE_NAME_TICKET_RIBBON: this.SetScenarioImage(EnumDict.ScenarioImageType.RibbonAndTicket); break;
+                case IMAGE_NAME_SISTER: this.ShowSister(); break;
+                case IMAGE_NAME_CAR_AND_SISTER: this.ShowCarAndSister(); break;
+                case IMAGE_NAME_SCHOOL: this.ShowSchool(); break;
+                case IMAGE_NAME_CAT: this.ShowCat(); break;
+            }
             this.scenarioController.talkText.gameObject.SetActive(false);
             this.scenarioImageTween.Kill();
             this.scenarioImageTween = this.scenarioImage.DOFade(1f, 1f)
@@ -345,6 +360,7 @@ namespace Mirror
                 this.scenarioController.StartBlinkWithCoroutine();
 
                 this.creditNameText.text = "";
+                this.StartEndingCredit();
                 StartCoroutine(this.HideCreditName());
                 StartCoroutine(this.WaitAndShowImageWithMist());
 
@@ -362,7 +378,7 @@ namespace Mirror
 
         private void StartEndingCredit()
         {
-
+            this.ShowCreditName();
         }
 
         private void ShowCreditName()
@@ -370,6 +386,7 @@ namespace Mirror
             var text = this.scenarioController.GetNextCreditName();
             var arr = text.Split('|');
 
+            this.creditPartText.text = arr[0];
             this.creditNameText.text = arr[1];
         }
 

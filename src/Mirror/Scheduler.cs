@@ -5,27 +5,37 @@ namespace Mirror
 {
 	public class Scheduler : Singleton<Scheduler>
 	{
-		public void ResetReincarnationSchedule() { }
+		// Each schedule keeps the time of its last reset in PlayerPrefs, as DateTime.ToBinary text.
+		private const string DAILY_MISSION_SCHEDULE_KEY = "DailyMissionSchedule";
+		private const string LOGIN_BONUS_SCHEDULE_KEY = "LoginBonusSchedule";
+		private const string IDLE_BONUS_SCHEDULE_KEY = "IdleBonusSchedule";
 
-		public TimeSpan GetReincarnationScheduleDiff() { return default; }
+		private const string REINCARNATION_SCHEDULE_KEY = "ReincarnationSchedule";
 
-		public void ResetDailyMissionSchedule() { }
+		public void ResetReincarnationSchedule() { ResetSchedule(REINCARNATION_SCHEDULE_KEY, DateTime.Now); }
 
-		public TimeSpan GetDailyMissionScheduleDiff() { return default; }
+		public TimeSpan GetReincarnationScheduleDiff() { return GetScheduleDiff(REINCARNATION_SCHEDULE_KEY, DateTime.Now); }
+
+		/// <summary>
+		/// The daily and login bonus schedules keep the date, so their days pass at midnight.
+		/// </summary>
+		public void ResetDailyMissionSchedule() { ResetSchedule(DAILY_MISSION_SCHEDULE_KEY, DateTime.Today); }
+
+		public TimeSpan GetDailyMissionScheduleDiff() { return GetScheduleDiff(DAILY_MISSION_SCHEDULE_KEY, DateTime.Today); }
 
 		public void ResetLoginBonusSchedule() { }
 
-		public TimeSpan GetLoginBonusScheduleDiff() { return default; }
+		public TimeSpan GetLoginBonusScheduleDiff() { return GetScheduleDiff(LOGIN_BONUS_SCHEDULE_KEY, DateTime.Today); }
 
 		public void InitIdleBonusSchedule() { }
 
-		public void ResetIdleBonusSchedule() { }
+		public void ResetIdleBonusSchedule() { ResetSchedule(IDLE_BONUS_SCHEDULE_KEY, DateTime.Now); }
 
 		/// <summary>
 		/// Unlike the other schedule gaps, the idle gap comes back as whole minutes in an int
 		/// rather than a TimeSpan.
 		/// </summary>
-		public int GetIdleBonusMinutesDiff() { return default; }
+		public int GetIdleBonusMinutesDiff() { return (int)GetScheduleDiff(IDLE_BONUS_SCHEDULE_KEY, DateTime.Now).TotalMinutes; }
 
 		private void InitRevengeAdSchedule() { }
 
@@ -41,5 +51,23 @@ namespace Mirror
 		/// The ribbon gap comes back as a double count of seconds.
 		/// </summary>
 		public double GetRibbonRewardSecondsDiff() { return default; }
+
+		private void ResetSchedule(string key, DateTime start)
+		{
+			PlayerPrefs.SetString(key, start.ToBinary().ToString());
+		}
+
+		/// <summary>
+		/// The time since the schedule's last reset. A schedule never reset begins at start, when
+		/// it is first read.
+		/// </summary>
+		private TimeSpan GetScheduleDiff(string key, DateTime start)
+		{
+			if (!PlayerPrefs.HasKey(key))
+			{
+				ResetSchedule(key, start);
+			}
+			return DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString(key)));
+		}
 	}
 }

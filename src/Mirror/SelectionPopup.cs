@@ -10,14 +10,24 @@ namespace Mirror
 	{
 		public void ShowSelecton(PopupController popupController, EnumDict.SelectionType type, Action positiveCallback, Action negativeCallback)
 		{
+			this.positiveCallback = positiveCallback;
+			this.negativeCallback = negativeCallback;
+			titleText.text = TextManager.Instance.GetText("SelectionTitle" + type);
+			messageText.text = TextManager.Instance.GetText("SelectionMessage" + type);
+			positiveBtnText.text = TextManager.Instance.GetText("OK");
+			negativeBtnText.text = TextManager.Instance.GetText("Cancel");
 		}
 
 		public void OnClickPositive()
 		{
+			positiveCallback?.Invoke();
+			Close();
 		}
 
 		public void OnClickNegative()
 		{
+			negativeCallback?.Invoke();
+			Close();
 		}
 
 		public Text titleText;

@@ -135,11 +135,19 @@ namespace Mirror
 	{
 		public void ShowSystemMessage(PopupController popupController, EnumDict.SystemMessageType type, Action onClose)
 		{
+			this.onClose = onClose;
+			titleText.text = TextManager.Instance.GetText("SystemMessageTitle");
+			messageText.text = TextManager.Instance.GetText("SystemMessage" + type);
+			buttonText.text = TextManager.Instance.GetText("OK");
 		}
 
 		public void OnClick()
 		{
+			Close();
+			onClose?.Invoke();
 		}
+
+		private Action onClose;
 
 		public Text titleText;
 

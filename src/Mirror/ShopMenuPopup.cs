@@ -201,6 +201,7 @@ namespace Mirror
 
 		public void OnSucceedInPurchase()
 		{
+			LogManager.Instance.LogEventSucceedInPurchase(toysDataToGet.productName);
 			PlayerManager.instance.playerData.purchaseCount[(int)toysDataToGet.id - 1]++;
 			HapticManager.HapticMedium();
 			ListReloadData();

@@ -121,13 +121,11 @@ namespace Mirror
 			bool flag = this.supportAttack.SupportType == EnumDict.SupportType.ATTACK;
 			if (flag)
 			{
-				// Damage needs both a target and an appeared boss. It is based on HP, which is the
-				// boss maximum rather than what is left.
+				// Damage needs both a target and an appeared boss; the hit is the toys' attack.
 				bool flag2 = this._gameController.targetTeki != null && this._gameController.isBossAppeared;
 				if (flag2)
 				{
-					BigInteger value = BigNumberUtil.MultiplyBigNumberByFloat(this._gameController.targetTeki.HP, this.supportAttack.ApplyPerHp / 100f);
-					this._gameController.DamageBySkill(value);
+					this._gameController.SendToysAttack(this.equipIndex, base.transform.position);
 				}
 			}
 			else
@@ -182,6 +180,7 @@ namespace Mirror
 				// "SupportObjectContainer" is missing.
 				GameObject gameObject = GameObject.Find("GameObject").transform.Find("SupportObjectContainer").gameObject;
 				SupportBehavior component = Instantiate(attackAnim, gameObject.transform).GetComponent<SupportBehavior>();
+				component._gameController = this._gameController;
 				component.InitAsDisplay(id, this.equipIndex, "Object", 1);
 			}
 		}

@@ -21,7 +21,7 @@ namespace Mirror
 		{
 			get
 			{
-				return this.hp;
+				return FindObjectOfType<GameController>().TekiActualLife;
 			}
 		}
 

@@ -23,6 +23,8 @@ namespace Mirror
 			UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
 			MasterDataManager.Init();
 			this.Init();
+			// The localization terms (I2) are keys of the same text tables.
+			I2.Loc.ScriptLocalization.Resolver = this.GetText;
 		}
 
 		public void Init()

@@ -31,6 +31,18 @@ namespace Mirror {
 
 		private bool anim_forward_status;
 
+		/// <summary>
+		/// The title's animation runs from the scene's start; the forward attack repeats while
+		/// anim_forward_status holds.
+		/// </summary>
+		private void Start ()
+		{
+			LogManager.Instance.LogEventTutorialFunnel (EnumDict.TutorialFunnelType.ShowTitle);
+			anim_forward_status = true;
+			StartCoroutine (DelayCheckAction ());
+			StartCoroutine (ActionUpForward ());
+		}
+
 		#region animation
 
 		/// <summary>

@@ -15,6 +15,19 @@ namespace Mirror
 
         Action menuOpenCloseCallback;
 
+        /// <summary>
+        /// The first instance is kept over scene loads, so the tutorial a story sets reaches the
+        /// play scene.
+        /// </summary>
+        private void Awake()
+        {
+            if (instance == null)
+            {
+                instance = this;
+                DontDestroyOnLoad(gameObject);
+            }
+        }
+
         public void SetTutorialCheck(EnumDict.ScenarioTutorialType type)
         {
             scenarioTutorialType = type;
@@ -30,6 +43,10 @@ namespace Mirror
             tutorialCloseCallback = callback;
             if (UserData.Instance.tutorialProgress.CheckProgressTutorial(checkType))
             {
+                if (checkType == EnumDict.TutorialType.HowToPlay)
+                {
+                    LogManager.Instance.LogEventTutorialFunnel(EnumDict.TutorialFunnelType.StartHowToPlayTutorial);
+                }
                 popupController.OpenTutorialPopup(checkType, OnCloseTutorial);
             }
             else
@@ -40,6 +57,10 @@ namespace Mirror
 
         void OnCloseTutorial()
         {
+            if (tutorialType == EnumDict.TutorialType.HowToPlay)
+            {
+                LogManager.Instance.LogEventTutorialFunnel(EnumDict.TutorialFunnelType.EndHowToPlayTutorial);
+            }
             tutorialCloseCallback?.Invoke();
         }
 

@@ -16,30 +16,48 @@ namespace Mirror
 	{
 		private void Awake()
 		{
+			SetMenuButtonStatus();
+			HideAllMenuButtonBadge();
+			// The scene fades in from the fade image; the battle starts after it.
+			imgFade.DOFade(0f, fadeSpeed).OnComplete(FadeInCallback);
 		}
 
 		public void ChangeState(EnumDict.GameState gs)
 		{
+			playUI.SetActive(gs == EnumDict.GameState.Play);
 		}
 
 		public void UpdateAllGameItemTexts()
 		{
+			_gameController._gameItemController.Init();
 		}
 
 		public void UpdateGameItemText(EnumDict.GameItemType gameItemType, string value)
 		{
+			switch (gameItemType)
+			{
+				case EnumDict.GameItemType.Coin: coinText.text = value; break;
+				case EnumDict.GameItemType.Candy: candyText.text = value; break;
+				case EnumDict.GameItemType.Ticket: ticketText.text = value; break;
+				case EnumDict.GameItemType.MemoryPoint: memoryPointText.text = value; break;
+				case EnumDict.GameItemType.Ribbon: ribbonText.text = value; break;
+			}
 		}
 
 		public void ChangeTekiName(string name)
 		{
+			tekiNameObject.SetActive(true);
+			txtTekiName.text = name;
 		}
 
 		public void HideTekiName()
 		{
+			tekiNameObject.SetActive(false);
 		}
 
 		public void ChangeNextBoss(int next)
 		{
+			txtNextBoss.text = next.ToString();
 		}
 
 		private void Update()
@@ -51,6 +69,7 @@ namespace Mirror
 		/// </summary>
 		public void UpdateLeftHPText(BigInteger leftValue)
 		{
+			leftHpValue.text = BigNumberUtil.ToBigNumber(leftValue.ToString());
 		}
 
 		/// <summary>
@@ -59,22 +78,37 @@ namespace Mirror
 		/// </summary>
 		public void GaugeHP(float value, bool animation = true)
 		{
+			// The top gauge moves at once; the middle one follows it after the delay.
+			imgHpGaugeTop.fillAmount = value;
+			if (animation)
+			{
+				StartGaugeTweenDelay(value);
+			}
+			else
+			{
+				imgHpGaugeMiddle.fillAmount = value;
+			}
 		}
 
 		private void StartGaugeTweenDelay(float value)
 		{
+			gaugeTweenDelay?.Kill();
+			gaugeTweenDelay = DOTween.To(() => imgHpGaugeMiddle.fillAmount, x => imgHpGaugeMiddle.fillAmount = x, value, 0.3f).SetDelay(gaugeTweenDelayValue);
 		}
 
 		public void ActiveHPGauge(bool active)
 		{
+			hpGauge.SetActive(active);
 		}
 
 		public void ActiveTimerJauge(bool active)
 		{
+			timerGauge.SetActive(active);
 		}
 
 		public void JaugeTimer(float value)
 		{
+			imgTimerGauge.fillAmount = value;
 		}
 
 		private void SetEvaluationBarPosition()
@@ -83,10 +117,13 @@ namespace Mirror
 
 		private void FadeInCallback()
 		{
+			imgFade.gameObject.SetActive(false);
+			_gameController.StartGameAfterFadeIn();
 		}
 
 		private void FadeOutCallback()
 		{
+			_gameController.GoToScenario();
 		}
 
 		public void FadeOutToScenario()
@@ -103,6 +140,8 @@ namespace Mirror
 
 		public void OnClickMenu(int menuType)
 		{
+			// menuType is a MenuButtonIndex; the popup type of the same name is opened.
+			popupController.OpenMenuPopup((EnumDict.MenuPopupType)Enum.Parse(typeof(EnumDict.MenuPopupType), ((EnumDict.MenuButtonIndex)menuType).ToString()));
 		}
 
 		/// <summary>
@@ -115,14 +154,36 @@ namespace Mirror
 
 		private void SetMenuButtonStatus()
 		{
+			// The story step each button (in MenuButtonIndex order) unlocks at; the options are always open.
+			int[] enableSteps =
+			{
+				Consts.SCENARIO_STEP_PLAYER_MENU_ENABLE, Consts.SCENARIO_STEP_TOYS_ENABLE, Consts.SCENARIO_STEP_MEMORY_ENABLE,
+				Consts.SCENARIO_STEP_CHALLENGE_ENABLE, Consts.SCENARIO_STEP_SHOP_ENABLE, 0
+			};
+			for (int i = 0; i < menuButtons.Length; i++)
+			{
+				if (CurrentUser.lastPlayPrologue >= enableSteps[i])
+				{
+					menuButtons[i].Unlock();
+				}
+				else
+				{
+					menuButtons[i].Lock();
+				}
+			}
 		}
 
 		private void HideAllMenuButtonBadge()
 		{
+			for (int i = 0; i < menuButtonBadges.Length; i++)
+			{
+				menuButtonBadges[i].SetActive(false);
+			}
 		}
 
 		public void SetMenuButtonBadgeVisibility(int index, bool visible)
 		{
+			menuButtonBadges[index].SetActive(visible);
 		}
 
 		public void ActiveTimeUpUI(bool active)

@@ -11,6 +11,7 @@ namespace Mirror
     /// </summary>
     public class UnityAdsController : MonoBehaviour
     {
+        // Ad service stand-in.
         public bool adFails;
 
         private Action onFinished;
@@ -43,6 +44,7 @@ namespace Mirror
             ShowAd();
         }
 
+        // Ad service stand-in.
         private void ShowAd()
         {
             if (adFails)

@@ -28,23 +28,44 @@ namespace Mirror
 
 		private void Start()
 		{
+			this.CalculateNextPlayerLevelUpCost();
+			this.CalculateNextSkillLevelUpCost();
 		}
 
+		/// <summary>
+		/// Every BREAK_LIMIT_THRESHOLD-th level is a break-limit level.
+		/// </summary>
 		public bool IsBreakLimit(int level)
 		{
-			return default(bool);
+			return level % Consts.BREAK_LIMIT_THRESHOLD == 0;
 		}
 
+		/// <summary>
+		/// The cost of the player's next level-up: the cost-table row of the current level.
+		/// </summary>
 		public void CalculateNextPlayerLevelUpCost()
 		{
+			this.playerLevelUpCost = TextManager.Instance.GetPlayerCost(CurrentUser.Level);
 		}
 
+		/// <summary>
+		/// The skill's next cost from the skill cost table, or "-" at SKILL_MAX_LEVEL.
+		/// </summary>
 		private void CalculateNextSkillLevelUpCost(UserSkill userSkill)
 		{
+			this.skillLevelUpCosts[userSkill.id] = userSkill.level < Consts.SKILL_MAX_LEVEL ? TextManager.Instance.GetSkillCost(userSkill.level).ToString() : Consts.DEFAULT_SKILL_LAST_UPGRADE_COST;
 		}
 
+		/// <summary>
+		/// Recomputes the next cost of every owned skill.
+		/// </summary>
 		public void CalculateNextSkillLevelUpCost()
 		{
+			this.skillLevelUpCosts = new Dictionary<int, string>();
+			foreach (UserSkill userSkill in UserData.Instance.userSkills.userSkills)
+			{
+				this.CalculateNextSkillLevelUpCost(userSkill);
+			}
 		}
 
 		private BigInteger CalculateNextToysLevelUpCosts(UserToy userToy)

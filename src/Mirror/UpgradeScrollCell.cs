@@ -74,7 +74,7 @@ namespace Mirror
 
 		private void Awake()
 		{
-
+			this.buttonEnableSprite = this.buttonEnable;
 		}
 
 		/// <summary>
@@ -88,11 +88,44 @@ namespace Mirror
 			this.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 
 			InitLevelUpEffect();
+
+			switch (this.buttonType)
+			{
+				case EnumDict.PlayerMenuButtonType.PlayerLevelUp:
+					this.SetPlayerLevelUpUI();
+					break;
+				case EnumDict.PlayerMenuButtonType.SkillLevelUp:
+					this.SetSkillLevelUpUI(this.skillIndex);
+					break;
+				case EnumDict.PlayerMenuButtonType.Reincarnaion:
+					this.SetReincarnationUI();
+					break;
+			}
 		}
 
+		/// <summary>
+		/// Keeps the button in step with the balance every frame.
+		/// </summary>
 		private void Update()
 		{
-
+			switch (this.buttonType)
+			{
+				case EnumDict.PlayerMenuButtonType.PlayerLevelUp:
+					this.SetButtonStatus(this.menuPopup.GetPlayerLevelUpCost());
+					break;
+				case EnumDict.PlayerMenuButtonType.SkillLevelUp:
+					if (this.menuPopup.GetSkillLevelUpCostText(this.skillIndex) == Consts.DEFAULT_SKILL_LAST_UPGRADE_COST)
+					{
+						this.button.enabled = false;
+						this.buttonImage.sprite = this.buttonDisable;
+						break;
+					}
+					this.SetButtonStatus(this.menuPopup.GetSkillLevelUpCost(this.skillIndex));
+					break;
+				case EnumDict.PlayerMenuButtonType.Reincarnaion:
+					this.SetReincarnationButtonStatus();
+					break;
+			}
 		}
 
 		private void SetButtonStatus(System.Numerics.BigInteger cost)
@@ -101,24 +134,74 @@ namespace Mirror
 			{
 				// Enabled when the coins UseCoin spends are at least the cost, so an exact match is enough.
 				this.button.enabled = cost <= (GameManager.Instance.IsChallengeStadeLevel() ? User.BattleCoin : User.Coin);
+				this.buttonImage.sprite = this.button.enabled ? this.buttonEnableSprite : this.buttonDisable;
 			}
 		}
 
 		private void SetReincarnationButtonStatus()
 		{
+			this.reincarnationButton.enabled = ReincarnationPopup.CanReincarnate();
+			this.reincarnationButtonImage.sprite = this.reincarnationButton.enabled ? this.buttonEnable : this.buttonDisable;
 		}
 
+		/// <summary>
+		/// Level, damage, the damage the next level adds and its cost. The button shows the
+		/// break-limit sprite when the next level is a break-limit level.
+		/// </summary>
 		public void SetPlayerLevelUpUI()
 		{
+			this.SetUpgradeButtonVisibility(true);
+			this.cellIcon.sprite = this.iconPlayer;
+			this.cellIconBg.sprite = this.iconBgPlayer;
+			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 2);
+			this.currentLevelTxt.text = string.Format(LEVEL_FORMAT, CurrentUser.Level, Consts.PLAYER_MAX_LEVEL);
+			this.explainTxt.text = string.Format(BASE_DMG_FORMAT, TextManager.Instance.GetText("TXT_CHARPOINT"), BigNumberUtil.ToBigNumber(TextManager.Instance.GetPlayerDamage(CurrentUser.Level).ToString()));
+			this.upgradeValueTxt.text = "+" + this.menuPopup.GetBaseDamageUpValue();
+			this.costValueTxt.text = BigNumberUtil.ToBigNumber(this.menuPopup.GetPlayerLevelUpCost().ToString());
+			this.buttonEnableSprite = this.menuPopup.IsBreakLimit(CurrentUser.Level + 1) ? this.buttonBreakLimit : this.buttonEnable;
 		}
 
+		/// <summary>
+		/// The skill's level, effect, the effect the next level adds and its cost ("-" at the last
+		/// level).
+		/// </summary>
 		public void SetSkillLevelUpUI(int skillIndex)
 		{
+			UserSkill userSkill = UserData.Instance.userSkills.userSkills[skillIndex];
+			SkillData skillData = MasterDataManager.GetSkillDataByid(userSkill.id);
+			this.SetUpgradeButtonVisibility(true);
+			this.cellIcon.sprite = skillData.sprite;
+			this.cellIconBg.sprite = this.iconBgSkill;
+			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.SkillName, userSkill.id);
+			this.currentLevelTxt.text = string.Format(LEVEL_FORMAT, userSkill.level, Consts.SKILL_MAX_LEVEL);
+			this.explainTxt.text = string.Format(BASE_DMG_FORMAT, TextManager.Instance.GetText(TextManager.TextType.SkillDesc, userSkill.id), this.menuPopup.GetCurrentSkillEffectValue(userSkill.level, skillData));
+			this.upgradeValueTxt.text = "+" + this.menuPopup.GetSkillEffectUpValue(skillData);
+			string cost = this.menuPopup.GetSkillLevelUpCostText(skillIndex);
+			this.costValueTxt.text = cost == Consts.DEFAULT_SKILL_LAST_UPGRADE_COST ? cost : BigNumberUtil.ToBigNumber(cost);
+			this.buttonEnableSprite = this.buttonEnable;
 		}
 
 		private void SetReincarnationUI()
 		{
+			this.SetUpgradeButtonVisibility(false);
+			this.cellIcon.sprite = this.iconReincarnation;
+			this.cellIconBg.sprite = this.iconBgReincarnation;
+			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 6);
+			this.currentLevelTxt.text = string.Empty;
+			this.explainTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 61);
+			this.upgradeValueTxt.text = string.Empty;
+			this.costValueTxt.text = string.Empty;
+		}
 
+		/// <summary>
+		/// The player and skill rows show the upgrade button with its cost; the reincarnation row
+		/// shows its own button instead.
+		/// </summary>
+		private void SetUpgradeButtonVisibility(bool visible)
+		{
+			this.button.gameObject.SetActive(visible);
+			this.costCoinIcon.SetActive(visible);
+			this.reincarnationButton.gameObject.SetActive(!visible);
 		}
 
 		/// <summary>
@@ -196,7 +279,18 @@ namespace Mirror
 
 		public void OnClickUpgrade()
 		{
-
+			switch (this.buttonType)
+			{
+				case EnumDict.PlayerMenuButtonType.PlayerLevelUp:
+					this.menuPopup.PlayerLevelUp(this);
+					break;
+				case EnumDict.PlayerMenuButtonType.SkillLevelUp:
+					this.menuPopup.SkillLevelUp(this.skillIndex, this);
+					break;
+				case EnumDict.PlayerMenuButtonType.Reincarnaion:
+					this.menuPopup.Reincarnation();
+					break;
+			}
 		}
 	}
 }

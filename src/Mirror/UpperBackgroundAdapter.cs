@@ -5,6 +5,11 @@ namespace Mirror
 	/// </summary>
 	public class UpperBackgroundAdapter : Singleton<UpperBackgroundAdapter>
 	{
+		private void Awake()
+		{
+			instance = this;
+		}
+
 		/// <summary>
 		/// Shows the forward effect for the given seconds.
 		/// </summary>

@@ -21,6 +21,7 @@ namespace Mirror
             }
 
             userMemories.Add(new UserMemory(id, level));
+            UserData.Instance.UpdateMissionProgress(EnumDict.MissionConditionType.GainMemory, userMemories.Count);
         }
 
         /// <summary>
@@ -36,6 +37,7 @@ namespace Mirror
             }
 
             userMemory.level++;
+            UserData.Instance.UpdateMissionProgress(EnumDict.MissionConditionType.MemoryLevel, userMemory.level);
         }
 
         /// <summary>

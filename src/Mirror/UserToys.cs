@@ -114,6 +114,7 @@ public class UserToys
       if(userToy.id == id)
       {
         userToy.level++;
+        UserData.Instance.UpdateMissionProgress(EnumDict.MissionConditionType.ToysLevel, userToy.level);
         break;
       }
     }

@@ -44,6 +44,18 @@ namespace UnityEngine
         public Shader shader { get; set; }
         public Material(Shader shader) { this.shader = shader; }
         public Material() { }
+        readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
+        public void SetFloat(string name, float value) => values[name] = value;
+        public float GetFloat(string name) => values.TryGetValue(name, out object v) && v is float f ? f : 0f;
+        public void SetColor(string name, Color value) => values[name] = value;
+        public void SetTexture(string name, Texture value) => values[name] = value;
+    }
+
+    // Draws nothing.
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
     }
 
     public class AudioClip : Object

@@ -68,7 +68,14 @@ namespace UnityEngine
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public float time { get; set; }
-        public void Play() { isPlaying = true; time = 0; }
+        int plays;
+        // A clip that does not loop ends after its length (a blank clip's is 0: on the next frame).
+        public void Play()
+        {
+            isPlaying = true; time = 0;
+            int play = ++plays;
+            if (!loop) Engine.Schedule(clip ? clip.length : 0f, true, () => { if (play == plays) isPlaying = false; });
+        }
         public void Stop() => isPlaying = false;
         public void Pause() => isPlaying = false;
         public void UnPause() => isPlaying = clip != null;

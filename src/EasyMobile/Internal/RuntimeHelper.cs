@@ -18,10 +18,21 @@ namespace EasyMobile.Internal
 
         public static void Init()
         {
+            if (mInstance != null)
+            {
+                return;
+            }
+
+            var go = new GameObject("RuntimeHelper");
+            mInstance = go.AddComponent<RuntimeHelper>();
         }
 
         public static void InitIfNeeded()
         {
+            if (!IsInitialized())
+            {
+                Init();
+            }
         }
 
         public static bool IsInitialized()
@@ -34,7 +45,7 @@ namespace EasyMobile.Internal
         // Derived methods
         public static DateTime GetAppInstallationTime()
         {
-            return new DateTime();
+            return RuntimeManager.GetAppInstallationTimestamp();
         }
 
         public static Coroutine RunCoroutine(System.Collections.IEnumerator routine)
@@ -84,8 +95,21 @@ namespace EasyMobile.Internal
         static List<Action<bool>> mFocusCallbackQueue;
         static bool mIsDummy;
 
+        /// <summary>
+        /// Queues the action; the helper's next Update runs it.
+        /// </summary>
         public static void RunOnMainThread(Action action)
         {
+            if (mToMainThreadQueue == null)
+            {
+                mToMainThreadQueue = new List<Action>();
+            }
+
+            lock (mToMainThreadQueue)
+            {
+                mToMainThreadQueue.Add(action);
+                mIsToMainThreadQueueEmpty = false;
+            }
         }
 
         public static void AddFocusCallback(Action<bool> callback)
@@ -167,18 +191,43 @@ namespace EasyMobile.Internal
 
         static void DestroyProxy()
         {
+            mInstance = null;
         }
 
         void Awake()
         {
+            localToMainThreadQueue = new List<Action>();
+            DontDestroyOnLoad(gameObject);
         }
 
         void OnDisable()
         {
+            if (mInstance == this)
+            {
+                DestroyProxy();
+            }
         }
 
         void Update()
         {
+            if (mIsDummy || mToMainThreadQueue == null || mIsToMainThreadQueueEmpty)
+            {
+                return;
+            }
+
+            // The queue is copied out first, so an action may queue another for the next frame.
+            lock (mToMainThreadQueue)
+            {
+                localToMainThreadQueue.AddRange(mToMainThreadQueue);
+                mToMainThreadQueue.Clear();
+                mIsToMainThreadQueueEmpty = true;
+            }
+
+            for (int i = 0; i < localToMainThreadQueue.Count; i++)
+            {
+                localToMainThreadQueue[i].Invoke();
+            }
+            localToMainThreadQueue.Clear();
         }
 
         void OnApplicationFocus(bool focused)
