@@ -254,6 +254,9 @@ namespace Host
             levelController.targetArea.position = new Vector3(0f, 1f, 0f);
             Set(levelController, "supportPositions", new[] { Add<Transform>("supportPosition", levelController.transform) });
             Add<TreasureBoxController>("TreasureBox");
+            var victoryText = Add<VictoryTextAnimation>("VictoryTextAnimation", null, false).gameObject;
+            victoryText.AddComponent<SpriteRenderer>();
+            victoryText.AddComponent<AudioSource>();
             Add<Transform>("SupportObjectContainer", Add<Transform>("GameObject"));
 
             var tekiNameObject = Add<Transform>("tekiNameObject", uiController.transform).gameObject;
