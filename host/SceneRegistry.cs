@@ -40,6 +40,8 @@ namespace Host
             AddLoadingCharacters(Add<LoadingController>("LoadingController", null, false));
             AddPopups(Add<PopupController>("PopupController"));
             AddBattle(UnityEngine.Object.FindObjectOfType<GameController>(), UnityEngine.Object.FindObjectOfType<LevelController>(), UnityEngine.Object.FindObjectOfType<UIController>());
+            AddBattleResults(UnityEngine.Object.FindObjectOfType<GameController>(), UnityEngine.Object.FindObjectOfType<UIController>(), UnityEngine.Object.FindObjectOfType<BattleInformationController>());
+            AddSkills(UnityEngine.Object.FindObjectOfType<LevelController>(), UnityEngine.Object.FindObjectOfType<UIController>(), UnityEngine.Object.FindObjectOfType<PopupController>());
         }
 
         static void BuildTitleScene()
@@ -137,6 +139,7 @@ namespace Host
             }
             popupController.playerPopup.cell = PlayerMenuCell();
             AddMissionMenu(popupController.missionPopup);
+            AddCollection(popupController);
             AddTutorials(popupController);
             // The login bonus sheet's seven days.
             popupController.loginBonusPopup.bonusInfos = Enumerable.Range(1, 7)
@@ -200,6 +203,122 @@ namespace Host
             missionPopup.totalMissionList = lists[2];
         }
 
+        // The collection's menus and popups: the toys menu (the owned toys two a row, the four
+        // equipped slots the battle's toy tables know, each with its level and stars), the equip
+        // popup's slot choice; the stars and effect rows of the details; the shop's and the
+        // memory menu's two lists (a tab each; a shop row a toy, a memory row a memory); the status
+        // rows (a buff each from StatusBuffType 1, a record each from UserRecordType 1); the
+        // item-get popup's icons. Each group's texts sit in the object that shows or hides it.
+        static void AddCollection(PopupController popupController)
+        {
+            const int slots = 4;
+            GameObject[] Stars(Transform parent) => Enumerable.Range(0, 3).Select(i => Add<Transform>("star" + i, parent).gameObject).ToArray();
+            GameObject Group(Component owner, Transform parent, string name, params string[] texts)
+            {
+                var group = Add<Transform>(name, parent);
+                foreach (string text in texts) owner.GetType().GetField(text).SetValue(owner, Add<UnityEngine.UI.Text>(text, group));
+                return group.gameObject;
+            }
+            GameObject CellPrefab(string path, Func<Component> build)
+            {
+                Resources.RegisterPrefab(path, () => build().gameObject);
+                return Resources.Load<GameObject>(path);
+            }
+            MemoryIcon MemoryIcon(string name, Transform parent)
+            {
+                var icon = Add<MemoryIcon>(name, parent);
+                icon.badgeAnim = Add<BadgeAnimation>("badgeAnim", icon.transform);
+                return icon;
+            }
+
+            ToysMenuPopup toysMenu = popupController.toysPopup;
+            toysMenu.cell = CellPrefab("Prefabs/ToysScrollCell", () =>
+            {
+                var cell = new GameObject("ToysScrollCell").AddComponent<ToysScrollCell>();
+                cell.iconObjects = Enumerable.Range(0, cell.GetContentCount()).Select(i => Add<ToysIcon>("toysIcon" + i, cell.transform)).ToArray();
+                return cell;
+            }).GetComponent<ToysScrollCell>();
+            toysMenu.equipedToyIcons = Enumerable.Range(0, slots).Select(i => Add<ToysIcon>("equipedToy" + i, toysMenu.transform)).ToArray();
+            toysMenu.equipedToyInfos = Enumerable.Range(0, slots).Select(i =>
+            {
+                var info = Add<EquipedToyInfoController>("equipedToyInfo" + i, toysMenu.transform);
+                info.starsParent = Add<Transform>("starsParent", info.transform).gameObject;
+                info.stars = Stars(info.starsParent.transform);
+                return info;
+            }).ToArray();
+
+            foreach (ToysDetailPopup detail in new ToysDetailPopup[] { popupController.toysDetailPopup, popupController.toysEquipPopup, popupController.shopConfirmPopup })
+            {
+                detail.stars = Stars(detail.transform);
+                detail.buffTexts = new[] { Add<UnityEngine.UI.Text>("buffText", detail.transform) };
+            }
+            ToysEquipPopup equip = popupController.toysEquipPopup;
+            equip.equipButton = Group(equip, equip.transform, "equipButton", "equipButtonTxt");
+            equip.unequipButton = Group(equip, equip.transform, "unequipButton", "unequipButtonTxt");
+            equip.requiredItemValueObject = Group(equip, equip.transform, "requiredItemValueObject", "requiredItemValueTxt");
+            equip.editUIObject = Group(equip, equip.transform, "editUIObject", "explainText", "cancelButtonTxt");
+            equip.targetToysParents = Enumerable.Range(0, slots).Select(i => Add<Transform>("targetSlot" + i, equip.editUIObject.transform)).ToArray();
+            equip.selectedToysIcon = Add<ToysIcon>("selectedToysIcon", equip.editUIObject.transform);
+            ShopConfirmPopup confirm = popupController.shopConfirmPopup;
+            confirm.exchangeTextGroup = Group(confirm, confirm.transform, "exchangeTextGroup", "neededTitleText", "neededAmountText", "possessionTitleText", "possessionAmountText");
+
+            popupController.memoryDetailPopup.stars = Stars(popupController.memoryDetailPopup.transform);
+            popupController.memoryDetailPopup.exchangeObject = Group(popupController.memoryDetailPopup, popupController.memoryDetailPopup.transform, "exchangeObject", "exchangeValueText");
+            MemoryExchangePopup memoryExchange = popupController.memoryExchangePopup;
+            memoryExchange.stars = Stars(memoryExchange.transform);
+            memoryExchange.exchangeObject = Group(memoryExchange, memoryExchange.transform, "exchangeObject", "confirmText", "neededTitleText", "neededAmountText", "possessionTitleText", "possessionAmountText", "exchangeButtonText", "cancelButtonText");
+            memoryExchange.upgradeObject = Group(memoryExchange, memoryExchange.transform, "upgradeObject", "headerText", "buffText2", "buffBeforeText", "buffAfterText", "noNeededText", "upgradeButtonText");
+            memoryExchange.neededArea = Group(memoryExchange, memoryExchange.upgradeObject.transform, "neededArea", "neededTitleText2", "neededAmountText2", "possessionTitleText2", "possessionAmountText2");
+
+            ShopMenuPopup shop = popupController.shopPopup;
+            shop.toggleGroup = Add<UnityEngine.UI.ToggleGroup>("toggleGroup", shop.transform);
+            shop.toggles = new[] { "Purchase", "Exchange" }.Select((name, index) =>
+            {
+                var toggle = Add<ToggleTabController>(name + "Tab", shop.transform);
+                toggle.group = shop.toggleGroup;
+                toggle.onValueChanged.AddListener(on => { if (on) shop.OnToggleChanged(index); });
+                return toggle;
+            }).ToArray();
+            var shopCell = CellPrefab("Prefabs/ShopScrollCell", () =>
+            {
+                var cell = new GameObject("ShopScrollCell").AddComponent<ShopScrollCell>();
+                cell.toyIcon = Add<ToysIcon>("toyIcon", cell.transform);
+                return cell;
+            }).GetComponent<ShopScrollCell>();
+            shop.purchaseList = Add<ShopListController>("purchaseList", shop.transform);
+            shop.exchangeList = Add<ShopListController>("exchangeList", shop.transform);
+            shop.purchaseList.cell = shop.exchangeList.cell = shopCell;
+
+            MemoryMenuPopup memoryMenu = popupController.memoryPopup;
+            memoryMenu.toggleGroup = Add<UnityEngine.UI.ToggleGroup>("toggleGroup", memoryMenu.transform);
+            memoryMenu.toggles = new[] { "Exchange", "Upgrade" }.Select((name, index) =>
+            {
+                var toggle = Add<ToggleTabController>(name + "Tab", memoryMenu.transform);
+                toggle.group = memoryMenu.toggleGroup;
+                toggle.onValueChanged.AddListener(on => { if (on) memoryMenu.OnToggleChanged(index); });
+                return toggle;
+            }).ToArray();
+            var memoryCell = CellPrefab("Prefabs/MemoryScrollCell", () =>
+            {
+                var cell = new GameObject("MemoryScrollCell").AddComponent<MemoryScrollCell>();
+                cell.iconObjects = new[] { MemoryIcon("memoryIcon", cell.transform) };
+                return cell;
+            }).GetComponent<MemoryScrollCell>();
+            memoryMenu.exchangeList = Add<MemoryListController>("exchangeList", memoryMenu.transform);
+            memoryMenu.upgradeList = Add<MemoryListController>("upgradeList", memoryMenu.transform);
+            memoryMenu.exchangeList.listType = EnumDict.MemoryType.Exchange;
+            memoryMenu.upgradeList.listType = EnumDict.MemoryType.Upgrade;
+            memoryMenu.exchangeList.cell = memoryMenu.upgradeList.cell = memoryCell;
+
+            StatusPopup status = popupController.statusPopup;
+            status.statusCells = Enumerable.Range(1, Enum.GetValues<EnumDict.StatusBuffType>().Length - 1).Select(i => Add<StatusScrollCell>("status" + i, status.transform)).ToArray();
+            status.recordCells = Enumerable.Range(1, Enum.GetValues<EnumDict.UserRecordType>().Length - 1).Select(i => Add<RecordScrollCell>("record" + i, status.transform)).ToArray();
+
+            ItemGetPopup itemGet = popupController.itemGetPopup;
+            itemGet.memoryIconPrefab = CellPrefab("Prefabs/MemoryIcon", () => MemoryIcon("MemoryIcon", null)).GetComponent<MemoryIcon>();
+            itemGet.toysIconPrefab = CellPrefab("Prefabs/ToysIcon", () => Add<ToysIcon>("ToysIcon")).GetComponent<ToysIcon>();
+        }
+
         // The menu buttons of UIController, one per EnumDict.MenuButtonIndex, each with its badge.
         static void AddMenuButtons(UIController uiController)
         {
@@ -237,15 +356,18 @@ namespace Host
             gameController.CoinImageSprites = new[] { new Sprite() };
             gameController.CandyImageSprites = new[] { new Sprite() };
             gameController.RibbonConditionTarget = new[] { 0.3f, 0.1f };
-            gameController.SupportData = new[] { new SupportData { id = 1, attackAnimation = Prefab<SupportBehavior>("Prefabs/Support") } };
-            gameController.mySupportList = new System.Collections.Generic.List<SupportAttack>
+            // Each toy's table row links its battle prefab, as the table asset does; the battle's
+            // supports are the equipped toys (LevelController), each attacking as its entry here
+            // (by toy id) says, on the toy's interval.
+            SupportData[] toys = Resources.Load<SupportMasterData>("MasterData/SupportMasterData").supportDatas;
+            GameObject support = Prefab<SupportBehavior>("Prefabs/Support");
+            GameObject attackEffect = Prefab<SupportBehavior>("Prefabs/SupportAttackEffect");
+            GameObject bossAppear = Prefab<Transform>("Prefabs/BossAppear");
+            foreach (SupportData toy in toys) toy.attackAnimation = support;
+            gameController.mySupportList = toys.Select(toy => new SupportAttack
             {
-                new SupportAttack
-                {
-                    SupportType = EnumDict.SupportType.ATTACK, AttackInterval = 3f,
-                    AttackEffect = Prefab<SupportBehavior>("Prefabs/SupportAttackEffect"), BossAppearPrefab = Prefab<Transform>("Prefabs/BossAppear"),
-                },
-            };
+                SupportType = EnumDict.SupportType.ATTACK, AttackInterval = toy.attackInterval, AttackEffect = attackEffect, BossAppearPrefab = bossAppear,
+            }).ToList();
 
             var spawnArea = Add<Transform>("spawnArea", levelController.transform);
             spawnArea.position = new Vector3(6f, 0f, 0f);
@@ -288,6 +410,85 @@ namespace Host
                     return effect.gameObject;
                 });
             }
+        }
+
+        // The skills: the skill controller with a button a slot (Skill1.., each with its name and
+        // role texts and its icon, children the slot change finds by index, and its charge effect);
+        // the dropped skill's prefab and the icons by skill id; the character's skill flowers and
+        // slot flags; the HUD's drop-skill button (it opens the skill change menu), the seven
+        // attempt buttons (SkillButton7 with its balloon, icon and name), the dropped skill's
+        // button, the skill button group with its glow, and each slot's cool-time parts; the
+        // skill change menu's row prefab.
+        static void AddSkills(LevelController levelController, UIController uiController, PopupController popupController)
+        {
+            var skillController = Add<SkillController>("SkillController");
+            skillController.skillButtons = Enumerable.Range(1, Consts.SKILL_EQUIP_COUNT).Select(n =>
+            {
+                var button = Add<BtnSkillBehavior>("Skill" + n, uiController.transform, false);
+                var slot = Add<Transform>("button", button.transform);
+                var name = Add<TMPro.TextMeshProUGUI>("name", slot);
+                name.gameObject.AddComponent<SkillNameAjuster>().topText = Add<TMPro.TextMeshProUGUI>("role", name.transform);
+                Set(button, "imgSkill", Add<UnityEngine.UI.Image>("image", Add<Transform>("icon", slot)));
+                Set(button, "chargeEffect", Add<ParticleSystem>("chargeEffect", button.transform, false).gameObject);
+                return button;
+            }).ToArray();
+
+            Resources.RegisterPrefab(Res.SKILL_OBJECT, () => new GameObject("SkillObject").AddComponent<SkillDropBehaviour>().gameObject);
+            levelController._itemController = Add<ItemController>("ItemController", levelController.transform);
+            levelController._itemController.skillIconSprite = Enumerable.Range(0, 13).Select(id => new Sprite { name = "skillIcon" + id }).ToArray();
+            var character = Add<CharacterController>("CharacterController", levelController.transform);
+            character.skillNormalFlowerSprite = Add<SpriteRenderer>("flower", Add<Transform>("skillNormalFlower", character.transform, false).transform);
+            character.skillCriticalFlowerSprite = Add<SpriteRenderer>("flower", Add<Transform>("skillCriticalFlower", character.transform, false).transform);
+            character.openSkillIndex = new bool[7];
+            character.closeSkillIndex = new bool[7];
+            character.switchSkillIndex = new bool[7];
+
+            var dropSkillButton = Add<UnityEngine.UI.Button>("dropSkillButton", uiController.transform, false);
+            dropSkillButton.onClick.AddListener(uiController.OnTapDropSKill);
+            Set(uiController, "dropSkillButton", dropSkillButton);
+            uiController.attemptSkillButtons = Enumerable.Range(1, 7).Select(n => Add<Transform>("SkillButton" + n, uiController.transform).gameObject).ToArray();
+            foreach (string part in new[] { "balloon", "icon", "name" })
+                Add<UnityEngine.UI.Image>(part, uiController.attemptSkillButtons[6].transform);
+            uiController.attemptSkillButtonSecond = Add<UnityEngine.UI.Image>("attemptSkillButtonSecond", uiController.transform);
+            uiController.attemptSkillButtonSecond.gameObject.AddComponent<UnityEngine.UI.Button>();
+            uiController.uiSkillButtonGroupController = Add<Transform>("uiSkillButtonGroup", uiController.transform);
+            Add<UnityEngine.UI.Image>("glow", Add<CanvasGroup>("group", uiController.uiSkillButtonGroupController).transform);
+            uiController.uiSkillButtons = Enumerable.Range(1, Consts.SKILL_EQUIP_COUNT).Select(n =>
+            {
+                var uiSkillButton = Add<UISkillButton>("uiSkillButton" + n, uiController.uiSkillButtonGroupController);
+                uiSkillButton.uiCoolTimeButton = Add<UICoolTimeButton>("uiCoolTimeButton", uiSkillButton.transform);
+                return uiSkillButton;
+            }).ToArray();
+
+            Resources.RegisterPrefab("Prefabs/SkillChangeScrollCell", () => new GameObject("SkillChangeScrollCell").AddComponent<SkillChangeScrollCell>().gameObject);
+            popupController.skillChangePopup.cell = Resources.Load<GameObject>("Prefabs/SkillChangeScrollCell").GetComponent<SkillChangeScrollCell>();
+        }
+
+        // Around the boss battle: the hero (its animation; the support rates of the treasure box's
+        // rewards, none), the treasure box's times, drop rate and ribbon reward, the boss coin
+        // bag's prefab, the four banners of BattleInformationController (each its own object), and
+        // the HUD's core, rating and time-up parts.
+        static void AddBattleResults(GameController gameController, UIController uiController, BattleInformationController battleInfo)
+        {
+            var hero = Add<HeroBehaviour>("Hero");
+            hero.gameObject.AddComponent<Animation>();
+            hero.FloatDict[(int)EnumDict.FloatType.treasureBoxRewardCoin] = 0f;
+            hero.FloatDict[(int)EnumDict.FloatType.treasureBoxRewardCandy] = 0f;
+            gameController.HeroContoller = hero;
+            gameController.TreasureBox_Time = 10f;
+            gameController.TreasureBoxMoveTime = 1f;
+            gameController.DropItemRate = 1f;
+            gameController.TreasureBoxRewardRibbon = 2;
+            Prefab<CoinBagBehavior>(Res.COIN_BAG_OBJECT);
+
+            battleInfo.bossAlert = Add<BattleInformation>("bossAlert", battleInfo.transform, false);
+            battleInfo.gatekeeperAlert = Add<BattleInformation>("gatekeeperAlert", battleInfo.transform, false);
+            battleInfo.victory = Add<BattleInformation>("victory", battleInfo.transform, false);
+            battleInfo.defeated = Add<BattleInformation>("defeated", battleInfo.transform, false);
+
+            uiController.core = Add<SpriteRenderer>("core", uiController.transform).gameObject;
+            Set(uiController, "evaluation", Add<EvaluationBehaviour>("evaluation", uiController.transform, false));
+            Set(uiController, "timeUpUI", Add<Transform>("timeUpUI", uiController.transform, false).gameObject);
         }
 
         // A prefab of one component, registered under its Resources path and loaded.

@@ -29,27 +29,55 @@ public partial class VictoryTextAnimation : MonoBehaviour
 	private Tween tweener;
 	private Ease easeType;
 	public UnityEvent BonusCalcEvent = new UnityEvent();
+	/// <summary>
+	/// The three texts grow to their default scales in showDuration, stay for stayDuration and
+	/// shrink away in hideDuration; then the callback runs and the animation switches off.
+	/// </summary>
 	public void Play(bool isGatekeeper, Action callback)
 	{
+		endCallback = callback;
+		KillTweener();
+		text1.transform.localScale = text2.transform.localScale = text3.transform.localScale = Vector3.zero;
+		tweener = DOTween.Sequence()
+			.Append(text1.transform.DOScale(text1DefaultScale, showDuration).SetEase(easeType))
+			.Join(text2.transform.DOScale(text2DefaultScale, showDuration).SetEase(easeType))
+			.Join(text3.transform.DOScale(text3DefaultScale, showDuration).SetEase(easeType))
+			.AppendInterval(stayDuration)
+			.OnComplete(() => StartCoroutine(HideText()));
 	}
 
+	// The trophy won colours the title.
 	public void GoldTrophy()
 	{
+		text1.color = new Color(1f, 0.84f, 0f);
 	}
 
 	public void SilverTrophy()
 	{
+		text1.color = new Color(0.75f, 0.75f, 0.75f);
 	}
 
 	IEnumerator HideText()
 	{
-		return default;
+		text1.transform.DOScale(0f, hideDuration).SetEase(easeType);
+		text2.transform.DOScale(0f, hideDuration).SetEase(easeType);
+		text3.transform.DOScale(0f, hideDuration).SetEase(easeType);
+		yield return new WaitForSeconds(hideDuration);
+		yield return OnEnd();
 	}
 
 
+	/// <summary>
+	/// The callback runs once; the bonus listeners of this showing are dropped with it.
+	/// </summary>
 	IEnumerator OnEnd()
 	{
-		return default;
+		yield return null;
+		Action callback = endCallback;
+		endCallback = null;
+		callback?.Invoke();
+		BonusCalcEvent.RemoveAllListeners();
+		gameObject.SetActive(false);
 	}
 	void Reset()
 	{
@@ -57,6 +85,6 @@ public partial class VictoryTextAnimation : MonoBehaviour
 
 	void KillTweener()
 	{
-		
+		tweener?.Kill();
 	}
 }

@@ -28,9 +28,9 @@ namespace Tests
         }
 
         // The menu pressed, the fade and the teki's entrance run.
-        static GameController StartBattle()
+        static GameController StartBattle(int bossKillCount = 0)
         {
-            GameController gameController = Load();
+            GameController gameController = Load(bossKillCount);
             Pad.Press(Pad.Button.Menu);
             Engine.Run(3f);
             return gameController;
@@ -70,7 +70,8 @@ namespace Tests
         [Fact]
         public void AKillPaysTheTekisCoinsAndTheNextTekiComes()
         {
-            GameController gameController = StartBattle();
+            // A teki battle (a boss's kill leads to its result instead: BossBattleTests).
+            GameController gameController = StartBattle(4);
             var uiController = Scene.Get<UIController>();
             BigInteger coin = User.Coin + gameController._levelController.TekiCoin;
             gameController.CurrentEnemyLeftHP = 1;

@@ -20,6 +20,8 @@ namespace Tests
             Scene.Load();
             User.Coin = 1234;
             CurrentUser.Level = 7;
+            // A new game's skills are equipped: skill 3 is taken anew here.
+            UserData.Instance.userSkills.userSkills.Clear();
             UserData.Instance.userSkills.Add(3, 2);
             SaveController.Instance.SaveGame();
             User.Coin = 0;

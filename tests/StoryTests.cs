@@ -112,6 +112,8 @@ namespace Tests
         [Fact]
         public void ATutorialsPagesComeFromItsTextRows()
         {
+            // The pages are read in Japanese (GetTutorialDescTextArray), the language compared in.
+            UserData.Instance.userOption.language = (int)EnumDict.Language.Japanese;
             Scene.Load();
             bool closed = false;
             Scene.Get<PopupController>().OpenTutorialPopup(EnumDict.TutorialType.Challenge, () => closed = true);

@@ -70,7 +70,7 @@ namespace Mirror
                 gatekeeperAlert.AppearEvent.AddListener(action.Execute);
                 gatekeeperAlert.DisappearEvent.AddListener(HideGateKeeperBattleAlert);
                 gatekeeperAlert.Appear();
-                gatekeeperEffect.RunGateKeeper(null);
+                gatekeeperEffect.PlayEffect();
             }
             else
             {
@@ -96,7 +96,7 @@ namespace Mirror
         void HideGateKeeperBattleAlert()
         {
             SetBattleInfoForGateKeeperVisibility(false);
-            gatekeeperEffect.StopAllCoroutines();
+            gatekeeperEffect.StopEffect();
         }
 
         /// <summary>
@@ -171,6 +171,7 @@ namespace Mirror
         void PrepareForRevenge()
         {
             gameController.gameOverUIController.Activate(true);
+            gameController.gameOverUIController.InitGameOverUI();
         }
 
 

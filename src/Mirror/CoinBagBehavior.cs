@@ -86,7 +86,7 @@ namespace Mirror
 		public void Open()
 		{
 			SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
-			GameItemController uiController = FindObjectOfType<GameItemController>();
+			UIController uiController = FindObjectOfType<UIController>();
 			bool flag = uiController != null;
 			if (flag)
 			{

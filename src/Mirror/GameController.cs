@@ -135,8 +135,6 @@ namespace Mirror
         [Header("TreasureBox")]
         public float TreasureBox_Time;
         public float TreasureBoxMoveTime;
-        public BigInteger TreasureBoxRewardCoin;
-        public BigInteger TreasureBoxRewardCandy;
         public BigInteger TreasureBoxRewardRibbon;
         public Sprite[] CoinImageSprites;
         public Sprite[] CandyImageSprites;
@@ -153,6 +151,7 @@ namespace Mirror
         {
             SaveController.Instance.LoadGame();
             UserData.Instance.InitMissions();
+            UserData.Instance.InitSkills();
             Action<CleverCrow.Fluid.FSMs.StateBuilder> initState = init => init
             .Enter(action =>
             {
@@ -208,8 +207,14 @@ namespace Mirror
                 .AddState("RevengeOrVictory", kill => kill.Enter(action =>
                 {
                     // The teki is down: it leaves while playFSM is still in its battle state, then
-                    // the stage moves on to the next enemy.
+                    // the stage moves on to the next enemy. A boss or gatekeeper ends its battle
+                    // with the victory result instead.
                     Debug.Log("Status → RevengeOrVictory");
+                    if (IsBossBattle() || playFSM.IsInState("GateKeeper"))
+                    {
+                        playFSM.Transition("Victory");
+                        return;
+                    }
                     DespawnEnemyWhenVictory();
                     playFSM.Transition("RevengeOrVictory");
                 }))
@@ -217,6 +222,7 @@ namespace Mirror
                 .AddState("GameOver", gameOver => { })
                 .AddTransition("BackToPlay", "Play")
                 .AddTransition("TekiBattle/EnemyDefeated", "RevengeOrVictory")
+                .AddTransition("RevengeOrVictory/DefeatedEnemy", "Revenge")
                 .SetInitialState("Pause")
                 .Start();
             }).SetAutoKill(true);
@@ -344,11 +350,34 @@ namespace Mirror
 
              // Each enemy state brings the teki of the level in.
              .AddState("Teki", teki => teki.Enter(action => _levelController.Init()))
-             .AddState("Boss", boss => boss.Enter(SetBossOrGatekeeperBattleUI).Enter(action => _levelController.Init()))
-             .AddState("GateKeeper", gateKeeper => gateKeeper.Enter(SetBossOrGatekeeperBattleUI).Enter(action => _levelController.Init()))
+             .AddState("Boss", boss => boss.Enter(SetBossOrGatekeeperBattleUI).Enter(action => _levelController.Init()).Update(UpdateBossTimer))
+             .AddState("GateKeeper", gateKeeper => gateKeeper.Enter(SetBossOrGatekeeperBattleUI).Enter(action => _levelController.Init()).Update(UpdateBossTimer))
              .AddState("NewMonster", newMonster => { })
-             .AddState("Victory", victory => { })
-             .AddState("Revenge", revenge => { })
+             .AddState("Victory", victory => victory
+                .Enter(action =>
+                {
+                    // The boss or gatekeeper is down: the soldiers leave, its coin bag drops, the
+                    // camera shakes and the victory banner leads to the result
+                    // (EndBattleResultVictory), which sends the next teki.
+                    UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.BeatEnemy);
+                    _levelController.DespawnTeki(true);
+                    _levelController.DropBossCoinBag();
+                    playCameraShake.DoShakeCameraWithVictory();
+                    _battleInfoController.ShowBattleResult(BattleInformationController.BattleResultType.Victory, isGateKeeperBattle);
+
+                }).Exit(action =>
+                {
+                    gameState.Transition("Play");
+                }))
+             .AddState("Revenge", revenge => revenge
+                .Enter(action =>
+                {
+                    // The retry after the game over: the battle starts again, as after the fade-in.
+                    _uiController.ActiveTimeUpUI(false);
+                    gameState.Transition("Play");
+                    SetTimerJauge();
+                    playFSM.Transition("Battle");
+                }))
              .AddState("Play", play => { })
              .AddState("RevengeOrVictory", kill => kill
                 .Enter(action =>
@@ -446,6 +475,7 @@ namespace Mirror
                 // WatchInterstitialAd spends it only when an ad is actually shown.
                 interstitialAdController.hasManualOpportunity = true;
                 
+                startGame = true;
                 SetTimerJauge();
                 playFSM.Transition("Battle");
             });
@@ -1069,11 +1099,44 @@ namespace Mirror
 
         private void SetBossOrGatekeeperBattleUI(IAction action)
         {
+            // The boss or gatekeeper is announced, and its timer starts at the battle timer's
+            // length (the HUD timer gauge shows it).
+            isGateKeeperBattle = playFSM.IsInState("GateKeeper");
+            timerBoss = 0f;
+            timerBossMax = _uiController.battleTimerMax;
+            _battleInfoController.ShowBattleAlert(BattleInformationController.BattleAlertType.Boss, action, isGateKeeperBattle);
+
             DOVirtual.DelayedCall(0.2f, () =>
             {
                 _uiController.bossOrGatekeeperTimer.enabled = false;
                 _uiController.bossOrGatekeeperTimerTMPText.enabled = false;
             });
+        }
+
+        /// <summary>
+        /// The boss timer runs while the boss or gatekeeper fights, once the game has started
+        /// (StartGameAfterFadeIn), in scaled time. When it runs out the battle is lost: the defeat
+        /// banner leads to the game over.
+        /// </summary>
+        private void UpdateBossTimer(IAction action)
+        {
+            if (!startGame)
+            {
+                return;
+            }
+
+            timerBoss += Time.deltaTime;
+            if (timerBoss < timerBossMax)
+            {
+                return;
+            }
+
+            Debug.Log("Status → TimeUp");
+            playFSM.Transition("Play");
+            gameState.Transition("GameOver");
+            _levelController.DespawnTeki(false);
+            _uiController.ActiveTimeUpUI(true);
+            _battleInfoController.ShowBattleResult(BattleInformationController.BattleResultType.Defeated, isGateKeeperBattle);
         }
 
         private void IncrementTekiNumber()
@@ -1247,6 +1310,18 @@ namespace Mirror
 
             _uiController.victoryResultWindow.SetActive(true);
             _battleInfoController.UpdateSupport(GameData.SupportLevel);
+
+            // The time left scales the boss's coin into the kill bonus, shown with the rating as
+            // its percentage (1.3 is +30%). The kill is counted, then the coin bag opens and the
+            // next teki comes.
+            var leftTimeBonus = GetLeftTimeBonusValue(timerBossMax - timerBoss);
+            bossKillBonus = BigNumberUtil.MultiplyBigNumberByFloat(_levelController.TekiCoin, leftTimeBonus);
+            _gameItemController.AddCoin(bossKillBonus);
+            _uiController.ShowEvaluation(resultVictory, new BigInteger(Mathf.RoundToInt(leftTimeBonus * 100f) - 100));
+            Debug.Log("Status → Victory " + resultVictory + ", bonus " + bossKillBonus + ", coin " + User.Coin);
+            CurrentUser.bossKillCount++;
+            _levelController.OpenBossCoinBag();
+            StartCoroutine(CallTekiAfterCoinOpenEffect());
             SaveController.Instance.SaveGame();
         }
 
@@ -1320,6 +1395,7 @@ namespace Mirror
         {
             Debug.LogWarning("タップドロップ");
             isSkillDropBattle = false;
+            _levelController.PlayDropSkillTapAnimation();
 
             // openSkillIndex, closeSkillIndex and switchSkillIndex must be at least as long as
             // attemptSkillButtons, and openSkillIndex needs an index 5.
@@ -1375,17 +1451,18 @@ namespace Mirror
             _levelController._characterController.switchSkillIndex[index] = true;
             _uiController.SetDropSkillButtonStatus(false);
 
-            // Dropped skills use ids above 12: currentSkillId 3 becomes 15. The replaced slot's
-            // skill id is index + 12, so slot 2 holds skill 14.
-            var getSkillId = _levelController._itemController.GetSkillItemController.currentSkillId + 12;
+            // The dropped skill's id is the one the drop was made with; the slot's skill is the
+            // equipped skill of its index.
+            var getSkillId = _levelController._itemController.GetSkillItemController.currentSkillId;
             var getSkillIdStr = "" + getSkillId;
             // The level goes through PlayerPrefs and is read back for the new UserSkill, so both
             // carry the same value.
-            PlayerPrefs.SetInt(EnumDict.ConstantValue.DROP_TEKI_SKILL_LEVEL, UserSkillController.SkillDic[getSkillIdStr]);
+            // A dropped skill comes at level 1.
+            PlayerPrefs.SetInt(EnumDict.ConstantValue.DROP_TEKI_SKILL_LEVEL, 1);
 
-            var changedUserSkill = UserData.Instance.userSkills.userSkills.FirstOrDefault(x => x.id == index + 12);
+            var changedUserSkill = UserData.Instance.userSkills.userSkills.ElementAtOrDefault(index);
 
-            // A missing old skill is only logged. The new skill is still inserted.
+            // A missing old skill is only logged, and UserSkills.Change then refuses the slot.
             if (changedUserSkill == null)
             {
                 Debug.LogWarning("☆なんかおかしいよ！");
@@ -1395,12 +1472,9 @@ namespace Mirror
                 changedUserSkill.unlocked = false;
             }
 
-            UserData.Instance.userSkills.userSkills.Add(new UserSkill
-            {
-                id = getSkillId,
-                level = PlayerPrefs.GetInt(EnumDict.ConstantValue.DROP_TEKI_SKILL_LEVEL),
-                unlocked = true
-            });
+            UserData.Instance.userSkills.Change(index, getSkillId, PlayerPrefs.GetInt(EnumDict.ConstantValue.DROP_TEKI_SKILL_LEVEL));
+            // The slot's button runs the new skill.
+            ResetSkillSlot();
 
             ResetSkill(index);
 
@@ -1423,6 +1497,8 @@ namespace Mirror
             _uiController.uiSkillButtons[index].skillId = getSkillId;
 
             DespawnDropSkillIdleEffect();
+            // The dropped skill is picked up.
+            _levelController.DespawnSkillObject();
 
             _uiController.attemptSkillButtons[6].transform.DOLocalMove(dropSkillPosition + new Vector2(0f, 1.6f), 0.3f)
                 .SetEase(Ease.OutCubic);
@@ -1660,6 +1736,16 @@ namespace Mirror
         //レベル
         public void ResetSkillSlot()
         {
+            // Each slot's button takes the equipped skill of its index; a slot without one is off.
+            var userSkills = UserData.Instance.userSkills.userSkills;
+            for (int index = 0; index < _skillController.skillButtons.Length; index++)
+            {
+                if (index < userSkills.Count)
+                {
+                    _skillController.skillButtons[index].Init(this, _skillController, MasterDataManager.GetSkillDataByid(userSkills[index].id), userSkills[index]);
+                }
+                _skillController.skillButtons[index].gameObject.SetActive(index < userSkills.Count);
+            }
         }
 
         /// <summary>

@@ -98,6 +98,7 @@ namespace Mirror
 
 		void OnWatchAd()
 		{
+			Scheduler.Instance.CheckRevengeAdSchedule();
 			var localAdCount = PlayerPrefs.GetInt("WATCH_AD_AMOUNT");
 
 			// Below 5 watched ads, an ad is requested and rewarded on completion. At 5 or more,
@@ -130,7 +131,13 @@ namespace Mirror
 
 		void OnClosed(bool rewarded)
 		{
-
+			// A watched ad counts toward the day's 5.
+			if(rewarded)
+			{
+				var count = PlayerPrefs.GetInt("WATCH_AD_AMOUNT") + 1;
+				PlayerPrefs.SetInt("WATCH_AD_AMOUNT", count);
+				adBtnConutText.text = $"{count}/5";
+			}
 		}
 	}
 }

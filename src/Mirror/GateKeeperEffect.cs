@@ -29,8 +29,31 @@ namespace Mirror
 		{
 			// Resumes only after the frame has finished rendering.
 			yield return new WaitForEndOfFrame();
+			// The finished frame is the picture the break effect shatters; the callback follows.
+			this.breakTexture = ScreenCapture.CaptureScreenshotAsTexture();
+			this.effect = Instantiate(this.gateKeeperPrefab, base.transform);
+			this.endCallback?.Invoke();
 			yield break;
 		}
+
+		/// <summary>
+		/// The gatekeeper alert's effect: the screen breaks.
+		/// </summary>
+		public void PlayEffect()
+		{
+			this.RunGateKeeper(null);
+		}
+
+		public void StopEffect()
+		{
+			base.StopAllCoroutines();
+			if (this.effect != null)
+			{
+				Destroy(this.effect);
+			}
+		}
+
+		private GameObject effect;
 
 		[SerializeField]
 		private GameObject gateKeeperPrefab;

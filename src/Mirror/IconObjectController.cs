@@ -9,6 +9,7 @@ namespace Mirror
         public Button iconButton;
         public Image icon;
         public TextMeshProUGUI level;
+        public Text nameText;
         public GameObject rarityStarsParent;
         public GameObject[] rarityStars;
         public GameObject rarityBgsParetnt;
@@ -47,12 +48,13 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Shows the sprite and the level, or no level when none is given. The icon has no label
-        /// for the name nor a mark for the lock.
+        /// Shows the sprite, the name and the level, or no level when none is given. The icon has
+        /// no mark for the lock.
         /// </summary>
         protected void SetObject(Sprite sprite, string name, bool? locked, int? lv)
         {
             SetIconAndButton(sprite);
+            nameText.text = name;
             level.text = lv.HasValue ? lv.ToString() : string.Empty;
         }
 

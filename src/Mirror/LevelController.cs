@@ -112,8 +112,15 @@ namespace Mirror
             activeNormalEnemies = new List<GameObject>();
             heroBehaviour = _gameController.HeroContoller;
             heroObject = heroBehaviour.gameObject;
+            // The happy and crying hero views SwitchHero shows instead of the hero.
+            happyHeroObject = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(Res.HERO_HAPPY), heroObject.transform.parent);
+            cryingHeroObject = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(Res.HERO_CRYING), heroObject.transform.parent);
+            happyHeroObject.SetActive(false);
+            cryingHeroObject.SetActive(false);
             // The base spawn rate: one spawn every NormalSpawnRate seconds before skill buffs.
             rateBuff = 1f;
+            // The battle's supports are the equipped toys of the loaded save.
+            _gameController.SupportData = UserData.Instance.userToys.GetEquipedToysData();
         }
 
         /// <summary>
@@ -222,15 +229,16 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Only call this after CallTeki has built the supports; if supports is null, the loop
-        /// throws. Setting it to null makes the next CallTeki instantiate a new set.
+        /// Destroys the supports built (none before CallTeki builds them) and hands the battle the
+        /// equipped toys; setting supports to null makes the next CallTeki instantiate a new set.
         /// </summary>
         public void ResetEquipedToys()
         {
-            foreach (var behaviour in supports)
+            foreach (var behaviour in supports ?? new SupportBehavior[0])
                 UnityEngine.Object.Destroy(behaviour.gameObject);
 
             supports = null;
+            _gameController.SupportData = UserData.Instance.userToys.GetEquipedToysData();
         }
 
         public void CallTeki(int stageNo, bool isGateKeeper)
@@ -513,6 +521,8 @@ namespace Mirror
         public void SetSoldierSpawnTimeBuff(float buffValue)
         {
             soldierSpawnTimeBuff = buffValue;
+            // The spawn interval in Update reads the skill's buff as rateBuffBySkill.
+            rateBuffBySkill = buffValue;
         }
 
         public void SetCiriticalSpawnBuff(float buffValue)
@@ -545,6 +555,8 @@ namespace Mirror
             gObj.name = Utils.GetSKillNameString(skillData.id);
             gObj.transform.position = skillDropObjectPosition.position;
 
+            // The dropped skill is the one a tap on it offers for a slot (GameController.OnTapDropSkill).
+            _itemController.GetSkillItemController.currentSkillId = skillId;
             var droppedSkill = gObj.GetComponent<SkillDropBehaviour>();
             droppedSkill.Drop(skillId, skillDropObjectPosition, _gameController.ActivateDropSkillButton, animation);
 
@@ -646,13 +658,11 @@ namespace Mirror
                 case EnumDict.TreasureRewardType.Coin:
                     CalculateCoinAmount();
                     treasureBoxRewardItemType = EnumDict.GameItemType.Coin;
-                    treasureBoxRewardAmount = _gameController.TreasureBoxRewardCoin;
                     rewardSprite = _gameController.CoinImageSprites[0];
                     break;
                 case EnumDict.TreasureRewardType.Candy:
                     CalculateCandyAmount();
                     treasureBoxRewardItemType = EnumDict.GameItemType.Candy;
-                    treasureBoxRewardAmount = _gameController.TreasureBoxRewardCandy;
                     rewardSprite = _gameController.CandyImageSprites[0];
                     break;
                 case EnumDict.TreasureRewardType.Ribbon:
@@ -749,6 +759,8 @@ namespace Mirror
             // The flag written here decides which candy formula the next call uses.
             _gameController.BossForCandy = stageData.Type == EnumDict.StageType.Boss ? true : false;
             supportBase = _gameController.HeroContoller.FloatDict[(int) EnumDict.FloatType.treasureBoxRewardCandy];
+            // As for coins: the base grows by the stage and support rates, truncated.
+            this.treasureBoxRewardAmount = new BigInteger(newCoinBase * (1f + stageBase + supportBase));
             if (this.treasureBoxRewardAmount < 1)
                 this.treasureBoxRewardAmount = 1;
         }
@@ -789,6 +801,7 @@ namespace Mirror
             this.rewardTypeForLog = rewardType;
             LogManager.Instance.LogEventTBAdFunnel_Open(rewardType);
             this.treasureBoxRewardItemType = _gameController.FromTreasureRewardToGameItemType(rewardType);
+            PayTreasureBoxReward();
             LogManager.Instance.LogEvent("OpenBasicTreasureBox", new Dictionary<string, string>
             {
                 { "itemType", this.treasureBoxRewardItemType.ToString() },
@@ -862,7 +875,27 @@ namespace Mirror
                 });
             }
 
+            PayTreasureBoxReward();
             DespawnTreasureBox();
+        }
+
+        /// <summary>
+        /// The box's reward goes to the balance of its item type.
+        /// </summary>
+        private void PayTreasureBoxReward()
+        {
+            switch (treasureBoxRewardItemType)
+            {
+                case EnumDict.GameItemType.Coin:
+                    _gameController._gameItemController.AddCoin(treasureBoxRewardAmount);
+                    break;
+                case EnumDict.GameItemType.Candy:
+                    _gameController._gameItemController.AddCandy(treasureBoxRewardAmount);
+                    break;
+                case EnumDict.GameItemType.Ribbon:
+                    _gameController._gameItemController.AddRibbon(treasureBoxRewardAmount);
+                    break;
+            }
         }
 
         private void OnClosed(bool rewarded)

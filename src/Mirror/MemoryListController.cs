@@ -28,24 +28,49 @@ namespace Mirror
 			scroller.Delegate = this;
 		}
 
+		/// <summary>
+		/// In the exchange list a memory not owned yet goes to its exchange; any other tap goes to
+		/// the menu (an owned memory's detail, or its upgrade).
+		/// </summary>
 		public void OnClickMemory(MemoryData memoryData)
 		{
+			if (listType == EnumDict.MemoryType.Exchange && UserData.Instance.userMemories.userMemories.Find(o => o.id == memoryData.id) == null)
+			{
+				menuPopup.OnExchange(memoryData);
+				return;
+			}
+			menuPopup.OnClickMemory(memoryData, listType);
 		}
 
 		public void Open()
 		{
+			gameObject.SetActive(true);
 		}
 
 		public void Close()
 		{
+			gameObject.SetActive(false);
 		}
 
+		/// <summary>
+		/// The exchange list holds every memory, the upgrade list the owned ones.
+		/// </summary>
 		public void SetMemoryData()
 		{
+			memoryList = new List<MemoryData>(MasterDataManager.GetAllMemoryData());
+			if (listType == EnumDict.MemoryType.Upgrade)
+			{
+				memoryList = memoryList.FindAll(o => UserData.Instance.userMemories.userMemories.Exists(u => u.id == o.id));
+			}
+			scroller.ReloadData();
 		}
 
+		/// <summary>
+		/// After an exchange: the list shown anew, the exchanged memory now owned.
+		/// </summary>
 		public void HideMemoryListObject()
 		{
+			SetMemoryData();
 		}
 
 		/// <summary>
@@ -64,9 +89,14 @@ namespace Mirror
 			return scroller.cellPreConfigSize;
 		}
 
+		/// <summary>
+		/// A row a memory.
+		/// </summary>
 		public EnhancedScrollerCellView GetCellView(EnhancedScroller scroller, int dataIndex, int cellIndex)
 		{
-			return null;
+			MemoryScrollCell cellView = scroller.GetCellView(cell) as MemoryScrollCell;
+			cellView.SetData(memoryList.GetRange(dataIndex, 1), listType, OnClickMemory, cellIndex);
+			return cellView;
 		}
 	}
 }

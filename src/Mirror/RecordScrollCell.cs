@@ -11,7 +11,7 @@ namespace Mirror
 			string statusName = string.Format("ui_statuspopup_bettlerecord_{0}", (index - 1) + 0x25);
 			this.nameText.text = TextManager.Instance.GetText(statusName);
 
-			double value = statusPopup.GetStatusValue(index);
+			double value = statusPopup.GetRecordValue(index);
 			this.valueText.text = value.ToString();
 		}
 	}

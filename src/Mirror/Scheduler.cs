@@ -11,6 +11,7 @@ namespace Mirror
 		private const string IDLE_BONUS_SCHEDULE_KEY = "IdleBonusSchedule";
 
 		private const string REINCARNATION_SCHEDULE_KEY = "ReincarnationSchedule";
+		private const string REVENGE_AD_SCHEDULE_KEY = "RevengeAdSchedule";
 
 		public void ResetReincarnationSchedule() { ResetSchedule(REINCARNATION_SCHEDULE_KEY, DateTime.Now); }
 
@@ -39,9 +40,13 @@ namespace Mirror
 
 		private void InitRevengeAdSchedule() { }
 
-		public void ResetRevengeAdSchedule() { }
+		/// <summary>
+		/// The game-over ads watched (WATCH_AD_AMOUNT) are counted per day: a new day starts the
+		/// count again.
+		/// </summary>
+		public void ResetRevengeAdSchedule() { ResetSchedule(REVENGE_AD_SCHEDULE_KEY, DateTime.Today); PlayerPrefs.SetInt("WATCH_AD_AMOUNT", 0); }
 
-		public void CheckRevengeAdSchedule() { }
+		public void CheckRevengeAdSchedule() { if (GetScheduleDiff(REVENGE_AD_SCHEDULE_KEY, DateTime.Today).Days >= 1) ResetRevengeAdSchedule(); }
 
 		public void InitRibbonRewardSchedule() { }
 

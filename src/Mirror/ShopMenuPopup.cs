@@ -215,13 +215,15 @@ namespace Mirror
 
 		public void OnExchange()
 		{
-			if (!popupController.gameItemController.UseRibbon(toysDataToGet.amountToExchange))
+			bool ticket = itemToExchange == EnumDict.GameItemType.Ticket;
+			if (!(ticket ? popupController.gameItemController.UseTicket(toysDataToGet.amountToExchange) : popupController.gameItemController.UseRibbon(toysDataToGet.amountToExchange)))
 			{
-				popupController.OpenSystemMessagePopup(EnumDict.SystemMessageType.LackOfRibbon);
+				popupController.OpenSystemMessagePopup(ticket ? EnumDict.SystemMessageType.LackOfTicket : EnumDict.SystemMessageType.LackOfRibbon);
 				return;
 			}
 			PlayerManager.instance.playerData.exchangeCount[(int)toysDataToGet.id - 1]++;
 			PlayerManager.instance.AddToy(toysDataToGet, 1);
+			SaveController.Instance.SaveGame();
 			HapticManager.HapticMedium();
 			ListReloadData();
 			popupController.achievementPopup.OpenToysDetails(toysDataToGet);

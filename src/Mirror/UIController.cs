@@ -44,6 +44,14 @@ namespace Mirror
 			}
 		}
 
+		/// <summary>
+		/// Shows the given amount (the coin bag shows the balance its coins make).
+		/// </summary>
+		public void UpdateBigIntegerGameItemText(EnumDict.GameItemType gameItemType, BigInteger value)
+		{
+			UpdateGameItemText(gameItemType, BigNumberUtil.ToBigNumber(value.ToString()));
+		}
+
 		public void ChangeTekiName(string name)
 		{
 			tekiNameObject.SetActive(true);
@@ -132,10 +140,16 @@ namespace Mirror
 
 		public void SetDropSkillButtonStatus(bool enable)
 		{
+			dropSkillButton.gameObject.SetActive(enable);
 		}
 
+		/// <summary>
+		/// The drop-skill button: the skill change menu, whose rows swap the dropped skill into
+		/// their slot.
+		/// </summary>
 		public void OnTapDropSKill()
 		{
+			popupController.OpenMenuPopup(EnumDict.MenuPopupType.SkillChange);
 		}
 
 		public void OnClickMenu(int menuType)
@@ -150,6 +164,8 @@ namespace Mirror
 		/// </summary>
 		public void ShowEvaluation(EnumDict.ResultEvaluationType resultEvaluationType, BigInteger bonus)
 		{
+			evaluation.gameObject.SetActive(true);
+			evaluation.Show(resultEvaluationType, bonus);
 		}
 
 		private void SetMenuButtonStatus()
@@ -188,6 +204,7 @@ namespace Mirror
 
 		public void ActiveTimeUpUI(bool active)
 		{
+			timeUpUI.SetActive(active);
 		}
 
 		public void AddKillCount()
@@ -293,6 +310,9 @@ namespace Mirror
 		[SerializeField]
 		[Header("戦績")]
 		private EvaluationBehaviour evaluation;
+
+		[SerializeField]
+		private GameObject timeUpUI;
 
 		private Tween gaugeTweenHP;
 

@@ -68,19 +68,25 @@ namespace Mirror
 			}
 		}
 
+		/// <summary>
+		/// The toy's next cost: the toy cost-table row of its level.
+		/// </summary>
 		private BigInteger CalculateNextToysLevelUpCosts(UserToy userToy)
 		{
-			return default(BigInteger);
+			return TextManager.Instance.GetToysCost(userToy.level);
 		}
 
 		public BigInteger GetNextToysLevelUpCost(int toysId)
 		{
-			return default(BigInteger);
+			return this.CalculateNextToysLevelUpCosts(UserData.Instance.userToys.userToys.Find(o => o.id == toysId));
 		}
 
+		/// <summary>
+		/// The memory's next cost: the memory cost-table row of its rarity and level.
+		/// </summary>
 		private int CalculateNextMemoryLevelUpCosts(UserMemory userMemory, int rarity)
 		{
-			return default(int);
+			return TextManager.Instance.GetMemoryCost(rarity, userMemory.level);
 		}
 
 		/// <summary>
@@ -88,7 +94,7 @@ namespace Mirror
 		/// </summary>
 		public int GetNextMemoryLevelUpCost(int memoryId, int rarity)
 		{
-			return default(int);
+			return this.CalculateNextMemoryLevelUpCosts(UserData.Instance.userMemories.userMemories.Find(o => o.id == memoryId), rarity);
 		}
 
 		private BigInteger playerLevelUpCost;

@@ -66,6 +66,21 @@ namespace Mirror
 			}
 		}
 
+		/// <summary>
+		/// A new game owns no skill: it equips the first SKILL_EQUIP_COUNT skills of the skill
+		/// table, one a slot, at level 1.
+		/// </summary>
+		public void InitSkills()
+		{
+			if (userSkills.userSkills.Count == 0)
+			{
+				foreach (SkillData skillData in MasterDataManager.GetAllSkillData().Take(Consts.SKILL_EQUIP_COUNT))
+				{
+					userSkills.Add(skillData.id);
+				}
+			}
+		}
+
 		public UserMissionDatas GetMissionDatas(EnumDict.MissionType missionType)
 		{
 			switch (missionType)

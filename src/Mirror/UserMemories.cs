@@ -46,7 +46,20 @@ namespace Mirror
         /// </summary>
         public List<(MemoryData memoryData, EnumDict.MemoryType memoryType)> GetMemoryListUpgradable()
         {
-            return new List<(MemoryData memoryData, EnumDict.MemoryType memoryType)>();
+            var list = new List<(MemoryData memoryData, EnumDict.MemoryType memoryType)>();
+            foreach (MemoryData memoryData in MasterDataManager.GetAllMemoryData())
+            {
+                UserMemory userMemory = userMemories.Find(o => o.id == memoryData.id);
+                if (userMemory == null && memoryData.amountToExchange <= User.MemoryPoint)
+                {
+                    list.Add((memoryData, EnumDict.MemoryType.Exchange));
+                }
+                else if (userMemory != null && userMemory.level < Consts.MEMORY_MAX_LEVEL && TextManager.Instance.GetMemoryCost(memoryData.rarity, userMemory.level) <= User.MemoryPoint)
+                {
+                    list.Add((memoryData, EnumDict.MemoryType.Upgrade));
+                }
+            }
+            return list;
         }
     }
 }

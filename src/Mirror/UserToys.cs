@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using Mirror;
 using UnityEngine;
@@ -66,9 +67,11 @@ public class UserToys
       {
         // Only the first equipped entry with oldId is removed.
         euippedToyInfoList.Remove(existInfo);
+        userToys.Find(o => o.id == oldId).equiped = false;
       }
     }
     euippedToyInfoList.Add(info);
+    userToys.Find(o => o.id == newId).equiped = true;
 
     SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_TOYS_EQUIP);
   }
@@ -92,7 +95,16 @@ public class UserToys
     if(info != null)
     {
       euippedToyInfoList.Remove(info);
+      userToys.Find(o => o.id == id).equiped = false;
     }
+  }
+
+  /// <summary>
+  /// The equipped toys' data in slot order: the battle's supports.
+  /// </summary>
+  public SupportData[] GetEquipedToysData()
+  {
+    return euippedToyInfoList.OrderBy(o => o.targetIndex).Select(o => MasterDataManager.GetSupportDataById(o.id)).ToArray();
   }
 
   public void LevelUp(int id)

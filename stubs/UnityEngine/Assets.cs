@@ -51,6 +51,12 @@ namespace UnityEngine
         public void SetTexture(string name, Texture value) => values[name] = value;
     }
 
+    // Nothing is drawn, so a screenshot is a blank texture.
+    public static class ScreenCapture
+    {
+        public static Texture2D CaptureScreenshotAsTexture() => new Texture2D();
+    }
+
     // Draws nothing.
     public static class Graphics
     {

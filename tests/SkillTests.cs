@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Numerics;
+using Mirror;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The skills in the battle: a slot's button runs its skill for the play time, then cools
+    /// down; a dropped skill is swapped into a slot.
+    /// </summary>
+    public class SkillTests
+    {
+        // A first run with these skills equipped (none: a new game's), the battle started, the
+        // teki's life large and the soldiers' and toys' damage held back, so that only the skills
+        // hit.
+        static GameController StartBattle(params UserSkill[] skills)
+        {
+            CurrentUser.Progress = 0;
+            CurrentUser.Level = 1;
+            // A plain teki's battle: it has no time limit.
+            CurrentUser.bossKillCount = 3;
+            CurrentUser.gateKeepFlag = false;
+            CurrentUser.tekiNumber = 0;
+            UserData.Instance.userSkills = new UserSkills { userSkills = skills.ToList() };
+            Scene.Load();
+            Pad.Press(Pad.Button.Menu);
+            Engine.Run(3f);
+            GameController gameController = Scene.Get<GameController>();
+            gameController.CurrentEnemyHP = gameController.CurrentEnemyLeftHP = 1000000;
+            Scene.Get<UIController>().IsContinuousDmg = true;
+            return gameController;
+        }
+
+        [Fact]
+        public void ASkillFiresOnceAndNotAgainDuringItsCooldown()
+        {
+            GameController gameController = StartBattle();
+            SkillController skillController = Scene.Get<SkillController>();
+            BtnSkillBehavior button = skillController.skillButtons[0];
+            BigInteger hit = BigNumberUtil.MultiplyBigNumberByFloat(CurrentUser.soldierDamage, 0.1f);
+            BigInteger life = gameController.TekiActualLife;
+
+            button.OnUseSkill();
+            Engine.Frame();
+            Assert.Equal(life - hit, gameController.TekiActualLife);
+
+            button.OnUseSkill();
+            Engine.Run(10.5f);
+            button.OnUseSkill();
+            Engine.Run(1f);
+            Assert.Equal(life - hit, gameController.TekiActualLife);
+
+            // The cool time over, the button fires again.
+            skillController.GetUserSkill(1).StartTime = System.DateTime.Now.AddSeconds(-61);
+            button.OnUseSkill();
+            Engine.Frame();
+            Assert.Equal(life - hit - hit, gameController.TekiActualLife);
+        }
+
+        [Fact]
+        public void AContinuousDamageSkillDealsDamageUntilItEnds()
+        {
+            GameController gameController = StartBattle(new UserSkill(7, 1));
+            BigInteger life = gameController.TekiActualLife;
+
+            Scene.Get<SkillController>().skillButtons[0].OnUseSkill();
+            Engine.Run(1f);
+            BigInteger dealt = life - gameController.TekiActualLife;
+            Assert.True(dealt >= 5 * CurrentUser.soldierDamage && dealt % CurrentUser.soldierDamage == 0);
+            Assert.True(gameController.IsInvoking("DamageContinuously_Normal"));
+
+            Engine.Run(4.5f);
+            Assert.False(gameController.IsInvoking("DamageContinuously_Normal"));
+            life = gameController.TekiActualLife;
+            Engine.Run(1f);
+            Assert.Equal(life, gameController.TekiActualLife);
+        }
+
+        [Fact]
+        public void SwappingADroppedSkillReplacesTheSlotsSkill()
+        {
+            GameController gameController = StartBattle();
+            gameController.MakeSkillObject();
+            Engine.Run(1f);
+            int dropped = gameController._levelController._itemController.currentSkillId;
+            Assert.InRange(dropped, Consts.SKILL_EQUIP_COUNT + 1, 12);
+
+            gameController.OnTapDropSkill();
+            Scene.Get<UIController>().OnTapDropSKill();
+            Object.FindObjectsOfType(typeof(SkillChangeScrollCell), false).Cast<SkillChangeScrollCell>().ElementAt(1).OnClickChange();
+
+            Assert.Equal(new[] { 1, dropped, 3, 4 }, UserData.Instance.userSkills.userSkills.Select(o => o.id));
+            Assert.False(Scene.Get<SkillChangeMenuPopup>().gameObject.activeSelf);
+            Assert.Equal(Utils.GetSKillNameString(dropped), GameObject.Find("Skill2").transform.GetChild(0).GetChild(0).GetComponent<TMPro.TMP_Text>().text);
+
+            // A new run reads the slot's new skill back from the save.
+            UserData.Instance.userSkills = new UserSkills();
+            Scene.Load(freshData: false);
+            Engine.Frame();
+            Assert.Equal(dropped, UserData.Instance.userSkills.userSkills[1].id);
+            var icon = Scene.Get<SkillController>().skillButtons[1].transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<UnityEngine.UI.Image>();
+            Assert.Same(MasterDataManager.GetSkillDataByid(dropped).sprite, icon.sprite);
+        }
+    }
+}
