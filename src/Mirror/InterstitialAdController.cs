@@ -5,14 +5,10 @@ namespace Mirror
 {
     /// <summary>
     /// Shows interstitial ads. The callbacks are set with the chained OnWatchFinished,
-    /// OnWatchFailed and OnLoadFailed. The ad service is a stand-in kept here: a load succeeds
-    /// and a shown ad is watched to the end at once, unless adFails is set.
+    /// OnWatchFailed and OnLoadFailed. The ad network is the stand-in AdService.
     /// </summary>
     public class InterstitialAdController : MonoBehaviour
     {
-        // Ad service stand-in.
-        public bool adFails;
-
         private EnumDict.AdState adState = EnumDict.AdState.Loaded;
 
         private Action onWatchFinished;
@@ -50,7 +46,7 @@ namespace Mirror
         public void ShowAd()
         {
             adState = EnumDict.AdState.Showing;
-            if (adFails)
+            if (!AdService.Show())
             {
                 onWatchFailed();
             }
@@ -64,7 +60,7 @@ namespace Mirror
         public void LoadAd()
         {
             adState = EnumDict.AdState.Requested;
-            if (adFails)
+            if (!AdService.Load())
             {
                 adState = EnumDict.AdState.FailedToLoad;
                 onLoadFailed();

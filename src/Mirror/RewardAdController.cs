@@ -6,14 +6,10 @@ namespace Mirror
 {
     /// <summary>
     /// Plays a rewarded video. A watched video calls the OnRewarded callback and then
-    /// OnClosed(true); a failed one calls OnFail. The ad service is a stand-in kept here: a shown
-    /// video is watched to the end at once, unless adFails is set.
+    /// OnClosed(true); a failed one calls OnFail. The ad network is the stand-in AdService.
     /// </summary>
     public class RewardAdController : MonoBehaviour
     {
-        // Ad service stand-in.
-        public bool adFails;
-
         private Action onRewarded;
         private Action<bool> onClosed;
         private Action onFail;
@@ -29,11 +25,10 @@ namespace Mirror
             StartCoroutine(ShowMovie());
         }
 
-        // Ad service stand-in.
         private IEnumerator ShowMovie()
         {
             yield return null;
-            if (adFails)
+            if (!AdService.Show())
             {
                 onFail();
                 yield break;
@@ -62,7 +57,7 @@ namespace Mirror
         /// </summary>
         public IEnumerator RetrieveWhileDisconnected()
         {
-            while (adFails)
+            while (!AdService.Load())
             {
                 yield return new WaitForSecondsRealtime(1f);
             }

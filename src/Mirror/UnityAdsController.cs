@@ -6,14 +6,10 @@ namespace Mirror
     /// <summary>
     /// Shows rewarded videos and interstitials and reports to the callbacks set with
     /// SetCallback: the first when the ad was watched to the end, the second when it closes. The
-    /// ad service is a stand-in kept here: a shown ad is watched to the end at once, unless
-    /// adFails is set; a failed ad calls neither callback and clears them.
+    /// ad network is the stand-in AdService; a failed ad calls neither callback and clears them.
     /// </summary>
     public class UnityAdsController : MonoBehaviour
     {
-        // Ad service stand-in.
-        public bool adFails;
-
         private Action onFinished;
         private Action<bool> onClosed;
 
@@ -44,10 +40,9 @@ namespace Mirror
             ShowAd();
         }
 
-        // Ad service stand-in.
         private void ShowAd()
         {
-            if (adFails)
+            if (!AdService.Show())
             {
                 Debug.LogWarning("Ad failed to show");
                 ClearCallback();

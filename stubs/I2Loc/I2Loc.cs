@@ -1,16 +1,9 @@
 // Stand-in for I2 Localization (I2.Loc): the look-ups go to the game's own text tables through
 // ScriptLocalization.Resolver, which the game sets; until it does, a term reads as itself.
-// LocalizedString is a plain holder of its term.
 using System;
 
 namespace I2.Loc
 {
-    /// <summary>A reference type, so a term set through a copy of the reference reaches the holder.</summary>
-    public class LocalizedString
-    {
-        public string mTerm;
-    }
-
     public static class ScriptLocalization
     {
         /// <summary>Turns a term into its text; set by the game to read its own tables.</summary>

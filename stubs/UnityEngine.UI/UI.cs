@@ -67,7 +67,6 @@ namespace UnityEngine.UI
 
     public class ToggleGroup : Behaviour
     {
-        public bool allowSwitchOff { get; set; }
         internal void NotifyToggleOn(Toggle toggle)
         {
             foreach (Toggle t in Object.FindObjectsOfType<Toggle>()) if (t != toggle && t.group == this) t.isOn = false;

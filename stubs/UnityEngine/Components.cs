@@ -18,7 +18,6 @@ namespace UnityEngine
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
-        public bool flipX { get; set; }
     }
 
     public class MeshRenderer : Renderer { }
@@ -30,11 +29,8 @@ namespace UnityEngine
         public float speed { get; set; } = 1f;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
-        public void SetBool(string name, bool value) => parameters[name] = value;
-        public bool GetBool(string name) => parameters.TryGetValue(name, out object v) && v is bool b && b;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public void SetTrigger(string name) => parameters[name] = true;
-        public void ResetTrigger(string name) => parameters.Remove(name);
         public void Play(string stateName) => parameters["@state"] = stateName;
     }
 
@@ -63,9 +59,7 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public int priority { get; set; } = 128;
-        public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
         public float time { get; set; }
         int plays;
@@ -92,17 +86,13 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public static Camera main => Object.FindObjectOfType<Camera>();
-        public float orthographicSize { get; set; } = 5f;
         public float aspect { get; set; } = 9f / 16f;
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public Color backgroundColor { get; set; } = Color.black;
-        public RenderTexture targetTexture { get; set; }
     }
 
     public class Rigidbody2D : Component
     {
         public Vector2 position { get; set; }
-        public Vector2 velocity { get; set; }
         public void MovePosition(Vector2 p) { position = p; transform.position = p; }
     }
 
@@ -117,6 +107,5 @@ namespace UnityEngine
     {
         public float alpha { get; set; } = 1f;
         public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
     }
 }

@@ -140,6 +140,5 @@ namespace UnityEngine
             return All().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         }
 
-        public static GameObject FindWithTag(string tag) => All().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
     }
 }

@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public virtual string name { get; set; }
 
-        public int GetInstanceID() => id;
 
         public override string ToString() => name + " (" + GetType().Name + ")";
 

@@ -68,6 +68,5 @@ namespace UnityEngine
             return one == null ? new T[0] : new[] { one };
         }
 
-        public static void UnloadUnusedAssets() { }
     }
 }

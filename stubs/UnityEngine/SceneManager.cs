@@ -11,10 +11,8 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public bool isLoaded => name != null;
     }
 
-    public enum LoadSceneMode { Single, Additive }
 
     public static class SceneManager
     {

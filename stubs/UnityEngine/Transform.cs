@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public Transform parent { get => parentValue; set => SetParent(value, true); }
         public Transform root => parentValue == null ? this : parentValue.root;
-        public int childCount => children.Count;
 
         public Vector3 position
         {
@@ -63,7 +62,6 @@ namespace UnityEngine
         }
 
         public Transform GetChild(int index) => children[index];
-        public int GetSiblingIndex() => parentValue == null ? 0 : parentValue.children.IndexOf(this);
 
         public void SetSiblingIndex(int index)
         {
@@ -73,7 +71,6 @@ namespace UnityEngine
         }
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         // Find: a direct child by name, or a path of names through the children.
         public Transform Find(string n)
@@ -87,13 +84,7 @@ namespace UnityEngine
             return t;
         }
 
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true;
-            return false;
-        }
 
-        public void Translate(Vector3 d) => position += d;
         public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
 
         internal IEnumerable<Transform> Descendants()
@@ -111,8 +102,6 @@ namespace UnityEngine
         public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
         public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
         public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
     }
