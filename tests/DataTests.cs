@@ -15,7 +15,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SavedStateIsReadBack()
+        public void SavedStateIsReadBackWhenTheSceneLoadsAgain()
         {
             Scene.Load();
             User.Coin = 1234;
@@ -27,7 +27,7 @@ namespace Tests
             User.Coin = 0;
             CurrentUser.Level = 1;
             UserData.Instance.userSkills.userSkills.Clear();
-            SaveController.Instance.LoadGame();
+            Scene.Load(freshData: false);
             Assert.Equal(new BigInteger(1234), User.Coin);
             Assert.Equal(7, CurrentUser.Level);
             Assert.Equal(2, UserData.Instance.userSkills.userSkills.Find(s => s.id == 3).level);

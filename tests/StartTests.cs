@@ -24,14 +24,5 @@ namespace Tests
             Assert.True(Scene.Get<GameController>().isActiveAndEnabled);
             Assert.Contains("Status → Init", output.ToString());
         }
-
-        [Fact]
-        public void SavedPrefsAreReadAfterTheSceneLoadsAgain()
-        {
-            Scene.Load();
-            PlayerPrefs.SetInt("test-key", 42);
-            Scene.Load(freshData: false);
-            Assert.Equal(42, PlayerPrefs.GetInt("test-key"));
-        }
     }
 }
