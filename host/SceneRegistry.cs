@@ -316,7 +316,7 @@ namespace Host
 
             ItemGetPopup itemGet = popupController.itemGetPopup;
             itemGet.memoryIconPrefab = CellPrefab("Prefabs/MemoryIcon", () => MemoryIcon("MemoryIcon", null)).GetComponent<MemoryIcon>();
-            itemGet.toysIconPrefab = CellPrefab("Prefabs/ToysIcon", () => Add<ToysIcon>("ToysIcon")).GetComponent<ToysIcon>();
+            itemGet.toysIconPrefab = Prefab<ToysIcon>("Prefabs/ToysIcon").GetComponent<ToysIcon>();
         }
 
         // The menu buttons of UIController, one per EnumDict.MenuButtonIndex, each with its badge.
@@ -460,8 +460,7 @@ namespace Host
                 return uiSkillButton;
             }).ToArray();
 
-            Resources.RegisterPrefab("Prefabs/SkillChangeScrollCell", () => new GameObject("SkillChangeScrollCell").AddComponent<SkillChangeScrollCell>().gameObject);
-            popupController.skillChangePopup.cell = Resources.Load<GameObject>("Prefabs/SkillChangeScrollCell").GetComponent<SkillChangeScrollCell>();
+            popupController.skillChangePopup.cell = Prefab<SkillChangeScrollCell>("Prefabs/SkillChangeScrollCell").GetComponent<SkillChangeScrollCell>();
         }
 
         // Around the boss battle: the hero (its animation; the support rates of the treasure box's

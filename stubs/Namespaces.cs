@@ -24,4 +24,5 @@ namespace UnityEngine.EventSystems { internal static class NamespaceMarker { } }
 namespace UnityEngine.Audio { internal static class NamespaceMarker { } }
 namespace UnityEngine.Networking { internal static class NamespaceMarker { } }
 namespace UnityEngine.Rendering { internal static class NamespaceMarker { } }
+namespace UnityEngine.Serialization { internal static class NamespaceMarker { } }
 namespace UnityEngine.Purchasing { internal static class NamespaceMarker { } }

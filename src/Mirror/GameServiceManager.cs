@@ -22,7 +22,7 @@ namespace Mirror
 		/// <summary>
 		/// True while the player plays as a guest; the game has no guest login, so it stays false.
 		/// </summary>
-		public bool IsGuestLogin { get; set; }
+		public bool IsGuestLogin { get; }
 
 		/// <summary>
 		/// True when a guest may use the feature; the game sets no guest limit.

@@ -15,14 +15,12 @@ namespace Mirror
         public virtual void Open(PopupController popupController)
         {
             this.popupController = popupController;
-            Closed = false;
             gameObject.SetActive(true);
             popupController.AddToPopupList(this);
         }
 
         public virtual void Close()
         {
-            Closed = true;
             gameObject.SetActive(false);
             if (popupController != null)
             {
@@ -32,11 +30,6 @@ namespace Mirror
 
         public virtual void Reset()
         {
-        }
-
-        public void ClosePopup()
-        {
-            Close();
         }
     }
 }

@@ -12,7 +12,6 @@ namespace Mirror
         public GameObject AttackEffect;
         public GameObject DisplayObject;
         public float AttackInterval;
-        public int ApplyPerHp;
         public float ApplyPerValue;
         public ChangeSortingOrder SortingLayerChange;
         public GameObject BossAppearPrefab;

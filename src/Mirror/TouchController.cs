@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Mirror
 {
     /// <summary>
-    /// Lets taps on the battle board through while touchEnabled is set, and taps by itself while
-    /// auto tap runs.
+    /// The battle board's touch: touchEnabled is off while a menu is open. Auto tap,
+    /// started and stopped with the teki, does nothing here.
     /// </summary>
     public class TouchController : MonoBehaviour
     {

@@ -47,17 +47,6 @@ namespace Mirror
 			this.ShowProgress();
 		}
 
-		public void OnClickPrev()
-		{
-			if (this.page <= 0)
-			{
-				return;
-			}
-			this.page--;
-			this.currentTutorial.SetContents(this.page);
-			this.ShowProgress();
-		}
-
 		/// <summary>
 		/// Closes the popup, then runs the callback it was opened with.
 		/// </summary>

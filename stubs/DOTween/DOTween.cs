@@ -253,7 +253,7 @@ namespace DG.Tweening
         public static Sequence Sequence() => new Sequence();
 
         public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration) =>
-            ShortcutExtensions.Make(null, getter, setter, (from, rel) => rel ? from + endValue : endValue, duration, Mathf.LerpUnclamped);
+            ShortcutExtensions.Float(null, getter, setter, endValue, duration);
 
         public static int Kill(object targetOrId, bool complete = false)
         {

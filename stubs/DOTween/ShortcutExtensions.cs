@@ -13,7 +13,7 @@ namespace DG.Tweening
         static readonly System.Random random = new System.Random(1);
 
         // A tween from the value `get` reads at its start to end(start, isRelative).
-        internal static Tweener Make<T>(object target, Func<T> get, Action<T> set, Func<T, bool, T> end, float duration, Func<T, T, float, T> lerp)
+        static Tweener Make<T>(object target, Func<T> get, Action<T> set, Func<T, bool, T> end, float duration, Func<T, T, float, T> lerp)
         {
             var tw = new Tweener { target = target, duration = duration };
             T from = default, to = default;
@@ -25,7 +25,7 @@ namespace DG.Tweening
         static Tweener Vector(Transform target, Func<Vector3> get, Action<Vector3> set, Vector3 endValue, float duration) =>
             Make(target, get, set, (from, rel) => rel ? from + endValue : endValue, duration, Vector3.LerpUnclamped);
 
-        static Tweener Float(object target, Func<float> get, Action<float> set, float endValue, float duration) =>
+        internal static Tweener Float(object target, Func<float> get, Action<float> set, float endValue, float duration) =>
             Make(target, get, set, (from, rel) => rel ? from + endValue : endValue, duration, Mathf.LerpUnclamped);
 
         static Tweener Alpha(object target, Func<Color> get, Action<Color> set, float endValue, float duration) =>

@@ -31,12 +31,8 @@ namespace CleverCrow.Fluid.FSMs
         readonly Fsm fsm = new Fsm();
         string initial;
 
-        // The context is kept as given; no state callback reads it.
-        public FsmBuilder SetContext(object context)
-        {
-            fsm.context = context;
-            return this;
-        }
+        // No state callback reads the context, so it is not kept.
+        public FsmBuilder SetContext(object context) => this;
 
         public FsmBuilder AddState(string name, Action<StateBuilder> build)
         {
@@ -109,7 +105,6 @@ namespace CleverCrow.Fluid.FSMs
     {
         internal readonly Dictionary<string, StateBuilder> states = new Dictionary<string, StateBuilder>();
         internal readonly Dictionary<string, string> transitions = new Dictionary<string, string>();
-        internal object context;
         StateBuilder current;
 
         public void Tick()

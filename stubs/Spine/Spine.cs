@@ -42,7 +42,8 @@ namespace Spine
 
         public float TimeScale { get; set; } = 1f;
 
-        public event Action<TrackEntry, Spine.Event> Event;
+        // No animation data, so no user event is ever raised: a handler is taken and dropped.
+        public event Action<TrackEntry, Spine.Event> Event { add { } remove { } }
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
@@ -107,12 +108,6 @@ namespace Spine.Unity
             if (parts == null || !ReferenceEquals(parts.owner, this))
                 parts = new Parts { owner = this, state = new Spine.AnimationState(), skeleton = new Skeleton() };
             return parts;
-        }
-
-        // What RequireComponent gives in Unity: the renderer the callers look up.
-        void Awake()
-        {
-            if (GetComponent<MeshRenderer>() == null) gameObject.AddComponent<MeshRenderer>();
         }
 
         void Update() => AnimationState.Update();

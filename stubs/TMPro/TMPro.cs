@@ -7,7 +7,6 @@ namespace TMPro
     {
         public virtual string text { get; set; } = "";
         public bool enableWordWrapping { get; set; } = true;
-        public float fontSize { get; set; } = 36f;
     }
 
     public class TextMeshProUGUI : TMP_Text { }

@@ -8,7 +8,6 @@ namespace UnityEngine.UI
     {
         public virtual Color color { get; set; } = Color.white;
         public bool raycastTarget { get; set; } = true;
-        public Material material { get; set; }
         public RectTransform rectTransform => transform as RectTransform;
     }
 
@@ -20,9 +19,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
         public Sprite sprite { get; set; }
-        public Type type { get; set; }
         public float fillAmount { get; set; } = 1f;
         public void SetNativeSize() { }
     }
@@ -30,14 +27,12 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public virtual string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
     }
 
     public class Selectable : Behaviour
     {
         public bool interactable { get; set; } = true;
-        public Graphic targetGraphic { get; set; }
-        public Image image { get => targetGraphic as Image ?? GetComponent<Image>(); set => targetGraphic = value; }
+        public Image image => GetComponent<Image>();
     }
 
     public class Button : Selectable
@@ -77,15 +72,13 @@ namespace UnityEngine.UI
     {
         public class SliderEvent : UnityEvent<float> { }
         float v;
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
         public float value
         {
             get => v;
             set
             {
-                float clamped = Mathf.Clamp(value, minValue, maxValue);
+                float clamped = Mathf.Clamp01(value);
                 if (clamped == v) return;
                 v = clamped;
                 onValueChanged.Invoke(v);

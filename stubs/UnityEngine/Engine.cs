@@ -1,8 +1,10 @@
-// The player loop of the Unity stand-in: what the Unity player does each frame. A frame is 1/60 s
-// of game time; Time.deltaTime is that times Time.timeScale. Each frame: Start for new
-// behaviours, Update, due Invoke calls, coroutines, the registered tickers (the tweens),
-// LateUpdate, then end-of-frame coroutines and queued scene loads. Exceptions thrown by a script
-// are logged and the frame goes on, as in Unity.
+// Stand-in for the Unity player's loop and UnityEngine.Time: what the Unity player does each
+// frame. A frame is 1/60 s of game time; Time.deltaTime is that times Time.timeScale. Each frame:
+// Start for new behaviours, Update, the due delayed calls (Invoke, InvokeRepeating, a delayed Destroy,
+// ...), coroutines, the registered tickers (the tweens), LateUpdate, then end-of-frame coroutines
+// and queued scene loads. A coroutine resumes at most once a frame (so `yield return null` in one
+// started during Update waits for the next frame), except at the end of the frame after
+// WaitForEndOfFrame. Exceptions thrown by a script are logged and the frame goes on, as in Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +15,7 @@ namespace UnityEngine
 {
     public static partial class Engine
     {
-        public const float FrameTime = 1f / 60f;
+        internal const float FrameTime = 1f / 60f;
 
         class Scheduled
         {
@@ -35,7 +37,7 @@ namespace UnityEngine
         internal static bool InFrame;
 
         /// <summary>Registers an action run once a frame after the coroutines (the tween engine's tick).</summary>
-        public static void AddTicker(Action tick) => tickers.Add(tick);
+        internal static void AddTicker(Action tick) => tickers.Add(tick);
 
         internal static void AtEndOfFrame(Action action) => endOfFrame.Add(action);
 
@@ -109,14 +111,14 @@ namespace UnityEngine
             {
                 mb.onEnabled = false;
                 Call(mb, "OnDisable", null);
-                coroutines.RemoveAll(c => c.owner == mb);
             }
+            // As in Unity, disabling the behaviour alone leaves its coroutines running.
+            if (destroying || !mb.gameObject.activeInHierarchy) StopCoroutines(mb, null);
             if (destroying)
             {
                 if (mb.awoken) Call(mb, "OnDestroy", null);
                 live.Remove(mb);
                 scheduled.RemoveAll(s => s.owner == mb);
-                coroutines.RemoveAll(c => c.owner == mb);
             }
         }
 
@@ -125,11 +127,6 @@ namespace UnityEngine
             if (active) { Wake(go); return; }
             foreach (Transform t in go.transform.Descendants().ToList())
                 foreach (MonoBehaviour mb in t.gameObject.components.OfType<MonoBehaviour>().ToList()) Disable(mb, false);
-        }
-
-        internal static void Send(GameObject go, string method)
-        {
-            foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>().ToList()) Call(mb, method, null);
         }
 
         /// <summary>Sends a message such as OnApplicationPause to every live behaviour.</summary>
@@ -163,7 +160,7 @@ namespace UnityEngine
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
-            if (!owner.isActiveAndEnabled)
+            if (!owner.gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
@@ -175,9 +172,10 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine routine, IEnumerator enumerator)
+        // Stops the owner's coroutine started as (or with) `routine`; all of them when it is null.
+        internal static void StopCoroutines(MonoBehaviour owner, object routine)
         {
-            foreach (Coroutine c in coroutines.Where(c => c.owner == owner && (routine == null && enumerator == null || c == routine || c.root == enumerator)).ToList())
+            foreach (Coroutine c in coroutines.Where(c => c.owner == owner && (routine == null || c == routine || c.root == routine)).ToList())
             {
                 c.done = true;
                 coroutines.Remove(c);
@@ -186,13 +184,13 @@ namespace UnityEngine
 
         static bool IsDue(Coroutine c)
         {
+            if (c.frame == Time.frameCount) return false;
             switch (c.waitingOn)
             {
                 case null: return true;
                 case WaitForSeconds _: return Time.time >= c.resumeAt;
                 case WaitForEndOfFrame _: return false;
                 case Coroutine other: return other.done;
-                case AsyncOperation op: return op.isDone;
                 default: return true;
             }
         }
@@ -200,6 +198,7 @@ namespace UnityEngine
         static void Step(Coroutine c)
         {
             c.waitingOn = null;
+            c.frame = Time.frameCount;
             while (c.stack.Count > 0 && !c.done)
             {
                 IEnumerator top = c.stack.Peek();
@@ -229,10 +228,10 @@ namespace UnityEngine
         }
 
         internal static void CancelInvoke(MonoBehaviour owner, string name) =>
-            scheduled.RemoveAll(s => s.owner == owner && (name == null || s.name == name));
+            scheduled.RemoveAll(s => s.owner == owner && s.name == name);
 
         internal static bool IsInvoking(MonoBehaviour owner, string name) =>
-            scheduled.Any(s => s.owner == owner && (name == null || s.name == name));
+            scheduled.Any(s => s.owner == owner && s.name == name);
 
         static void RunScheduled()
         {

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -15,17 +14,7 @@ namespace UnityEngine
         internal bool dontDestroy;
         bool registered;
 
-        public string tag = "Untagged";
-        public int layer;
-
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, true) { }
-
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool register)
         {
@@ -38,7 +27,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => activeSelfValue && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public Scene scene => SceneManager.GetActiveScene();
 
         internal static IEnumerable<GameObject> All() => roots.ToList().SelectMany(r => r.transform.Descendants()).Select(t => t.gameObject);
         internal static List<GameObject> Roots => roots;
@@ -61,8 +49,6 @@ namespace UnityEngine
             activeSelfValue = value;
             if (was != activeInHierarchy && !Engine.Building) Engine.ActiveChanged(this, activeInHierarchy);
         }
-
-        public bool CompareTag(string t) => tag == t;
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -98,12 +84,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-        public bool TryGetComponent<T>(out T component) => (component = GetComponent<T>()) != null;
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>(false).FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
@@ -111,34 +94,7 @@ namespace UnityEngine
             transform.Descendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
 
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                T c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default;
-        }
-
-        public void SendMessage(string methodName) => Engine.Send(this, methodName);
-
-        // Unity's Find: an active object by name, or by a path of names from a root.
-        public static GameObject Find(string name)
-        {
-            if (name.Contains('/'))
-            {
-                string[] parts = name.TrimStart('/').Split('/');
-                foreach (GameObject root in roots.ToList())
-                    if (root.name == parts[0] && root.activeInHierarchy)
-                    {
-                        Transform t = parts.Length == 1 ? root.transform : root.transform.Find(string.Join("/", parts.Skip(1)));
-                        if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                    }
-                return null;
-            }
-            return All().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-        }
-
+        // Unity's Find by a plain name (the scripts give no paths): the first active object so named.
+        public static GameObject Find(string name) => All().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
     }
 }

@@ -1,7 +1,7 @@
-// Stand-in for UnityEngine.MonoBehaviour: coroutines and Invoke by name, run by the player loop
+// Stand-in for UnityEngine.MonoBehaviour, its coroutines and yield instructions (WaitForSeconds,
+// WaitForEndOfFrame, CustomYieldInstruction) and Invoke/InvokeRepeating by name, run by the player loop
 // in Engine.cs, which also sends Awake, OnEnable, Start, Update and the other messages.
 using System.Collections;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -15,23 +15,17 @@ namespace UnityEngine
             awoken = onEnabled = started = false;
         }
 
-
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
-        public Coroutine StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)Engine.FindMethod(GetType(), methodName).Invoke(this, null));
-
-        public void StopCoroutine(Coroutine routine) => Engine.StopCoroutine(this, routine, null);
-        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, null, routine);
-        public void StopAllCoroutines() => Engine.StopCoroutine(this, null, null);
+        // A null routine stops nothing (StopAllCoroutines stops them all).
+        public void StopCoroutine(Coroutine routine) { if (routine != null) Engine.StopCoroutines(this, routine); }
+        public void StopCoroutine(IEnumerator routine) { if (routine != null) Engine.StopCoroutines(this, routine); }
+        public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
 
         public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Invoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
         public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction { }
@@ -43,6 +37,7 @@ namespace UnityEngine
         internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
         internal object waitingOn;
         internal float resumeAt;
+        internal int frame;
         internal bool done;
     }
 
@@ -53,42 +48,15 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
         public object Current => null;
         public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
+        public void Reset() { }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float until;
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting => Time.realtimeSinceStartup < until;
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly System.Func<bool> predicate;
-        public WaitUntil(System.Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly System.Func<bool> predicate;
-        public WaitWhile(System.Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => predicate();
-    }
-
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
-        public event System.Action<AsyncOperation> completed;
-        internal void Complete() { isDone = true; completed?.Invoke(this); }
-    }
+    // What LoadSceneAsync returns; the one caller does not wait on it.
+    public class AsyncOperation : YieldInstruction { }
 }

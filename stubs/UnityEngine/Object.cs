@@ -62,19 +62,13 @@ namespace UnityEngine
 
         // Instantiate copies a GameObject with its children and components; references inside the
         // copied hierarchy point at the copies, references outside stay as they are.
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => Instantiate(original, position, rotation, null);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T copy = (T)Clone(original, parent, false, position, rotation);
-            return copy;
-        }
-
-        public static Object Instantiate(Object original) => Clone(original, null, false);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
+            (T)Clone(original, parent, false, position, rotation);
 
         static Object Clone(Object original, Transform parent, bool worldStays, Vector3? position = null, Quaternion? rotation = null)
         {
@@ -92,10 +86,10 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (var pair in map.ToList())
                 if (pair.Value is Component c && !(c is Transform)) Remap(c, map);
-            if (position.HasValue) copy.transform.localPosition = position.Value;
-            if (rotation.HasValue) copy.transform.localRotation = rotation.Value;
             copy.transform.SetParent(parent, worldStays);
-            if (position.HasValue && parent != null) copy.transform.position = position.Value;
+            // A given position and rotation are world values, as in Unity.
+            if (position.HasValue) copy.transform.position = position.Value;
+            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             copy.Register();
             return original is GameObject ? copy : (Object)map[original];
         }
@@ -104,8 +98,6 @@ namespace UnityEngine
         {
             var copy = new GameObject(source.name, false);
             copy.activeSelfValue = source.activeSelfValue;
-            copy.tag = source.tag;
-            copy.layer = source.layer;
             map[source] = copy;
             Transform t = copy.transform;
             t.localPosition = source.transform.localPosition;

@@ -1,4 +1,4 @@
-// The part of the Unity stand-in that plays the scene and prefab files: when a scene or prefab
+// Stand-in for Unity's scene and prefab files (no such files exist here): when a scene or prefab
 // is built, every null field Unity would serialize (public or [SerializeField], not static,
 // readonly or [NonSerialized]) whose type is a UnityEngine.Object gets a value, as a scene file
 // would give it. A field of one of the game's own component types links to the instance of that
@@ -16,13 +16,10 @@ namespace UnityEngine
 {
     public static partial class Engine
     {
-        static GameObject prefabRoot;
-
-        internal static bool BuildingPrefab => prefabRoot != null || buildingPrefab;
-        static bool buildingPrefab;
+        internal static bool BuildingPrefab;
 
         /// <summary>Builds a scene: the builder makes its objects, the references are filled, then Awake and OnEnable run.</summary>
-        public static void BuildScene(Action build)
+        internal static void BuildScene(Action build)
         {
             Building = true;
             try
@@ -36,18 +33,16 @@ namespace UnityEngine
 
         internal static GameObject BuildPrefab(Func<GameObject> build)
         {
-            bool wasBuilding = Building;
-            Building = true;
-            buildingPrefab = true;
+            bool wasBuilding = Building, wasBuildingPrefab = BuildingPrefab;
+            Building = BuildingPrefab = true;
             GameObject root;
             try
             {
                 root = build();
                 root.Unroot();
-                prefabRoot = root;
                 FillReferences(new List<GameObject> { root }, root);
             }
-            finally { prefabRoot = null; buildingPrefab = false; Building = wasBuilding; }
+            finally { Building = wasBuilding; BuildingPrefab = wasBuildingPrefab; }
             return root;
         }
 
@@ -57,7 +52,7 @@ namespace UnityEngine
         {
             for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField))))
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField))))
                         yield return f;
         }
 
@@ -86,7 +81,7 @@ namespace UnityEngine
                     Type concrete = Concrete(type);
                     if (concrete == null) return null;
                     Transform child = Child(owner, fieldName);
-                    return typeof(Transform).IsAssignableFrom(type) ? child.gameObject.AddComponent(concrete) : child.gameObject.AddComponent(concrete);
+                    return child.gameObject.AddComponent(concrete);
                 }
                 Component found = (prefab != null ? prefab.GetComponentsInChildren<Component>(true) : new Component[0])
                     .Concat(GameObject.Roots.Where(r => !r.destroyed).SelectMany(r => r.GetComponentsInChildren<Component>(true)))

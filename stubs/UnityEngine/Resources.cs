@@ -15,13 +15,13 @@ namespace UnityEngine
         static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>();
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
-        public static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
+        static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
         /// <summary>Registers how to build the prefab loaded from a path (the scene registry calls this).</summary>
         public static void RegisterPrefab(string path, Func<GameObject> build)
         {
             prefabBuilders[path] = build;
-            loaded.Remove(path);
+            loaded.Remove(typeof(GameObject).FullName + ":" + path);
         }
 
         // Prefabs may link to the scene's objects, so a new scene builds them again.
@@ -32,9 +32,7 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
-        public static Object Load(string path) => Load(path, typeof(Object));
-
-        public static Object Load(string path, Type type)
+        static Object Load(string path, Type type)
         {
             string key = type.FullName + ":" + path;
             if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
@@ -47,9 +45,9 @@ namespace UnityEngine
         {
             string file = Path.Combine(Root, path);
             string text = File.Exists(file + ".json") ? File.ReadAllText(file + ".json") : File.Exists(file + ".txt") ? File.ReadAllText(file + ".txt") : null;
-            if (type == typeof(GameObject) || type == typeof(Object) && text == null)
+            if (type == typeof(GameObject))
                 return prefabBuilders.TryGetValue(path, out Func<GameObject> build) ? Engine.BuildPrefab(build) : Engine.BuildPrefab(() => new GameObject(Path.GetFileName(path)));
-            if (typeof(TextAsset).IsAssignableFrom(type) || type == typeof(Object))
+            if (type == typeof(TextAsset))
                 return text == null ? null : new TextAsset(text);
             if (typeof(ScriptableObject).IsAssignableFrom(type))
             {
@@ -61,12 +59,5 @@ namespace UnityEngine
             }
             return (Object)Activator.CreateInstance(type);
         }
-
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            T one = Load<T>(path);
-            return one == null ? new T[0] : new[] { one };
-        }
-
     }
 }

@@ -32,10 +32,8 @@ namespace UnityEngine.SceneManagement
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
-            var op = new AsyncOperation();
             LoadScene(sceneName);
-            if (Engine.InFrame) Engine.AtEndOfFrame(op.Complete); else op.Complete();
-            return op;
+            return new AsyncOperation();
         }
 
         static void Load(string sceneName)

@@ -34,9 +34,6 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
-        public Vector3 forward => rotation * Vector3.forward;
 
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
 
@@ -63,29 +60,15 @@ namespace UnityEngine
 
         public Transform GetChild(int index) => children[index];
 
-        public void SetSiblingIndex(int index)
+        public void SetAsLastSibling()
         {
             if (parentValue == null) return;
             parentValue.children.Remove(this);
-            parentValue.children.Insert(Mathf.Clamp(index, 0, parentValue.children.Count), this);
+            parentValue.children.Add(this);
         }
 
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-        // Find: a direct child by name, or a path of names through the children.
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (string part in n.Split('/'))
-            {
-                t = t.children.FirstOrDefault(c => c.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
-
-
-        public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
+        // Find: a direct child by name (the scripts give no paths).
+        public Transform Find(string n) => children.FirstOrDefault(c => c.name == n);
 
         internal IEnumerable<Transform> Descendants()
         {

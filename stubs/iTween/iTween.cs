@@ -51,13 +51,12 @@ public static class iTween
     public static void Stab(GameObject target, Hashtable args)
     {
         var clip = args["audioclip"] as AudioClip;
-        float volume = Get(args, "volume", 1f), pitch = Get(args, "pitch", 1f);
+        float volume = Get(args, "volume", 1f);
         Start(target, "Stab", args, DOVirtual.DelayedCall(0f, () =>
         {
             AudioSource source = target.GetComponent<AudioSource>();
             if (source == null) source = target.AddComponent<AudioSource>();
             source.volume = volume;
-            source.pitch = pitch;
             source.PlayOneShot(clip);
         }, false));
     }
