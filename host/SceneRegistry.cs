@@ -366,7 +366,7 @@ namespace Host
             foreach (SupportData toy in toys) toy.attackAnimation = support;
             gameController.mySupportList = toys.Select(toy => new SupportAttack
             {
-                SupportType = EnumDict.SupportType.ATTACK, AttackInterval = toy.attackInterval, AttackEffect = attackEffect, BossAppearPrefab = bossAppear,
+                SupportType = toy.supportAttackType, AttackInterval = toy.attackInterval, AttackEffect = attackEffect, BossAppearPrefab = bossAppear,
             }).ToList();
 
             var spawnArea = Add<Transform>("spawnArea", levelController.transform);
@@ -463,14 +463,15 @@ namespace Host
             popupController.skillChangePopup.cell = Prefab<SkillChangeScrollCell>("Prefabs/SkillChangeScrollCell").GetComponent<SkillChangeScrollCell>();
         }
 
-        // Around the boss battle: the hero (its animation; the support rates of the treasure box's
-        // rewards, none), the treasure box's times, drop rate and ribbon reward, the boss coin
+        // Around the boss battle: the hero (its animation; the critical soldiers' spawn rate, the
+        // level's BossSpawnRate; the support rates of the treasure box's rewards, none), the treasure box's times, drop rate and ribbon reward, the boss coin
         // bag's prefab, the four banners of BattleInformationController (each its own object), and
         // the HUD's core, rating and time-up parts.
         static void AddBattleResults(GameController gameController, UIController uiController, BattleInformationController battleInfo)
         {
             var hero = Add<HeroBehaviour>("Hero");
             hero.gameObject.AddComponent<Animation>();
+            hero.FloatDict[(int)EnumDict.FloatType.strongSoldierSpawnRate] = -1f;
             hero.FloatDict[(int)EnumDict.FloatType.treasureBoxRewardCoin] = 0f;
             hero.FloatDict[(int)EnumDict.FloatType.treasureBoxRewardCandy] = 0f;
             gameController.HeroContoller = hero;

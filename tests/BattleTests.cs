@@ -90,6 +90,35 @@ namespace Tests
             Assert.True(gameController.TekiActualLife > 0);
         }
 
+        [Fact]
+        public void EverySoldierOutSwingsAtTheTekiAIsCall()
+        {
+            GameController gameController = StartBattle(4);
+            gameController.CurrentEnemyHP = gameController.CurrentEnemyLeftHP = 1000000;
+            Engine.Run(2.5f);
+            int soldiers = gameController.listEnemyBehavs.Count;
+            Assert.True(soldiers >= 2);
+
+            // The next call of the AI arms them all, and each swings once in the next frame.
+            BigInteger life = gameController.TekiActualLife;
+            for (int frame = 0; frame < 120 && gameController.TekiActualLife == life; frame++) Engine.Frame();
+            Assert.Equal(life - soldiers * CurrentUser.soldierDamage, gameController.TekiActualLife);
+        }
+
+        [Fact]
+        public void AfterAKillTheHudShowsTheNextTekisFullLife()
+        {
+            GameController gameController = StartBattle(4);
+            gameController.CurrentEnemyLeftHP = 1;
+            gameController.SendAttack(gameController.listEnemyBehavs[0].gameObject, EnumDict.AttackType.Normal);
+            // No hit lands on the next teki.
+            Scene.Get<UIController>().IsContinuousDmg = true;
+
+            Engine.Run(2.5f);
+            Assert.NotNull(GameObject.Find("敵1"));
+            Assert.Equal(BigNumberUtil.ToBigNumber(gameController.CurrentEnemyHP.ToString()), Scene.Get<UIController>().leftHpValue.text);
+        }
+
         [Theory]
         [InlineData(2, true, "残り : 1")]
         [InlineData(3, true, "門番バトル!")]

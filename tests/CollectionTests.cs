@@ -47,6 +47,7 @@ namespace Tests
 
             Assert.Equal(0, UserData.Instance.userToys.euippedToyInfoList.Single(o => o.id == 2).targetIndex);
             Assert.Equal(new[] { 2 }, Scene.Get<GameController>().SupportData.Select(o => o.id));
+            Assert.Equal(BigNumberUtil.MultiplyBigNumberByFloat(CurrentUser.soldierDamage, TextManager.Instance.GetToysDamage(2, 1)), CurrentUser.toyDamage);
             Assert.True(popupController.toysPopup.equipedToyIcons[0].gameObject.activeSelf);
             Assert.Equal("1/30", popupController.toysPopup.equipedToyInfos[0].levelText.text);
 
@@ -54,7 +55,26 @@ namespace Tests
 
             Assert.Empty(UserData.Instance.userToys.euippedToyInfoList);
             Assert.Empty(Scene.Get<GameController>().SupportData);
+            Assert.Equal(BigInteger.Zero, CurrentUser.toyDamage);
             Assert.False(popupController.toysPopup.equipedToyIcons[0].gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void ASkillDropToyDropsSkillsInTheBattle()
+        {
+            CurrentUser.bossKillCount = 4;
+            PopupController popupController = Load(2);
+            ToysEquipPopup equip = OpenFirstToy(popupController);
+            equip.OnClickEquip();
+            equip.OnSelectSlot(0);
+            Pad.Press(Pad.Button.Menu);
+            Engine.Run(3f);
+            GameController gameController = Scene.Get<GameController>();
+            gameController.CurrentEnemyHP = gameController.CurrentEnemyLeftHP = 1000000;
+
+            // One attack in three or so drops a skill; the toy attacks every 2.5 s.
+            Engine.Run(60f);
+            Assert.InRange(gameController._levelController._itemController.currentSkillId, Consts.SKILL_EQUIP_COUNT + 1, 12);
         }
 
         [Fact]

@@ -53,6 +53,44 @@ namespace Tests
         }
 
         [Fact]
+        public void ALevelUpRaisesTheNextHitsDamageAtOnce()
+        {
+            CurrentUser.Level = 1;
+            CurrentUser.bossKillCount = 4;
+            Scene.Load();
+            Pad.Press(Pad.Button.Menu);
+            Engine.Run(3f);
+            GameController gameController = Scene.Get<GameController>();
+            gameController._popupController.OpenMenuPopup(EnumDict.MenuPopupType.Player);
+            Engine.Frame();
+            User.Coin = 100;
+
+            Object.FindObjectsOfType<UpgradeScrollCell>()[0].OnClickUpgrade();
+            BigInteger life = gameController.TekiActualLife;
+            gameController.SendAttack(gameController.listEnemyBehavs[0].gameObject, EnumDict.AttackType.Normal);
+
+            Assert.Equal(life - TextManager.Instance.GetPlayerDamage(2), gameController.TekiActualLife);
+        }
+
+        [Fact]
+        public void PlayerLevelUpStopsAtTheLastLevel()
+        {
+            UpgradeScrollCell player = OpenPlayerMenu(Consts.PLAYER_MAX_LEVEL - 1)[0];
+            User.Coin = 1000000;
+
+            player.OnClickUpgrade();
+            Assert.Equal("Lv. 100/100", player.currentLevelTxt.text);
+            Assert.Equal("-", player.costValueTxt.text);
+            BigInteger coins = User.Coin;
+
+            Engine.Frame();
+            Assert.False(player.button.enabled);
+            player.OnClickUpgrade();
+            Assert.Equal(Consts.PLAYER_MAX_LEVEL, CurrentUser.Level);
+            Assert.Equal(coins, User.Coin);
+        }
+
+        [Fact]
         public void EveryFifthLevelPlaysTheBreakLimitEffect()
         {
             UpgradeScrollCell player = OpenPlayerMenu(4)[0];

@@ -80,6 +80,43 @@ namespace Tests
         }
 
         [Fact]
+        public void TheToySpeedCriticalSpawnAndTimeStopSkillsActOnWhatTheyName()
+        {
+            // At 100 % (their levels 81 and 91): the equipped toy attacks twice as often, every
+            // soldier that comes is a critical one.
+            UserData.Instance.userToys = new UserToys();
+            UserData.Instance.userToys.Add(3);
+            UserData.Instance.userToys.Equip(3, 0, 0);
+            GameController gameController = StartBattle(new UserSkill(4, 81), new UserSkill(6, 91));
+            Scene.Get<UIController>().IsContinuousDmg = false;
+            CurrentUser.soldierDamage = 0;
+            int soldiers = gameController.listEnemyBehavs.Count;
+            BigInteger life = gameController.TekiActualLife;
+            SkillController skillController = Scene.Get<SkillController>();
+            skillController.skillButtons[0].OnUseSkill();
+            skillController.skillButtons[1].OnUseSkill();
+
+            Engine.Run(9.5f);
+            Assert.True((life - gameController.TekiActualLife) / CurrentUser.toyDamage >= 6);
+            EnemyBehavior[] spawned = gameController.listEnemyBehavs.Skip(soldiers).ToArray();
+            Assert.True(spawned.Length >= 3);
+            Assert.All(spawned, o => Assert.Same(o.criticalSoldierAnim, o.GetComponentInChildren<Animator>().runtimeAnimatorController));
+
+            // The time stop (5 s) holds the boss battle's 7 s: it is not over after 8 s.
+            UserData.Instance.userToys = new UserToys();
+            UserData.Instance.userSkills = new UserSkills { userSkills = new List<UserSkill> { new UserSkill(11, 1) } };
+            CurrentUser.bossKillCount = 0;
+            Scene.Load();
+            Pad.Press(Pad.Button.Menu);
+            Engine.Run(3f);
+            gameController = Scene.Get<GameController>();
+            gameController.CurrentEnemyHP = gameController.CurrentEnemyLeftHP = 1000000;
+            Scene.Get<SkillController>().skillButtons[0].OnUseSkill();
+            Engine.Run(8f);
+            Assert.True(gameController.IsPlayFlowBoss());
+        }
+
+        [Fact]
         public void SwappingADroppedSkillReplacesTheSlotsSkill()
         {
             GameController gameController = StartBattle();

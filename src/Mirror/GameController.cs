@@ -621,7 +621,7 @@ namespace Mirror
             });
         }
 
-        private void SetTekiHPJauge(BigInteger maxValue, BigInteger currentValue)
+        public void SetTekiHPJauge(BigInteger maxValue, BigInteger currentValue)
         {
             // The fill shows damage dealt, not life left: max 200 and current 50 give 0.75. Both
             // values go through float, so very large lives lose precision, and a zero max gives a
@@ -1115,12 +1115,12 @@ namespace Mirror
 
         /// <summary>
         /// The boss timer runs while the boss or gatekeeper fights, once the game has started
-        /// (StartGameAfterFadeIn), in scaled time. When it runs out the battle is lost: the defeat
-        /// banner leads to the game over.
+        /// (StartGameAfterFadeIn), in scaled time, and stands still during the time stop skill.
+        /// When it runs out the battle is lost: the defeat banner leads to the game over.
         /// </summary>
         private void UpdateBossTimer(IAction action)
         {
-            if (!startGame)
+            if (!startGame || isUsingTimeStop)
             {
                 return;
             }

@@ -230,7 +230,7 @@ namespace Mirror
 
         /// <summary>
         /// Destroys the supports built (none before CallTeki builds them) and hands the battle the
-        /// equipped toys; setting supports to null makes the next CallTeki instantiate a new set.
+        /// equipped toys and their damage; setting supports to null makes the next CallTeki instantiate a new set.
         /// </summary>
         public void ResetEquipedToys()
         {
@@ -239,6 +239,7 @@ namespace Mirror
 
             supports = null;
             _gameController.SupportData = UserData.Instance.userToys.GetEquipedToysData();
+            _gameController._damageCalcController.CalculateFinalDamage();
         }
 
         public void CallTeki(int stageNo, bool isGateKeeper)
@@ -270,6 +271,7 @@ namespace Mirror
                 _gameController.CurrentEnemyHP = _gameController.EnemyHP;
                 _gameController.CurrentEnemyLeftHP = _gameController.EnemyHP;
             }
+            _gameController.SetTekiHPJauge(_gameController.CurrentEnemyHP, _gameController.CurrentEnemyLeftHP);
             // The teki is found by the name "敵" + its number, and it is the supports' target.
             teki.name = "敵" + CurrentUser.tekiNumber;
             teki.gameObject.SetActive(true);
@@ -393,14 +395,16 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Brings howMany normal soldiers in, one a frame, each set walking as it spawns.
+        /// Brings howMany soldiers in, one a frame, each set walking as it spawns; each is a critical
+        /// one at the critical spawn rate.
         /// </summary>
         private System.Collections.IEnumerator SpawnEnemy(int wave, int howMany)
         {
             for (var i = 0; i < howMany; i++)
             {
-                SpawnEnemy(EnumDict.AttackType.Normal);
-                _gameController.listEnemyBehavs[_gameController.listEnemyBehavs.Count - 1].Init(this);
+                var attackType = UnityEngine.Random.value < GetCriticalSpawnRate() ? EnumDict.AttackType.Critical : EnumDict.AttackType.Normal;
+                SpawnEnemy(attackType);
+                _gameController.listEnemyBehavs[_gameController.listEnemyBehavs.Count - 1].Init(this, 1f, attackType);
                 yield return null;
             }
         }

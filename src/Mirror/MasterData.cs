@@ -143,6 +143,7 @@ namespace Mirror {
         public float baseAttackRate; // 攻撃だと
         public float baseGrowthRate;
         public float attackInterval;
+        public EnumDict.SupportType supportAttackType; // 攻撃、コイン、スキルドロップ
         public EnumDict.ToysAttributeType attributeType;
         public GameObject attackAnimation;
         public float attackEffectPosY;

@@ -25,14 +25,15 @@ namespace Mirror
 		}
 
 		/// <summary>
-		/// Spends the cost in coins, raises the level and shows the next cost and damage. With
-		/// too few coins nothing changes.
+		/// Spends the cost in coins, raises the level and the battle's damage at once, and shows
+		/// the next cost and damage. At the last level or with too few coins nothing changes.
 		/// </summary>
 		public void PlayerLevelUp(UpgradeScrollCell cell)
 		{
-			if (this.popupController.gameItemController.UseCoin(this.GetPlayerLevelUpCost()))
+			if (CurrentUser.Level < Consts.PLAYER_MAX_LEVEL && this.popupController.gameItemController.UseCoin(this.GetPlayerLevelUpCost()))
 			{
 				CurrentUser.Level++;
+				this.popupController.damageCalcController.CalculateFinalDamage();
 				UnityEngine.Debug.Log("Player level up: Lv. " + CurrentUser.Level);
 				this.upgradeCalcController.CalculateNextPlayerLevelUpCost();
 				cell.PlayLevelUpEffect(this.IsBreakLimit(CurrentUser.Level));

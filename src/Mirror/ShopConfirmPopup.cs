@@ -491,6 +491,7 @@ namespace Mirror
 			}
 			UserData.Instance.userToys.LevelUp(currentToyData.id);
 			currentToyLevel++;
+			popupController.damageCalcController.CalculateFinalDamage();
 			SaveController.Instance.SaveGame();
 			SoundManager.Instance.PlaySE(popupController.upgradeCostCalcController.IsBreakLimit(currentToyLevel) ? EnumDict.ACIndex.SE_LIMIT_BREAK : EnumDict.ACIndex.SE_TOYS_LEVELUP);
 			SetDetail();

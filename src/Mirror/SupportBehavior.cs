@@ -98,8 +98,8 @@ namespace Mirror
 
 		/// <summary>
 		/// The timer runs only while both init and AttackEnable are set; otherwise it pauses
-		/// without resetting. On firing it resets to the full interval, and any overshoot is
-		/// dropped.
+		/// without resetting. On firing it resets to the full interval, shortened by the toys'
+		/// attack speed buff, and any overshoot is dropped.
 		/// </summary>
 		private void ControlAttack()
 		{
@@ -110,7 +110,7 @@ namespace Mirror
 				bool flag2 = this.attackIntervalTimer <= 0f && this.supportAttack.AttackEffect != null;
 				if (flag2)
 				{
-					this.attackIntervalTimer = this.attackDefaultInterval;
+					this.attackIntervalTimer = this.attackDefaultInterval / (1f + this._gameController._levelController.GetToysAttackIntervalBuff());
 					this.Attack();
 				}
 			}

@@ -111,16 +111,14 @@ namespace Mirror
 			switch (this.buttonType)
 			{
 				case EnumDict.PlayerMenuButtonType.PlayerLevelUp:
-					this.SetButtonStatus(this.menuPopup.GetPlayerLevelUpCost());
-					break;
 				case EnumDict.PlayerMenuButtonType.SkillLevelUp:
-					if (this.menuPopup.GetSkillLevelUpCostText(this.skillIndex) == Consts.DEFAULT_SKILL_LAST_UPGRADE_COST)
+					if (this.costValueTxt.text == Consts.DEFAULT_SKILL_LAST_UPGRADE_COST)
 					{
 						this.button.enabled = false;
 						this.buttonImage.sprite = this.buttonDisable;
 						break;
 					}
-					this.SetButtonStatus(this.menuPopup.GetSkillLevelUpCost(this.skillIndex));
+					this.SetButtonStatus(this.buttonType == EnumDict.PlayerMenuButtonType.PlayerLevelUp ? this.menuPopup.GetPlayerLevelUpCost() : this.menuPopup.GetSkillLevelUpCost(this.skillIndex));
 					break;
 				case EnumDict.PlayerMenuButtonType.Reincarnaion:
 					this.SetReincarnationButtonStatus();
@@ -145,19 +143,20 @@ namespace Mirror
 		}
 
 		/// <summary>
-		/// Level, damage, the damage the next level adds and its cost. The button shows the
-		/// break-limit sprite when the next level is a break-limit level.
+		/// Level, damage, the damage the next level adds and its cost ("-" at the last level). The
+		/// button shows the break-limit sprite when the next level is a break-limit level.
 		/// </summary>
 		public void SetPlayerLevelUpUI()
 		{
+			bool isMaxLevel = CurrentUser.Level >= Consts.PLAYER_MAX_LEVEL;
 			this.SetUpgradeButtonVisibility(true);
 			this.cellIcon.sprite = this.iconPlayer;
 			this.cellIconBg.sprite = this.iconBgPlayer;
 			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 2);
 			this.currentLevelTxt.text = string.Format(LEVEL_FORMAT, CurrentUser.Level, Consts.PLAYER_MAX_LEVEL);
 			this.explainTxt.text = string.Format(BASE_DMG_FORMAT, TextManager.Instance.GetText("TXT_CHARPOINT"), BigNumberUtil.ToBigNumber(TextManager.Instance.GetPlayerDamage(CurrentUser.Level).ToString()));
-			this.upgradeValueTxt.text = "+" + this.menuPopup.GetBaseDamageUpValue();
-			this.costValueTxt.text = BigNumberUtil.ToBigNumber(this.menuPopup.GetPlayerLevelUpCost().ToString());
+			this.upgradeValueTxt.text = isMaxLevel ? string.Empty : "+" + this.menuPopup.GetBaseDamageUpValue();
+			this.costValueTxt.text = isMaxLevel ? Consts.DEFAULT_SKILL_LAST_UPGRADE_COST : BigNumberUtil.ToBigNumber(this.menuPopup.GetPlayerLevelUpCost().ToString());
 			this.buttonEnableSprite = this.menuPopup.IsBreakLimit(CurrentUser.Level + 1) ? this.buttonBreakLimit : this.buttonEnable;
 		}
 

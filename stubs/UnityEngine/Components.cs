@@ -24,11 +24,18 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        Dictionary<string, object> parameters = new Dictionary<string, object>();
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public void SetInteger(string name, int value) => parameters[name] = value;
         public int GetInteger(string name) => parameters.TryGetValue(name, out object v) && v is int i ? i : 0;
         public void SetTrigger(string name) => parameters[name] = true;
+
+        // A copy keeps its own parameters, as each instance in Unity does.
+        internal override void ResetForCopy(GameObject owner)
+        {
+            base.ResetForCopy(owner);
+            parameters = new Dictionary<string, object>(parameters);
+        }
     }
 
     public class Animation : Behaviour
