@@ -88,17 +88,21 @@ namespace Mirror
 
 		public void OnClickGetBonus(MissionData missionData, MissionListController list)
 		{
+			// Only a cleared mission whose reward is not yet taken pays, through GetReward.
+			if (!UserData.Instance.GetMissionDatas(list.missionListType).GetReward(missionData.id))
+			{
+				return;
+			}
 			// A candy reward's value is its amount; a toy reward's value is the toy's id.
 			if (missionData.reward == EnumDict.MissionReward.Candy)
 			{
 				BigInteger bigInteger = BigInteger.Parse(missionData.rewardValue);
-				popupController.gameItemController.AddCandy(bigInteger);
+				popupController.gameItemController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
 				popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Candy), bigInteger, null);
 			}
 			else
 			{
 				SupportData toyData = MasterDataManager.GetSupportDataById(int.Parse(missionData.rewardValue));
-				UserData.Instance.userToys.Add(toyData.id);
 				popupController.OpenItemGetPopupForToys(toyData, null);
 			}
 			list.ResetMission(missionData);

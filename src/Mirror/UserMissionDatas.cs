@@ -38,22 +38,29 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Unknown ids and repeat claims log and grant nothing. The reward flag is set and saved
-        /// before the reward is added: a candy amount, or the toy whose id is the reward value.
+        /// Unknown ids, unfinished missions and repeat claims log, grant nothing and return false.
+        /// The reward flag is set and saved before the reward is added: a candy amount, or the toy
+        /// whose id is the reward value.
         /// </summary>
-        public void GetReward(int id)
+        public bool GetReward(int id)
         {
             UserMissionData userMissionData = GetUserMissionDataById(id);
             if (userMissionData == null)
             {
                 Debug.LogWarning(string.Format("GetReward Fail: not exist id({0})", id));
-                return;
+                return false;
+            }
+
+            if (!userMissionData.clear)
+            {
+                Debug.LogWarning(string.Format("GetReward Fail: not cleared id({0})", id));
+                return false;
             }
 
             if (userMissionData.didGetReward)
             {
                 Debug.LogWarning(string.Format("GetReward Fail: already received id({0})", id));
-                return;
+                return false;
             }
 
             userMissionData.didGetReward = true;
@@ -64,6 +71,7 @@ namespace Mirror
                 User.Candy += System.Numerics.BigInteger.Parse(missionData.rewardValue);
             else
                 UserData.Instance.userToys.Add(int.Parse(missionData.rewardValue));
+            return true;
         }
 
         public bool HasClearedMission()

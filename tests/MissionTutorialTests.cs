@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+using BigInteger = System.Numerics.BigInteger;
+using Mirror;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class MissionTutorialTests
+    {
+        static MissionScrollCell Cell(string name) =>
+            Scene.Get<MissionMenuPopup>().GetComponentsInChildren<MissionScrollCell>(true).Single(c => c.missionNameText.text == name);
+
+        [Fact]
+        public void AMissionPaysOnceAndOnlyWhenDone()
+        {
+            UserData.Instance.userDailyMissions.userMissionDatas = UserData.Instance.userTotalMissions.userMissionDatas = null;
+            Scene.Load();
+            UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.BeatEnemy, 100);
+            Scene.Get<PopupController>().OpenMenuPopup(EnumDict.MenuPopupType.Mission);
+            Scene.Get<MissionMenuPopup>().toggles[2].Toggle();
+            BigInteger candy = User.Candy;
+
+            Cell("Defeat 100 enemies").OnClickGetBonus();
+            Assert.True(Cell("Defeat 100 enemies").getButton.activeSelf);
+            Cell("Defeat 100 enemies").OnClickGetBonus();
+            Cell("Use a skill").OnClickGetBonus();
+            Assert.Equal(candy + 200, User.Candy);
+        }
+    }
+}
