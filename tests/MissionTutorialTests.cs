@@ -28,5 +28,22 @@ namespace Tests
             Cell("Use a skill").OnClickGetBonus();
             Assert.Equal(candy + 200, User.Candy);
         }
+
+        [Fact]
+        public void TheLoginBonusStartsAgainAfterItsLastDay()
+        {
+            User.Candy = 0;
+            UserData.Instance.loginBonusChecks.Clear();
+            UserData.Instance.loginBonusChecks.AddRange(Enumerable.Range(1, 7));
+            Scene.Load();
+            Engine.Run(0.5f);
+            Assert.Equal(0, User.Candy);
+
+            PlayerPrefs.SetString("LoginBonusSchedule", DateTime.Today.AddDays(-7).ToBinary().ToString());
+            Scene.Load(freshData: false);
+            Engine.Run(0.5f);
+            Assert.Equal(100, User.Candy);
+            Assert.Equal(new[] { 1 }, UserData.Instance.loginBonusChecks);
+        }
     }
 }

@@ -25,6 +25,12 @@ namespace Mirror
         /// </summary>
         public bool CheckLoginBonus()
         {
+            // Once every day is taken, the day after the last one starts the table again.
+            if (UserData.Instance.loginBonusChecks.Count == MasterDataManager.GetAllLoginBonusDatas().Length
+                && Scheduler.Instance.GetLoginBonusScheduleDiff().Days >= MasterDataManager.GetAllLoginBonusDatas().Length)
+            {
+                Scheduler.Instance.ResetLoginBonusSchedule();
+            }
             // Check have login bonus
             for (var j = 0; j < MasterDataManager.GetAllLoginBonusDatas().Length; j++)
             {

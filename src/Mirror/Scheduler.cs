@@ -24,7 +24,10 @@ namespace Mirror
 
 		public TimeSpan GetDailyMissionScheduleDiff() { return GetScheduleDiff(DAILY_MISSION_SCHEDULE_KEY, DateTime.Today); }
 
-		public void ResetLoginBonusSchedule() { }
+		/// <summary>
+		/// The login bonus starts again from its first day: the days taken are cleared.
+		/// </summary>
+		public void ResetLoginBonusSchedule() { ResetSchedule(LOGIN_BONUS_SCHEDULE_KEY, DateTime.Today); UserData.Instance.loginBonusChecks.Clear(); }
 
 		public TimeSpan GetLoginBonusScheduleDiff() { return GetScheduleDiff(LOGIN_BONUS_SCHEDULE_KEY, DateTime.Today); }
 
