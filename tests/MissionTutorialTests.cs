@@ -45,5 +45,30 @@ namespace Tests
             Assert.Equal(100, User.Candy);
             Assert.Equal(new[] { 1 }, UserData.Instance.loginBonusChecks);
         }
+
+        [Fact]
+        public void AMenusFirstOpeningShowsItsTutorialAndALaterOneTheStorysMenuHint()
+        {
+            UserData.Instance.userOption.language = (int)EnumDict.Language.Japanese;
+            UserData.Instance.tutorialProgress = new TutorialProgress();
+            Scene.Load();
+            var tutorialPopup = Scene.Get<TutorialPopup>();
+            var toys = Scene.Get<TutorialToysController>();
+            TutorialManager.Instance.SetTutorialCheck(EnumDict.ScenarioTutorialType.None);
+
+            Scene.Get<UIController>().OnClickMenu((int)EnumDict.MenuButtonIndex.Toys);
+            Assert.True(toys.isActiveAndEnabled);
+            Assert.Contains(TextManager.Instance.GetText("TutorialTitle31"), toys.tutorialDesc.text);
+            tutorialPopup.OnClickNext();
+            Assert.Contains(TextManager.Instance.GetText("TutorialTitle32"), toys.tutorialDesc.text);
+            tutorialPopup.OnClickNext();
+
+            Scene.Get<UIController>().OnClickMenu((int)EnumDict.MenuButtonIndex.Toys);
+            Assert.False(tutorialPopup.gameObject.activeSelf);
+            Assert.False(Scene.Get<MenuOpenPopup>().gameObject.activeSelf);
+            TutorialManager.Instance.SetTutorialCheck(EnumDict.ScenarioTutorialType.ReincarnationMemory);
+            Scene.Get<UIController>().OnClickMenu((int)EnumDict.MenuButtonIndex.Toys);
+            Assert.Equal(TextManager.Instance.GetText("TutorialTitle7"), Scene.Get<MenuOpenPopup>().menuNames[0].text);
+        }
     }
 }

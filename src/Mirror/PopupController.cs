@@ -102,17 +102,22 @@ namespace Mirror
             }
 
             touchController.touchEnabled = false;
+            // A menu with a tutorial shows it the first time it opens.
+            EnumDict.TutorialType tutorialType = EnumDict.TutorialType.None;
 
             switch (popupType)
             {
                 case EnumDict.MenuPopupType.Player:
                     currentMenuPopup = playerPopup;
+                    tutorialType = EnumDict.TutorialType.PlayerUpgrade;
                     break;
                 case EnumDict.MenuPopupType.Toys:
                     currentMenuPopup = toysPopup;
+                    tutorialType = EnumDict.TutorialType.Toys;
                     break;
                 case EnumDict.MenuPopupType.Memory:
                     currentMenuPopup = memoryPopup;
+                    tutorialType = EnumDict.TutorialType.Memory;
                     break;
                 case EnumDict.MenuPopupType.Mission:
                     currentMenuPopup = missionPopup;
@@ -122,6 +127,7 @@ namespace Mirror
                     break;
                 case EnumDict.MenuPopupType.Shop:
                     currentMenuPopup = shopPopup;
+                    tutorialType = EnumDict.TutorialType.Shop;
                     break;
                 case EnumDict.MenuPopupType.Option:
                     currentMenuPopup = optionPopup;
@@ -134,6 +140,10 @@ namespace Mirror
             }
 
             currentMenuPopup.Open(this);
+            if (tutorialType != EnumDict.TutorialType.None)
+            {
+                TutorialManager.Instance.CheckTutorial(this, tutorialType, null);
+            }
         }
 
         //현재메뉴팝업을 닫는다

@@ -3,8 +3,8 @@ using System;
 namespace Mirror
 {
     /// <summary>
-    /// Shows a tutorial popup per type, then the one-time menu hint. It holds the caller's
-    /// callbacks until the popup closes.
+    /// Shows a tutorial popup per type, then the menu hint of the last story, once. It holds the
+    /// caller's callbacks until the popup closes.
     /// </summary>
     public class TutorialManager : Singleton<TutorialManager>
     {
@@ -28,9 +28,13 @@ namespace Mirror
             }
         }
 
+        /// <summary>
+        /// A story that opens a menu makes its hint due again.
+        /// </summary>
         public void SetTutorialCheck(EnumDict.ScenarioTutorialType type)
         {
             scenarioTutorialType = type;
+            UserData.Instance.tutorialProgress.SetOpenedMenu(false);
         }
 
         /// <summary>
@@ -65,12 +69,14 @@ namespace Mirror
         }
 
         /// <summary>
-        /// When the menu hint was already seen, no popup opens and callback is not invoked here.
+        /// When the menu hint was already seen, or the last story opened no menu, no popup opens and
+        /// callback is not invoked here.
         /// </summary>
         public void CheckMenuOpen(PopupController popupController, Action callback)
         {
             menuOpenCloseCallback = callback;
-            if (!UserData.Instance.tutorialProgress.HasOpenedMenu)
+            bool opensMenu = scenarioTutorialType == EnumDict.ScenarioTutorialType.PlayerUpgrade || scenarioTutorialType == EnumDict.ScenarioTutorialType.ToysChallengeShop || scenarioTutorialType == EnumDict.ScenarioTutorialType.ReincarnationMemory;
+            if (opensMenu && !UserData.Instance.tutorialProgress.HasOpenedMenu)
             {
                 popupController.OpenMenuOpenPopup(scenarioTutorialType, OnCloseMenuOpen);
             }

@@ -3,11 +3,12 @@ namespace Mirror
     public class TutorialMemoryController : TutorialBaseController
     {
         /// <summary>
-        /// This page has nothing to switch, so every index is ignored.
+        /// The title and the page's text, as the challenge tutorial shows them.
         /// </summary>
         public override void SetContents(int index)
         {
-            return;
+            tutorialTitle.text = string.Format(TUTORIAL_TITLE_FORMAT, TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, (int)type));
+            tutorialDesc.text = string.Format(TUTORIAL_DESC_FORMAT, tutorialDescTexts[index]);
         }
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Mirror
 {
     /// <summary>
-    /// Which tutorials the user has been shown, and whether the one-time menu hint was seen.
+    /// Which tutorials the user has been shown, and whether the last story's menu hint was seen.
     /// </summary>
     public class TutorialProgress
     {

@@ -3,10 +3,12 @@ namespace Mirror
     public class TutorialToysController : TutorialBaseController
     {
         /// <summary>
-        /// Nothing changes per page, so the index is ignored.
+        /// The title and the page's text, as the challenge tutorial shows them.
         /// </summary>
         public override void SetContents(int index)
         {
+            tutorialTitle.text = string.Format(TUTORIAL_TITLE_FORMAT, TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, (int)type));
+            tutorialDesc.text = string.Format(TUTORIAL_DESC_FORMAT, tutorialDescTexts[index]);
         }
     }
 }
