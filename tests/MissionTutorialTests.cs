@@ -70,5 +70,14 @@ namespace Tests
             Scene.Get<UIController>().OnClickMenu((int)EnumDict.MenuButtonIndex.Toys);
             Assert.Equal(TextManager.Instance.GetText("TutorialTitle7"), Scene.Get<MenuOpenPopup>().menuNames[0].text);
         }
+
+        [Fact]
+        public void LookAt2DFacesATargetToItsUpperLeft()
+        {
+            var transform = new GameObject("looker").transform;
+            transform.position = new Vector3(1, 1, 0);
+            transform.LookAt2D(new Vector2(0, 2));
+            Assert.Equal(135f, transform.eulerAngles.z, 3);
+        }
     }
 }
