@@ -346,7 +346,7 @@ namespace Host
         // attack, the damage numbers).
         static void AddBattle(GameController gameController, LevelController levelController, UIController uiController)
         {
-            gameController.NormalLevel = 1000;
+            gameController.NormalLevel = 100;
             gameController.BossLevelData = new LevelData { Id = 25, TekiId = 10 };
             gameController.EliteLevelData = new LevelData { Id = 15, TekiId = 5 };
             gameController.BossTekiRange = 5;

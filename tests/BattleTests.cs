@@ -86,7 +86,7 @@ namespace Tests
             Engine.Run(2.5f);
             Assert.True(gameController.IsPlayFlowTeki());
             Assert.NotNull(GameObject.Find("敵1"));
-            Assert.Equal(TextManager.Instance.GetTekiHp(0), gameController.CurrentEnemyHP);
+            Assert.Equal(TextManager.Instance.GetTekiHp(1), gameController.CurrentEnemyHP);
             Assert.True(gameController.TekiActualLife > 0);
         }
 

@@ -66,8 +66,9 @@ namespace Tests
             Assert.Equal(bonus + TextManager.Instance.GetTekiCoin(0), User.Coin);
             Assert.Equal(BigNumberUtil.ToBigNumber(User.Coin.ToString()), Scene.Get<UIController>().coinText.text);
             Assert.Equal(1, CurrentUser.bossKillCount);
+            Assert.Equal(1, (int)CurrentUser.Progress);
             Engine.Run(1f);
-            Assert.True(gameController.IsPlayFlowTeki());
+            Assert.True(gameController.IsPlayFlowBoss());
         }
 
         [Theory]
@@ -96,34 +97,35 @@ namespace Tests
         [InlineData(true)]
         public void TheTreasureBoxPaysTheRewardItShows(bool cancelForTheAd)
         {
-            CurrentUser.Progress = 0;
+            // The box comes on the levels from NormalLevel (the last stage) on, with a teki once
+            // the last box's time (TreasureBox_Time, from the teki's entrance) is over.
+            CurrentUser.Progress = 99;
             CurrentUser.bossKillCount = 4;
             Scene.Load();
             var gameController = Scene.Get<GameController>();
-            // The box comes on the levels from NormalLevel on.
-            gameController.NormalLevel = 0;
             Pad.Press(Pad.Button.Menu);
-            // It comes with a teki once the last box's time (TreasureBox_Time, from the first
-            // teki's entrance) is over.
+            Engine.Run(gameController.TreasureBox_Time + 3f);
+            gameController.CurrentEnemyLeftHP = 1;
+            gameController.SendAttack(gameController.listEnemyBehavs[0].gameObject, EnumDict.AttackType.Normal);
             var box = Scene.Get<TreasureBoxController>();
-            for (int second = 0; second < 30 && !box.amountText.gameObject.activeSelf; second++)
-                Engine.Run(1f);
+            Engine.Run(3f);
             Assert.True(box.amountText.gameObject.activeSelf);
-            BigInteger shown = BigInteger.Parse(box.amountText.text);
+            string shown = box.amountText.text;
             BigInteger coin = User.Coin, candy = User.Candy, ribbon = User.Ribbon;
             if (cancelForTheAd)
                 box.Cancel();
             else
                 box.Open();
 
-            // Coins are the stage's teki coin times DropItemRate and 1.3 (a normal stage), candy
-            // has no base yet so it is the least reward (1), ribbons are TreasureBoxRewardRibbon.
-            float coinBase = (float)TextManager.Instance.GetTekiCoin(0) * gameController.DropItemRate;
+            // Coins and candy are the stage's teki coin and candy times DropItemRate and 1.3 (a
+            // normal stage), ribbons are TreasureBoxRewardRibbon.
+            float coinBase = (float)TextManager.Instance.GetTekiCoin(100) * gameController.DropItemRate;
+            float candyBase = MasterDataManager.GetEnemyDataByStageNo(100).Candy * gameController.DropItemRate;
             var (paid, computed) = box.rewardImage.sprite == gameController.CoinImageSprites[0] ? (User.Coin - coin, new BigInteger(coinBase * (1f + 0.3f + 0f)))
-                : box.rewardImage.sprite == gameController.CandyImageSprites[0] ? (User.Candy - candy, BigInteger.One)
+                : box.rewardImage.sprite == gameController.CandyImageSprites[0] ? (User.Candy - candy, new BigInteger(candyBase * (1f + 0.3f + 0f)))
                 : (User.Ribbon - ribbon, gameController.TreasureBoxRewardRibbon);
-            Assert.Equal(computed, shown);
-            Assert.Equal(shown, paid);
+            Assert.Equal(BigNumberUtil.ToBigNumber(computed.ToString()), shown);
+            Assert.Equal(computed, paid);
             Assert.False(box.amountText.gameObject.activeSelf);
         }
     }

@@ -179,14 +179,11 @@ namespace Mirror
         {
             SetBattleInfoVisibility(false);
             // Gatekeeper results run the action stored by the last ShowBattleAlert, so that alert
-            // must come first.
+            // must come first; a lost battle, the gatekeeper's too, steps the stage back.
             if(isGatekeeper)
                 action.Execute();
-            else
-            {
-                if(resultType == BattleResultType.Defeated)
-                    gameController.EndBattleResultDefeated();
-            }
+            if(resultType == BattleResultType.Defeated)
+                gameController.EndBattleResultDefeated();
                 
         }
     }

@@ -6,5 +6,6 @@ namespace Mirror {
     public class EnemyData
     {
         public int StageNo;
+        public int Candy;
     }
 }

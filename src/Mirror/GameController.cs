@@ -382,11 +382,13 @@ namespace Mirror
              .AddState("RevengeOrVictory", kill => kill
                 .Enter(action =>
                 {
-                    // Kill reward, kill count, then the next teki after the coin effect.
+                    // Kill reward, kill count and the stage (saved with the hit that killed), then
+                    // the next battle after the coin effect.
                     _levelController.DespawnTeki(true);
                     _gameItemController.AddCoinByEnemyKill(_levelController.TekiCoin);
                     IncrementTekiNumber();
                     CurrentUser.killCountNormal++;
+                    CurrentUser.Progress++;
                     StartCoroutine(CallTekiAfterCoinOpenEffect());
 
                 }).Exit(action =>
@@ -1312,14 +1314,20 @@ namespace Mirror
             _battleInfoController.UpdateSupport(GameData.SupportLevel);
 
             // The time left scales the boss's coin into the kill bonus, shown with the rating as
-            // its percentage (1.3 is +30%). The kill is counted, then the coin bag opens and the
-            // next teki comes.
+            // its percentage (1.3 is +30%). The kill is counted and the stage rises (the bosses
+            // counted down to the boundary bring the gatekeeper), then the coin bag opens and the
+            // next battle comes.
             var leftTimeBonus = GetLeftTimeBonusValue(timerBossMax - timerBoss);
             bossKillBonus = BigNumberUtil.MultiplyBigNumberByFloat(_levelController.TekiCoin, leftTimeBonus);
             _gameItemController.AddCoin(bossKillBonus);
             _uiController.ShowEvaluation(resultVictory, new BigInteger(Mathf.RoundToInt(leftTimeBonus * 100f) - 100));
             Debug.Log("Status → Victory " + resultVictory + ", bonus " + bossKillBonus + ", coin " + User.Coin);
             CurrentUser.bossKillCount++;
+            CurrentUser.Progress++;
+            if (CurrentUser.bossKillCount == CurrentUser.nextBossboundary)
+            {
+                CurrentUser.gateKeepFlag = true;
+            }
             _levelController.OpenBossCoinBag();
             StartCoroutine(CallTekiAfterCoinOpenEffect());
             SaveController.Instance.SaveGame();
@@ -1567,8 +1575,7 @@ namespace Mirror
         private IEnumerator CallTekiAfterCoinOpenEffect()
         {
             yield return new WaitForSeconds(2.0f);
-            playFSM.Transition("Teki");
-            SoundManager.Instance.PlayMainBGM(EnumDict.ACIndex.BGM_NORMAL_BATTLE);
+            playFSM.Transition("Battle");
         }
 
         //menu-badge
@@ -1816,12 +1823,12 @@ namespace Mirror
 
         public float GetBossRewardCandy(int tekiKind, EnumDict.StageType stageType)
         {
-            return 0f;
+            return MasterDataManager.GetEnemyDataByStageNo(CurLevel).Candy;
         }
 
         public float GetCandyAmount(int tekiKind, EnumDict.StageType stageType)
         {
-            return 0f;
+            return MasterDataManager.GetEnemyDataByStageNo(CurLevel).Candy;
         }
 
         public EnumDict.GameItemType FromTreasureRewardToGameItemType(EnumDict.TreasureRewardType rewardType)
