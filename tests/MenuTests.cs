@@ -62,6 +62,7 @@ namespace Tests
         public void MenuButtonsUnlockAtTheirStoryStep()
         {
             CurrentUser.lastPlayPrologue = Consts.SCENARIO_STEP_TOYS_ENABLE;
+            CurrentUser.Progress = 0;
             Scene.Load();
             var buttons = Object.FindObjectsOfType(typeof(MenuButtonStatusController), true).Cast<MenuButtonStatusController>();
             Assert.Equal(new[] { false, false, true, true, true, false }, buttons.Select(b => b.lockObject.activeSelf));

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Host;
+using Mirror;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -27,7 +28,15 @@ namespace Tests
             if (!registered)
             {
                 SceneRegistry.Register();
+                MasterDataManager.Init();
                 registered = true;
+            }
+            // The saved game has played the stories its stage has reached, so the play scene
+            // comes first (StoryTests and StageTests play them).
+            while (freshData && sceneName == null && CurrentUser.lastPlayPrologue < MasterDataManager.GetScenarioLength()
+                && CurrentUser.Progress >= (MasterDataManager.GetProgressDataByStoryId(CurrentUser.lastPlayPrologue)?.stageToNext ?? 0))
+            {
+                CurrentUser.lastPlayPrologue++;
             }
             SceneManager.LoadScene(sceneName ?? SceneRegistry.PlayScene);
             Engine.Frame();

@@ -1,13 +1,15 @@
 using System.Numerics;
+using Host;
 using Mirror;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// The stage through the play scene: each beaten enemy raises it, the boss boundary brings
-    /// the gatekeeper.
+    /// The stage through the play scene: each beaten enemy raises it, the stories follow it, the
+    /// boss boundary brings the gatekeeper.
     /// </summary>
     public class StageTests
     {
@@ -45,6 +47,25 @@ namespace Tests
             CurrentUser.Progress = 0;
             Scene.Load(freshData: false);
             Assert.Equal(2, (int)CurrentUser.Progress);
+        }
+
+        [Fact]
+        public void ANewGamePlaysTheOpeningStoryFirst()
+        {
+            Scene.Load();
+            CurrentUser.lastPlayPrologue = 0;
+            Engine.Run(2f);
+            Assert.Equal(SceneRegistry.TitleScene, SceneManager.GetActiveScene().name);
+        }
+
+        [Theory]
+        [InlineData(4, 1, "TitleScene")]
+        [InlineData(99, 20, "PlayScene")]
+        public void ReachingTheLastStorysStageToNextLeadsToTheNextStoryButNoneAfterTheLast(int progress, int lastStory, string scene)
+        {
+            Kill(StartBattle(progress, 4, lastStory));
+            Engine.Run(4f);
+            Assert.Equal(scene, SceneManager.GetActiveScene().name);
         }
 
         [Fact]

@@ -15,10 +15,11 @@ namespace Tests
 
         /// <summary>
         /// Taps through the title scene's story, a few seconds a tap for its events, and returns
-        /// each "talker: line" as it shows.
+        /// each "talker: line" as it shows (the stage below the next story's, which would follow).
         /// </summary>
         static List<string> TapThroughStory()
         {
+            CurrentUser.Progress = 0;
             var lines = new List<string>();
             var scenario = Scene.Get<ScenarioController>();
             for (int tap = 0; tap < 30 && ActiveScene == SceneRegistry.TitleScene; tap++)

@@ -293,6 +293,15 @@ namespace Mirror
                         _levelController.DespawnPastLevelGimmick(0.1f);
                     }
 
+                    // The next story comes once the stage reaches the stageToNext of the last one
+                    // played (a new game's opening at once), through the fade; none follows the last.
+                    if (CurrentUser.lastPlayPrologue < MasterDataManager.GetScenarioLength()
+                        && CurrentUser.Progress >= (MasterDataManager.GetProgressDataByStoryId(CurrentUser.lastPlayPrologue)?.stageToNext ?? 0))
+                    {
+                        StartCoroutine(FadeOutToScenario(1.0f));
+                        return;
+                    }
+
                     // Fewer than 3 boss kills enters Boss. Exactly 3 with gateKeepFlag enters
                     // GateKeeper. Anything else, including 3 without the flag, enters Teki. Only
                     // the boss path refreshes the reincarnation bonus values.

@@ -267,6 +267,8 @@ public class ScenarioController : UnityEngine.MonoBehaviour
     /// </summary>
     public void AddItemsAfterEnding(BigInteger candy, BigInteger mp)
     {
+        this.gameItemController.AddCandy(candy);
+        this.gameItemController.AddMemoryPoint(mp);
     }
 
     /// <summary>
@@ -297,6 +299,7 @@ public class ScenarioController : UnityEngine.MonoBehaviour
 
     public void RestartGameAfterEnding()
     {
+        this.EndScenario();
     }
 
     public void DisableTap()
