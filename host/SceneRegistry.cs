@@ -346,7 +346,9 @@ namespace Host
         // attack, the damage numbers).
         static void AddBattle(GameController gameController, LevelController levelController, UIController uiController)
         {
-            gameController.NormalLevel = 100;
+            // The treasure box comes from NormalLevel on: the stage whose story opens it
+            // (Consts.SCENARIO_STEP_TREASUREBOX_ENABLE, story 9, comes at stage 40).
+            gameController.NormalLevel = 40;
             gameController.BossLevelData = new LevelData { Id = 25, TekiId = 10 };
             gameController.EliteLevelData = new LevelData { Id = 15, TekiId = 5 };
             gameController.BossTekiRange = 5;

@@ -97,9 +97,9 @@ namespace Tests
         [InlineData(true)]
         public void TheTreasureBoxPaysTheRewardItShows(bool cancelForTheAd)
         {
-            // The box comes on the levels from NormalLevel (the last stage) on, with a teki once
-            // the last box's time (TreasureBox_Time, from the teki's entrance) is over.
-            CurrentUser.Progress = 99;
+            // The box comes on the levels from NormalLevel (40) on, with a teki once the last
+            // box's time (TreasureBox_Time, from the teki's entrance) is over.
+            CurrentUser.Progress = 40;
             CurrentUser.bossKillCount = 4;
             Scene.Load();
             var gameController = Scene.Get<GameController>();
@@ -119,8 +119,8 @@ namespace Tests
 
             // Coins and candy are the stage's teki coin and candy times DropItemRate and 1.3 (a
             // normal stage), ribbons are TreasureBoxRewardRibbon.
-            float coinBase = (float)TextManager.Instance.GetTekiCoin(100) * gameController.DropItemRate;
-            float candyBase = MasterDataManager.GetEnemyDataByStageNo(100).Candy * gameController.DropItemRate;
+            float coinBase = (float)TextManager.Instance.GetTekiCoin(41) * gameController.DropItemRate;
+            float candyBase = MasterDataManager.GetEnemyDataByStageNo(41).Candy * gameController.DropItemRate;
             var (paid, computed) = box.rewardImage.sprite == gameController.CoinImageSprites[0] ? (User.Coin - coin, new BigInteger(coinBase * (1f + 0.3f + 0f)))
                 : box.rewardImage.sprite == gameController.CandyImageSprites[0] ? (User.Candy - candy, new BigInteger(candyBase * (1f + 0.3f + 0f)))
                 : (User.Ribbon - ribbon, gameController.TreasureBoxRewardRibbon);

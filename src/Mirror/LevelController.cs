@@ -141,11 +141,11 @@ namespace Mirror
             SpawnTreasureBox();
 
             // stageNo stays 0 and isGateKeeper false unless a boss or elite rule below changes
-            // them. Levels above NormalLevel always get -1.
+            // them. Levels above NormalLevel get their own stage, whose tables TekiBehavior reads.
             var stageNo = 0;
             var isGateKeeper = false;
             if (_gameController.CurLevel > _gameController.NormalLevel)
-                stageNo = -1;
+                stageNo = _gameController.CurLevel;
             else
             {
                 // level range : from 1
