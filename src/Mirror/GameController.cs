@@ -470,7 +470,7 @@ namespace Mirror
             }
 
             // Without reincarnation the battle starts 1 s after fade-in. With it, the effect plays
-            // at 2 s and the battle starts at 3 s.
+            // at 2 s and the battle starts at 3 s. A scene left before then starts none.
             DOVirtual.DelayedCall(time + reincarnationWait, () =>
             {
                 LogManager.Instance.LogEventCurrentScene(_levelController._backgroundController.currentScreenName);
@@ -489,7 +489,8 @@ namespace Mirror
                 startGame = true;
                 SetTimerJauge();
                 playFSM.Transition("Battle");
-            });
+            })
+            .SetTarget(this);
        }
 
 
