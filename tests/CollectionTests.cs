@@ -71,10 +71,11 @@ namespace Tests
             Engine.Run(3f);
             GameController gameController = Scene.Get<GameController>();
             gameController.CurrentEnemyHP = gameController.CurrentEnemyLeftHP = 1000000;
+            gameController._levelController._itemController.currentSkillId = 0;
 
             // One attack in three or so drops a skill; the toy attacks every 2.5 s.
             Engine.Run(60f);
-            Assert.InRange(gameController._levelController._itemController.currentSkillId, Consts.SKILL_EQUIP_COUNT + 1, 12);
+            Assert.InRange(gameController._levelController._itemController.currentSkillId, 1, 12);
         }
 
         [Fact]
