@@ -50,6 +50,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AKillAtTheLastStageTheTablesHoldKeepsTheStageAndTheNextTekiComes()
+        {
+            GameController gameController = StartBattle(100, 4, 20);
+            Kill(gameController);
+            Engine.Run(2.5f);
+            Assert.Equal(100, (int)CurrentUser.Progress);
+            Assert.Equal(TextManager.Instance.GetTekiHp(100), gameController.CurrentEnemyHP);
+        }
+
+        [Fact]
         public void ANewGamePlaysTheOpeningStoryFirst()
         {
             Scene.Load();

@@ -111,6 +111,30 @@ namespace Tests
         }
 
         [Fact]
+        public void PlaysReturnAfterAStoryThatOpensAMenuShowsItsHintOnce()
+        {
+            CurrentUser.lastPlayPrologue = 2;
+            CurrentUser.bossKillCount = 4;
+            UserData.Instance.tutorialProgress.HasOpenedMenu = true;
+            Scene.Load(SceneRegistry.TitleScene);
+            TapThroughStory();
+            CurrentUser.Progress = 10;
+            Pad.Press(Pad.Button.Menu);
+            Engine.Run(3f);
+            var menuOpen = Scene.Get<MenuOpenPopup>();
+            Assert.True(menuOpen.isActiveAndEnabled);
+
+            // The next battle starts with the hint still open; one close ends it.
+            var gameController = Scene.Get<GameController>();
+            gameController.CurrentEnemyLeftHP = 1;
+            gameController.SendAttack(gameController.listEnemyBehavs[0].gameObject, EnumDict.AttackType.Normal);
+            Engine.Run(3f);
+            menuOpen.OnClose();
+            Engine.Run(1f);
+            Assert.False(menuOpen.gameObject.activeSelf);
+        }
+
+        [Fact]
         public void ATutorialsPagesComeFromItsTextRows()
         {
             // The pages are read in Japanese (GetTutorialDescTextArray), the language compared in.

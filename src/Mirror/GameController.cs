@@ -391,13 +391,14 @@ namespace Mirror
              .AddState("RevengeOrVictory", kill => kill
                 .Enter(action =>
                 {
-                    // Kill reward, kill count and the stage (saved with the hit that killed), then
-                    // the next battle after the coin effect.
+                    // Kill reward, kill count and the stage (saved with the hit that killed; it stays
+                    // at the last stage the tables hold), then the next battle after the coin effect.
                     _levelController.DespawnTeki(true);
                     _gameItemController.AddCoinByEnemyKill(_levelController.TekiCoin);
                     IncrementTekiNumber();
                     CurrentUser.killCountNormal++;
-                    CurrentUser.Progress++;
+                    if (TextManager.Instance.HasTekiHp(CurLevel + 1))
+                        CurrentUser.Progress++;
                     StartCoroutine(CallTekiAfterCoinOpenEffect());
 
                 }).Exit(action =>
@@ -1324,7 +1325,7 @@ namespace Mirror
             _battleInfoController.UpdateSupport(GameData.SupportLevel);
 
             // The time left scales the boss's coin into the kill bonus, shown with the rating as
-            // its percentage (1.3 is +30%). The kill is counted and the stage rises (the bosses
+            // its percentage (1.3 is +30%). The kill is counted and the stage rises, to the tables' last (the bosses
             // counted down to the boundary bring the gatekeeper), then the coin bag opens and the
             // next battle comes.
             var leftTimeBonus = GetLeftTimeBonusValue(timerBossMax - timerBoss);
@@ -1333,7 +1334,8 @@ namespace Mirror
             _uiController.ShowEvaluation(resultVictory, new BigInteger(Mathf.RoundToInt(leftTimeBonus * 100f) - 100));
             Debug.Log("Status → Victory " + resultVictory + ", bonus " + bossKillBonus + ", coin " + User.Coin);
             CurrentUser.bossKillCount++;
-            CurrentUser.Progress++;
+            if (TextManager.Instance.HasTekiHp(CurLevel + 1))
+                CurrentUser.Progress++;
             if (CurrentUser.bossKillCount == CurrentUser.nextBossboundary)
             {
                 CurrentUser.gateKeepFlag = true;

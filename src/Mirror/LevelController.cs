@@ -344,6 +344,8 @@ namespace Mirror
                     if (_gameController.CurLevel <= 1
                         && _gameController.HideTutorial == 0)
                         TutorialManager.Instance.CheckTutorial(_gameController._popupController, EnumDict.TutorialType.HowToPlay, null);
+                    else if (_gameController.HideTutorial == 0)
+                        TutorialManager.Instance.CheckMenuOpen(_gameController._popupController, null);
                 });
         }
 

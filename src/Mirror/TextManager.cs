@@ -269,6 +269,12 @@ namespace Mirror
 			return BigInteger.Parse(strHp);
 		}
 
+		// The stage rises only to a stage this table holds (0 to 100).
+		public bool HasTekiHp(int stageNo)
+		{
+			return this.tekiHpList.Exists((TekiHpData td) => td.stage == stageNo);
+		}
+
 		public BigInteger GetTekiCoin(int stageNo)
 		{
 			string strHp = this.tekiCoinList.Find((TekiCoinData td) => td.stage == stageNo).coin;

@@ -69,14 +69,14 @@ namespace Mirror
         }
 
         /// <summary>
-        /// When the menu hint was already seen, or the last story opened no menu, no popup opens and
-        /// callback is not invoked here.
+        /// When the menu hint was already seen or is open, or the last story opened no menu, no popup
+        /// opens and callback is not invoked here.
         /// </summary>
         public void CheckMenuOpen(PopupController popupController, Action callback)
         {
             menuOpenCloseCallback = callback;
             bool opensMenu = scenarioTutorialType == EnumDict.ScenarioTutorialType.PlayerUpgrade || scenarioTutorialType == EnumDict.ScenarioTutorialType.ToysChallengeShop || scenarioTutorialType == EnumDict.ScenarioTutorialType.ReincarnationMemory;
-            if (opensMenu && !UserData.Instance.tutorialProgress.HasOpenedMenu)
+            if (opensMenu && !UserData.Instance.tutorialProgress.HasOpenedMenu && !popupController.menuOpenPopup.gameObject.activeSelf)
             {
                 popupController.OpenMenuOpenPopup(scenarioTutorialType, OnCloseMenuOpen);
             }
