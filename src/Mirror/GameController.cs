@@ -1325,9 +1325,9 @@ namespace Mirror
             _battleInfoController.UpdateSupport(GameData.SupportLevel);
 
             // The time left scales the boss's coin into the kill bonus, shown with the rating as
-            // its percentage (1.3 is +30%). The kill is counted and the stage rises, to the tables' last (the bosses
-            // counted down to the boundary bring the gatekeeper), then the coin bag opens and the
-            // next battle comes.
+            // its percentage (1.3 is +30%). The kill is counted and the stage rises, up to the
+            // tables' last (the bosses counted down to the boundary bring the gatekeeper), then the
+            // coin bag opens and the next battle comes.
             var leftTimeBonus = GetLeftTimeBonusValue(timerBossMax - timerBoss);
             bossKillBonus = BigNumberUtil.MultiplyBigNumberByFloat(_levelController.TekiCoin, leftTimeBonus);
             _gameItemController.AddCoin(bossKillBonus);
