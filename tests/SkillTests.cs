@@ -43,8 +43,11 @@ namespace Tests
             BigInteger hit = BigNumberUtil.MultiplyBigNumberByFloat(CurrentUser.soldierDamage, 0.1f);
             BigInteger life = gameController.TekiActualLife;
 
+            // At attack speed 0 the skill charges for 0.7 s before it runs.
             button.OnUseSkill();
-            Engine.Frame();
+            Engine.Run(0.6f);
+            Assert.Equal(life, gameController.TekiActualLife);
+            Engine.Run(0.2f);
             Assert.Equal(life - hit, gameController.TekiActualLife);
 
             button.OnUseSkill();
@@ -56,7 +59,7 @@ namespace Tests
             // The cool time over, the button fires again.
             skillController.GetUserSkill(1).StartTime = System.DateTime.Now.AddSeconds(-61);
             button.OnUseSkill();
-            Engine.Frame();
+            Engine.Run(0.8f);
             Assert.Equal(life - hit - hit, gameController.TekiActualLife);
         }
 
@@ -67,7 +70,7 @@ namespace Tests
             BigInteger life = gameController.TekiActualLife;
 
             Scene.Get<SkillController>().skillButtons[0].OnUseSkill();
-            Engine.Run(1f);
+            Engine.Run(1.7f);
             BigInteger dealt = life - gameController.TekiActualLife;
             Assert.True(dealt >= 5 * CurrentUser.soldierDamage && dealt % CurrentUser.soldierDamage == 0);
             Assert.True(gameController.IsInvoking("DamageContinuously_Normal"));
@@ -90,11 +93,12 @@ namespace Tests
             GameController gameController = StartBattle(new UserSkill(4, 81), new UserSkill(6, 91));
             Scene.Get<UIController>().IsContinuousDmg = false;
             CurrentUser.soldierDamage = 0;
-            int soldiers = gameController.listEnemyBehavs.Count;
-            BigInteger life = gameController.TekiActualLife;
             SkillController skillController = Scene.Get<SkillController>();
             skillController.skillButtons[0].OnUseSkill();
             skillController.skillButtons[1].OnUseSkill();
+            Engine.Run(0.8f);
+            int soldiers = gameController.listEnemyBehavs.Count;
+            BigInteger life = gameController.TekiActualLife;
 
             Engine.Run(9.5f);
             Assert.True((life - gameController.TekiActualLife) / CurrentUser.toyDamage >= 6);
@@ -132,6 +136,14 @@ namespace Tests
             Assert.Equal(new[] { 1, dropped, 3, 4 }, UserData.Instance.userSkills.userSkills.Select(o => o.id));
             Assert.False(Scene.Get<SkillChangeMenuPopup>().gameObject.activeSelf);
             Assert.Equal(Utils.GetSKillNameString(dropped), GameObject.Find("Skill2").transform.GetChild(0).GetChild(0).GetComponent<TMPro.TMP_Text>().text);
+
+            // The next dropped skill pulses at its tap too.
+            gameController.MakeSkillObject();
+            Engine.Run(1f);
+            Transform next = GameObject.Find(Utils.GetSKillNameString(gameController._levelController._itemController.currentSkillId)).transform;
+            gameController.OnTapDropSkill();
+            Engine.Run(0.3f);
+            Assert.Equal(0.009f, next.localScale.x, 3);
 
             // A new run reads the slot's new skill back from the save.
             UserData.Instance.userSkills = new UserSkills();

@@ -49,6 +49,9 @@ namespace Tests
 
             Scene.Get<GameController>().GoToScenario();
             Assert.Equal(SceneRegistry.TitleScene, ActiveScene);
+            // The story's screen fades in within its two seconds.
+            Engine.Run(2.1f);
+            Assert.False(Scene.Get<ScenarioController>().fadeImg.gameObject.activeSelf);
             List<string> lines = TapThroughStory();
 
             Assert.Equal(new[]

@@ -120,8 +120,7 @@ namespace Mirror
 
         void ChargingSkill()
         {
-            // Setting isUsing at the start blocks further taps during the charge.
-            isUsing = true;
+            // isUsing is set when the charge ends, so the skill runs only after the delay.
     		var attackSpd = gameController._skillController.newMyStatus.AttackSpeed;
 
             if(chargeEffect.activeSelf == false)

@@ -25,8 +25,8 @@ namespace Mirror
 		}
 
 		/// <summary>
-		/// This only sets the bag up: it is placed, its sprite and open particle are hidden and the
-		/// container is shown. Neither Drop nor Open is called here.
+		/// The bag is placed, its sprite and open particle are hidden and the container is shown;
+		/// then it drops and opens when it lands.
 		/// </summary>
 		public void DropAndOpen(BigInteger coinValue, Action onOpen, Transform startPosition, Transform particlesContainer)
 		{
@@ -46,6 +46,7 @@ namespace Mirror
 			{
 				this.container.gameObject.SetActive(true);
 			}
+			this.Drop();
 		}
 
 		public void PrepareAnimation(BigInteger coinValue, Action onOpen, Transform startPosition, Transform particlesContainer)

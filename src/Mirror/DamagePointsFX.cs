@@ -28,7 +28,9 @@ namespace Mirror
 
 		protected void StartAnimation()
 		{
-			// A one-second sequence. Auto-kill is off, so it survives after it completes.
+			// A one-second sequence. Auto-kill is off, so it survives after it completes until the
+			// next Init of this pooled number kills it.
+			mySequence?.Kill();
 			mySequence = DOTween.Sequence().SetAutoKill(false);
 			mySequence.AppendInterval(1);
 			mySequence.Pause();

@@ -76,7 +76,7 @@ namespace Mirror
 			charactor.gameObject.transform.DOLocalMove (CHARACTOR_STOP_DIRECTION, 2.0f);
 
 			charactor.GetComponent<MeshRenderer> ().material.DOFade (1.0f, 1.0f);
-			charactor.color = new Color (0, 0, 0, 0);
+			charactor.color = new Color (1, 1, 1, 1);
 
 			charactor.AnimationState.TimeScale = charactor.AnimationState.TimeScale = 1.0f;
 			charactor.AnimationState.SetAnimation (0, IDLE_INDEXER.ToString (), true);
@@ -146,7 +146,12 @@ namespace Mirror
 			yield return new WaitForSeconds (2f);
 
 			//キャラクタを消す
-			charactor.color = Color.Lerp (charactor.color, new Color (0, 0, 0, 0), Time.deltaTime * 2f);
+			Color shown = charactor.color;
+			for (float t = 0f; t < 1f; t += Time.deltaTime * 2f) {
+				charactor.color = Color.Lerp (shown, new Color (0, 0, 0, 0), t);
+				yield return null;
+			}
+			charactor.color = new Color (0, 0, 0, 0);
 
 			yield return new WaitForSeconds (2f);
 

@@ -1293,7 +1293,7 @@ namespace Mirror
          
             // Remaining time is max minus elapsed: max 10 and timer 8.5 give 1.5, rated Gold.
             EnumDict.ResultEvaluationType resultVictory = CheckEvaluation(timerBossMax - timerBoss);
-            var isFirstBossBattle = bossKillBonus != null;
+            var isFirstBossBattle = bossKillBonus.IsZero;
             var characterBonusListCorrespondingTo_resultVictory = new List<BigInteger>() {
                 GameInfoController.Instance.GetRankingBonusFor(resultVictory),
                 GameInfoController.Instance.GetJudgementBonusFor(resultVictory),
@@ -1302,12 +1302,12 @@ namespace Mirror
             // characterBonusRate: 30 + 20 with rate 2 gives 100.
             var characterBonus = characterBonusListCorrespondingTo_resultVictory
                 .Aggregate((a, b) => a + b) * _battleInfoController.characterBonusRate;
-            var candyAmount = User.Candy + CurrentUser.killCountGate_SkipCalc * candyAmountByReincarnation;
+            var candyAmount = CurrentUser.killCountGate_SkipCalc * candyAmountByReincarnation;
             
             var totalAmountByBossAndGatekeep = BattleResultDataManager.Instance.TransferFinalBattleResultData(
                 isFirstBossBattle,
                 characterBonus,
-                CheckEvaluation(timerBoss),
+                CheckEvaluation(timerBossMax - timerBoss),
                 resultVictory
             );
 
@@ -1319,7 +1319,7 @@ namespace Mirror
             _uiController.totalGetCandy =
                 _battleInfoController.isGatekeeper
                     ? totalAmountByBossAndGatekeep
-                    : CurrentUser.killCountGate_SkipCalc * candyAmount;
+                    : candyAmount;
 
             _uiController.victoryResultWindow.SetActive(true);
             _battleInfoController.UpdateSupport(GameData.SupportLevel);
@@ -1448,12 +1448,12 @@ namespace Mirror
             // Fades in over the first 0.16 s and fades out from 0.2 s, then hides the whole skill
             // button group window.
             Sequence tekiSkillGlow = DOTween.Sequence();
-            tekiSkillGlow.Append(DOTween.To(() => 0f, x => skillButtonGroup.GetComponent<CanvasGroup>().alpha = x, 200, 0.16f));
-            tekiSkillGlow.Insert(0f, glow.GetComponent<Image>().DOFade(255, 0.16f).SetEase(Ease.OutSine));
+            tekiSkillGlow.Append(DOTween.To(() => 0f, x => skillButtonGroup.GetComponent<CanvasGroup>().alpha = x, 200 / 255f, 0.16f));
+            tekiSkillGlow.Insert(0f, glow.GetComponent<Image>().DOFade(1f, 0.16f).SetEase(Ease.OutSine));
             tekiSkillGlow.Insert(0f, glow.transform.DOScale(Vector2.one * 2f, 0.16f).SetEase(Ease.OutQuart));
-            tekiSkillGlow.Insert(0f, skillName.GetComponent<Image>().DOFade(255, 0.14f).SetEase(Ease.OutSine));
+            tekiSkillGlow.Insert(0f, skillName.GetComponent<Image>().DOFade(1f, 0.14f).SetEase(Ease.OutSine));
 
-            tekiSkillGlow.Append(DOTween.To(() => 200, x => skillButtonGroup.GetComponent<CanvasGroup>().alpha = x, 0f, 0.2f));
+            tekiSkillGlow.Append(DOTween.To(() => 200 / 255f, x => skillButtonGroup.GetComponent<CanvasGroup>().alpha = x, 0f, 0.2f));
             tekiSkillGlow.Insert(0.2f, glow.GetComponent<Image>().DOFade(0, 0.2f).SetEase(Ease.InSine));
             tekiSkillGlow.Insert(0.2f, glow.transform.DOScale(Vector2.one * 1.2f, 0.2f));
             tekiSkillGlow.Insert(0.2f, skillName.GetComponent<Image>().DOFade(0, 0.18f).SetEase(Ease.InSine));
@@ -1606,7 +1606,7 @@ namespace Mirror
         public void CheckBonusCondition()
         {
             // The idle bonus is offered only in Play. canReceiveIdleBonus is cleared and
-            // isRewardReceived set right after the ad request, before the ad result is known.
+            // isRewardReceived set once the ad has rewarded.
             if (IsPlayFlowCall())
             {
                 //プレイ中であれば、ログインボーナスの受け取りの提示をしない、例外としては転生時のみ出す
@@ -1618,11 +1618,11 @@ namespace Mirror
                         _popupController.popupType = EnumDict.PopupType.LOGIN_ITEM;
                         _idleBonusController.isWatchIdleBonusAd = true;
                         if (_idleBonusController.CheckIdleBonus()) _idleBonusController.ShowIdleBonus();
-                    }, rewarded => { }, () => { });
 
-                    //ボーナスの生息を減らしたので、消す
-                    _idleBonusController.canReceiveIdleBonus = false;
-                    _popupController.isRewardReceived = true;
+                        //ボーナスの生息を減らしたので、消す
+                        _idleBonusController.canReceiveIdleBonus = false;
+                        _popupController.isRewardReceived = true;
+                    }, rewarded => { }, () => { });
                 }
             }
         }

@@ -86,7 +86,7 @@ namespace Mirror
 			else
 			{
 				// The rank icon pulses to 2x, then 0.5x, then 1x, at 0.5 s per step. The coins are
-				// credited only when the first step ends, not at call time.
+				// credited and the text refreshed only when the first step ends, not at call time.
 				bool isMaxLevelClear = GameManager.Instance.IsMaxLevelClear;
 				if (isMaxLevelClear)
 				{
@@ -94,6 +94,10 @@ namespace Mirror
 					{
 						SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 						User.Coin = BigInteger.Add(User.Coin, addValue);
+						if (updateText)
+						{
+							this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.Coin);
+						}
 						this.uiController.GoldRankingImage.transform.DOScale(new Vector3(0.5f, 0.5f, 0.5f), 0.5f).SetEase(Ease.Linear).OnComplete(delegate()
 						{
 							this.uiController.GoldRankingImage.transform.DOScale(new Vector3(1f, 1f, 1f), 0.5f).SetEase(Ease.Linear);

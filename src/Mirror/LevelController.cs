@@ -571,15 +571,17 @@ namespace Mirror
 
         public void DespawnSkillObject()
         {
-            dropSkillTween?.Rewind();
+            // The pulse goes with its object; the next dropped skill builds its own.
+            dropSkillTween?.Kill();
+            dropSkillTween = null;
             if (skillObject != null)
                 Destroy(skillObject.gameObject);
         }
 
         public void PlayDropSkillTapAnimation()
         {
-            // The tap pulse is built once: it scales down and back over two yoyo loops, then
-            // spawns an enemy. Taps while the pulse is still running are ignored.
+            // The tap pulse is built once for each dropped skill: it scales down and back over two
+            // yoyo loops, then spawns an enemy. Taps while the pulse is still running are ignored.
             if (dropSkillTween == null)
             {
                 dropSkillTween = skillObject.DOScale(new Vector3(0.009f, 0.009f, 9f), 0.3f).SetLoops(2, LoopType.Yoyo);
@@ -746,8 +748,8 @@ namespace Mirror
             var stageData = _gameController.GetStageInfo(gameMode, heroBehaviour.StageNumber);
             var currentTekiKind = this.heroBehaviour.CharacterId;
             var CalculatedCandy = _gameController.BossForCandy
-                ? _gameController.GetBossRewardCandy(currentTekiKind, stageData.Type)
-                : _gameController.GetCandyAmount(currentTekiKind, stageData.Type);
+                ? _gameController.GetBossRewardCandy(currentTekiKind, stageData?.Type ?? EnumDict.StageType.Normal)
+                : _gameController.GetCandyAmount(currentTekiKind, stageData?.Type ?? EnumDict.StageType.Normal);
 
             newCoinBase = CalculatedCandy * _gameController.DropItemRate;
             bossBase = CalculatedCandy * _gameController.DropItemRate;
@@ -763,7 +765,7 @@ namespace Mirror
                 stageBase = 0.08f;
 
             // The flag written here decides which candy formula the next call uses.
-            _gameController.BossForCandy = stageData.Type == EnumDict.StageType.Boss ? true : false;
+            _gameController.BossForCandy = stageData?.Type == EnumDict.StageType.Boss ? true : false;
             supportBase = _gameController.HeroContoller.FloatDict[(int) EnumDict.FloatType.treasureBoxRewardCandy];
             // As for coins: the base grows by the stage and support rates, truncated.
             this.treasureBoxRewardAmount = new BigInteger(newCoinBase * (1f + stageBase + supportBase));

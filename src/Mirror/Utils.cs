@@ -42,8 +42,8 @@ public static class Utils
     private static bool showMissionMenuBadge = false;
     private static bool pausedByAd = false;
 
-    private static float fadeSpeedFast = 8f;
-    private static float fadeSpeedSlow = 2f;
+    private static float fadeSpeedFast = 2f;
+    private static float fadeSpeedSlow = 8f;
 
     /// <summary>
     /// Returns whether it's a testing build
@@ -144,7 +144,7 @@ public static class Utils
 
         if (0 < leftTime.Hours)
         {
-            template = LEFT_TIME_HOUR_MINUTE_FORMAT.Insert(5, $"<space={dblock}>") + " left";
+            template = LEFT_TIME_HOUR_MINUTE_FORMAT.Insert(6, $"<space={dblock}>") + " left";
 
             if (string.IsNullOrEmpty(hexColor))
             {
@@ -158,7 +158,7 @@ public static class Utils
 
         if (1 <= leftTime.Minutes)
         {
-            template = LEFT_TIME_MINUTE_SECOND_FORMAT.Insert(3, $"<space={dblock}>") + " left";
+            template = LEFT_TIME_MINUTE_SECOND_FORMAT.Insert(6, $"<space={dblock}>") + " left";
 
             if (string.IsNullOrEmpty(hexColor))
             {
@@ -276,12 +276,12 @@ public static class Utils
     public static float GetTotalBuffValueByType(EnumDict.StatusBuffType buffType)
     {
         return WorldDataManager.Instance.GetBuffValue((int)buffType)
-            + WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.CriticalAttackPlus);
+            + (buffType == EnumDict.StatusBuffType.CriticalAttack ? WorldDataManager.Instance.GetBuffValue((int)EnumDict.SkillType.CriticalAttackPlus) : 0f);
     }
 
     public static void InitMissionMenuBadge()
     {
-        showMissionMenuBadge = true;
+        showMissionMenuBadge = false;
     }
 
     public static void ShowMissionMenuBadge()

@@ -55,8 +55,8 @@ namespace EasyMobile.Internal
 
         public static void EndCoroutine(System.Collections.IEnumerator routine)
         {
-            // Does nothing when IsInitialized reports false.
-            if (IsInitialized())
+            // Does nothing when no instance exists (also in dummy mode).
+            if (mInstance != null)
             {
                 Instance.StopCoroutine(routine);
             }
