@@ -43,7 +43,10 @@ namespace Tests
             gameController.SendAttack(gameController.listEnemyBehavs[0].gameObject, EnumDict.AttackType.Normal);
             MissionScrollCell cell = OpenDailyMissions().Single(c => c.missionNameText.text == "Defeat 20 enemies");
             Assert.Equal("1 / 20", cell.progressText.text);
+            Assert.Equal(0.045f + 0.266f / 20, cell.progressBar.transform.localScale.x, 4);
+            Assert.True(cell.progress.activeSelf);
             Assert.False(cell.getButton.activeSelf);
+            Assert.False(cell.clearLabel.activeSelf);
 
             // The other 19 as the battle counts them.
             UserData.Instance.AddMissionProgress(EnumDict.MissionConditionType.BeatEnemy, 19);

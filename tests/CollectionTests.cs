@@ -128,6 +128,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingAMemorysUpgradeLeavesTheMenuOpenWithItsNewLevel()
+        {
+            PopupController popupController = Load();
+            UserData.Instance.userMemories.Add(1);
+            User.MemoryPoint = 15;
+            popupController.OpenMenuPopup(EnumDict.MenuPopupType.Memory);
+            popupController.memoryPopup.toggles[1].Toggle();
+            popupController.memoryPopup.upgradeList.GetComponentsInChildren<MemoryIcon>()[0].OnClick();
+            MemoryExchangePopup popup = Scene.Get<MemoryExchangePopup>();
+
+            popup.OnUpgrade();
+            popup.OnClose();
+            Assert.True(popupController.memoryPopup.gameObject.activeSelf);
+            Assert.Equal("2", popupController.memoryPopup.upgradeList.GetComponentsInChildren<MemoryIcon>()[0].level.text);
+        }
+
+        [Fact]
         public void APurchaseGrantsTheToyOnlyWhenTheStoreAnswersPaid()
         {
             PopupController popupController = Load();

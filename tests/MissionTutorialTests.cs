@@ -69,6 +69,34 @@ namespace Tests
             TutorialManager.Instance.SetTutorialCheck(EnumDict.ScenarioTutorialType.ReincarnationMemory);
             Scene.Get<UIController>().OnClickMenu((int)EnumDict.MenuButtonIndex.Toys);
             Assert.Equal(TextManager.Instance.GetText("TutorialTitle7"), Scene.Get<MenuOpenPopup>().menuNames[0].text);
+
+            // With the tutorial and the hint both seen, the caller's flow goes on at once.
+            Scene.Get<MenuOpenPopup>().OnClose();
+            bool continued = false;
+            TutorialManager.Instance.CheckTutorial(Scene.Get<PopupController>(), EnumDict.TutorialType.Toys, () => continued = true);
+            Assert.True(continued);
+        }
+
+        [Fact]
+        public void TheHowToPlayFingerShowsItsSwipeAndThenTheNextPagesTap()
+        {
+            UserData.Instance.tutorialProgress = new TutorialProgress();
+            CurrentUser.Progress = 0;
+            Scene.Load();
+            var tutorialPopup = Scene.Get<TutorialPopup>();
+            var howToPlay = Scene.Get<TutorialHowToPlayController>();
+            // The battle's start opens the first page.
+            Pad.Press(Pad.Button.Menu);
+            for (int frame = 0; frame < 600 && !tutorialPopup.gameObject.activeSelf; frame++) Engine.Frame();
+            Engine.Run(1f);
+            Assert.Equal(1f, howToPlay.fingerSwipe.GetComponent<SpriteRenderer>().color.a);
+
+            // Next during the short wait after the swipe's pass: the tap's finger slides on to x
+            // 3.03 in 3 s.
+            Engine.Run(2.2f);
+            tutorialPopup.OnClickNext();
+            Engine.Run(2.7f);
+            Assert.InRange(howToPlay.fingerTap.localPosition.x, 2f, 3.03f);
         }
 
         [Fact]

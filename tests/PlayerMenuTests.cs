@@ -107,6 +107,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ASkillGotSinceTheLastOpeningPlaysTheSkillsLevelUpEffect()
+        {
+            OpenPlayerMenu(1, 0, new UserSkill(1, 1));
+            Scene.Get<PopupController>().CloseCurrentMenuPopup();
+            UserData.Instance.userSkills.Add(2);
+            Scene.Get<PopupController>().OpenMenuPopup(EnumDict.MenuPopupType.Player);
+            UpgradeScrollCell skill = Object.FindObjectsOfType<UpgradeScrollCell>()[2];
+            User.Coin = 50000;
+
+            // The row the reincarnation had before is the new skill's now; its level-up plays the
+            // skill's effect, whose plain variant (child 3) replaces the break-limit one (child 2).
+            skill.OnClickUpgrade();
+            Assert.Equal(2, UserData.Instance.userSkills.userSkills[1].level);
+            Assert.False(skill.transform.Find("Skill_LevelUp").GetChild(2).gameObject.activeSelf);
+        }
+
+        [Fact]
         public void SkillLevelUpShowsTheNextCostAndADashAtTheLastLevel()
         {
             UpgradeScrollCell skill = OpenPlayerMenu(1, 0, new UserSkill(1, Consts.SKILL_MAX_LEVEL - 2))[1];

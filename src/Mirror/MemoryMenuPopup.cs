@@ -192,7 +192,7 @@ namespace Mirror
         {
             // Unlike OpenMemoryDetail, this controller path skips the zero-memory check and opens
             // the upgrade popup directly.
-            popupController.OpenMemoryUpgrade(memoryData, ClosePopup);
+            popupController.OpenMemoryUpgrade(memoryData, CloseUpgrade);
         }
 
         public void OnExchange(MemoryData memoryData)

@@ -69,10 +69,10 @@ namespace Mirror
 			int clearedCount = goal - undone;
 			float progressRate = (float)undone / (float)goal;
 			progressRate = 1f - progressRate;
-			// The net scale is 0.045 + undone/goal * 0.266. Undone 2 of 10 gives 0.098,
-			// and none undone gives 0.045. This is float division, so a goal of 0 gives
+			// The net scale is 0.045 + done/goal * 0.266. Done 8 of 10 gives 0.2578,
+			// and none done gives 0.045. This is float division, so a goal of 0 gives
 			// Infinity or NaN instead of throwing.
-			progressRate = 0.045f + (1f - progressRate) * 0.266f;
+			progressRate = 0.045f + progressRate * 0.266f;
 			progressBar.transform.localScale = new Vector3(progressRate, 1f, 1f);
 			progressText.text = $"{clearedCount} / {goal}";
 			
@@ -103,16 +103,16 @@ namespace Mirror
 			{
 				bool isQuestOrEvent = listController.missionListType == MissionType.Beginner || listController.missionListType == MissionType.Total;
 				bool isCleared = userMissionData.didGetReward;
-				// Daily shows progress only when the mission is complete, its reward is unclaimed and
-				// the daily missions are not all cleared. Other types need completion plus a claimed
-				// reward.
-				bool showProgress = userMissionData.clear && ((!(listController.missionListType == MissionType.Daily)) ? isCleared : (!isCleared ? true : false)) && (listController.missionListType != MissionType.Daily || !UserData.Instance.userDailyMissions.IsAllCleared());
+				// An incomplete mission shows its progress. Of the complete ones, daily shows it only
+				// when its reward is unclaimed and the daily missions are not all cleared; other types
+				// need a claimed reward.
+				bool showProgress = !userMissionData.clear || (((!(listController.missionListType == MissionType.Daily)) ? isCleared : (!isCleared ? true : false)) && (listController.missionListType != MissionType.Daily || !UserData.Instance.userDailyMissions.IsAllCleared()));
 				bool showGetButton = isCleared && isQuestOrEvent && userMissionData.clear;
 
 				progress.SetActive(showProgress);
 				getButton.SetActive(showGetButton);
-				// The label always mirrors the get button, so exactly one of them is visible here.
-				clearLabel.SetActive(!showGetButton);
+				// A complete mission shows either the get button or the clear label.
+				clearLabel.SetActive(userMissionData.clear && !showGetButton);
 			}
 		}
 

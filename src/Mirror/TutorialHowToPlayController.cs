@@ -42,11 +42,12 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Stops the running sequence so that switching pages never leaves two finger animations
-        /// playing at once.
+        /// Stops the running sequence and a pending restart so that switching pages never leaves
+        /// two finger animations playing at once.
         /// </summary>
         void KillTween()
         {
+            StopAllCoroutines();
             if (tween != null)
             {
                 tween.Kill();
@@ -60,7 +61,7 @@ namespace Mirror
 
             var renderer = fingerSwipe.GetComponent<SpriteRenderer>();
             fingerSwipe.transform.localPosition = new Vector3(0f, 0f, 0f);
-            renderer.DOFade(0f, 0f);
+            renderer.DOFade(1f, 0f);
 
             // The finger rises 5.6 units in 3 s and fades out from 2.5 s. At 3 s it snaps back to
             // the origin, fully visible.

@@ -69,8 +69,8 @@ namespace Mirror
         }
 
         /// <summary>
-        /// When the menu hint was already seen or is open, or the last story opened no menu, no popup
-        /// opens and callback is not invoked here.
+        /// When the menu hint was already seen, or the last story opened no menu, no popup opens and
+        /// callback runs at once; when the hint is open, callback runs as it closes.
         /// </summary>
         public void CheckMenuOpen(PopupController popupController, Action callback)
         {
@@ -79,6 +79,10 @@ namespace Mirror
             if (opensMenu && !UserData.Instance.tutorialProgress.HasOpenedMenu && !popupController.menuOpenPopup.gameObject.activeSelf)
             {
                 popupController.OpenMenuOpenPopup(scenarioTutorialType, OnCloseMenuOpen);
+            }
+            else if (!popupController.menuOpenPopup.gameObject.activeSelf)
+            {
+                callback?.Invoke();
             }
         }
 

@@ -213,6 +213,7 @@ namespace Mirror
 		{
 			Transform[] componentsInChildren = base.GetComponentsInChildren<Transform>(true);
 			Transform[] array = componentsInChildren;
+			this.levelUpEffect = null;
 
 			foreach (Transform transform in array)
 			{
