@@ -56,7 +56,7 @@ namespace Mirror
     		// Starts at x 175 with the resting y, then slides to the resting position.
     		rectTransform.anchoredPosition = new UnityEngine.Vector2(hidePosX, defaultPos.y);
 
-    		var sequence = DOTween.Sequence().SetAutoKill(false);
+    		var sequence = DOTween.Sequence().SetAutoKill(true);
     		sequence.PrependCallback(() =>
     		{
     			rectTransform.DOAnchorPos(defaultPos, tweenDuration);

@@ -22,5 +22,10 @@ public class MoveYLoop : MonoBehaviour
     {
         tween.Pause();
     }    
+
+    void OnDestroy()
+    {
+        tween.Kill();
+    }
 }
 }

@@ -42,14 +42,17 @@ namespace Mirror
 				this.languageToggles[i].languageNameText.text = TextManager.Instance.GetText(this.languageToggles[i].language.ToString());
 				this.languageToggles[i].Init(this.OnLanguageValueChanged);
 			}
+			this.bgmSlider.onValueChanged.RemoveAllListeners();
 			this.bgmSlider.onValueChanged.AddListener(delegate(float value)
 			{
 				this.OnBGMValueChanged();
 			});
+			this.seSlider.onValueChanged.RemoveAllListeners();
 			this.seSlider.onValueChanged.AddListener(delegate(float value)
 			{
 				this.OnSEValueChanged();
 			});
+			this.hapticToggle.onValueChanged.RemoveAllListeners();
 			this.hapticToggle.onValueChanged.AddListener(delegate(bool isOn)
 			{
 				this.OnHapticValueChanged(this.hapticToggle.isOn);
