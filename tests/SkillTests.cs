@@ -153,5 +153,33 @@ namespace Tests
             var icon = Scene.Get<SkillController>().skillButtons[1].transform.GetChild(0).GetChild(1).GetChild(0).GetComponent<UnityEngine.UI.Image>();
             Assert.Same(MasterDataManager.GetSkillDataByid(dropped).sprite, icon.sprite);
         }
+
+        [Fact]
+        public void ADroppedSkillTakingTheSlotOfARunningSkillStopsIt()
+        {
+            GameController gameController = StartBattle(new UserSkill(7, 1));
+            Scene.Get<SkillController>().skillButtons[0].OnUseSkill();
+            Engine.Run(1f);
+            Assert.True(gameController.IsInvoking("DamageContinuously_Normal"));
+
+            gameController.MakeSkillObject();
+            Engine.Run(1f);
+            gameController.OnTapDropSkill();
+            Scene.Get<UIController>().OnTapDropSKill();
+            Object.FindObjectsOfType(typeof(SkillChangeScrollCell), false).Cast<SkillChangeScrollCell>().First().OnClickChange();
+            Assert.False(gameController.IsInvoking("DamageContinuously_Normal"));
+        }
+
+        [Fact]
+        public void TheAllCriticalSkillFindsOnlyTheSoldiersOfTheBattleItIsUsedIn()
+        {
+            GameController gameController = StartBattle();
+            Scene.Get<UIController>().IsContinuousDmg = false;
+            gameController.CurrentEnemyLeftHP = 1;
+            gameController.SendAttack(gameController.listEnemyBehavs[0].gameObject, EnumDict.AttackType.Normal);
+            Engine.Run(3f);
+            LevelController level = gameController._levelController;
+            Assert.Equal(level.allActiveEnemies, level.activeNormalEnemies);
+        }
     }
 }

@@ -44,6 +44,13 @@ namespace Mirror
         {
     		this.gameController = gameController;
             this.skillController = skillController;
+            // A slot given another skill while its skill runs stops that skill first.
+            if(isUsing && skillId != skillData.id)
+            {
+                skillController.StopSkill(skillId);
+                isUsing = false;
+                usingTime = 0;
+            }
             this.skillData = skillData;
             this.userSkillData = userSkillData;
 

@@ -369,7 +369,7 @@ namespace Mirror
             }
 
             // Entries are removed from listEnemyBehavs, not from the list being iterated.
-            // allActiveEnemies is emptied afterwards.
+            // allActiveEnemies and activeNormalEnemies are emptied afterwards.
             foreach (var gameObject in allActiveEnemies)
             {
                 Utils.DespawnInPool(Consts.POOL_PLAY, gameObject.transform);
@@ -377,6 +377,7 @@ namespace Mirror
             }
 
             allActiveEnemies.Clear();
+            activeNormalEnemies.Clear();
 
             SwitchToysAttackEnable(false);
 
