@@ -85,14 +85,12 @@ public static class BigNumberUtil
 	/// </summary>
 	public static float ConvertToFloat(BigInteger value) 
 	{
-		float reval = (float)value;
-		return reval;
+		return (float)value;
 	}
 
 	public static float AddDecimal(BigInteger a, BigInteger b)
 	{
-		float value = ConvertToFloat(BigInteger.Add(a, b));
-		return value;
+		return ConvertToFloat(BigInteger.Add(a, b));
 	}
 	
 }
