@@ -14,12 +14,10 @@ namespace Mirror
 
 		protected void Drop(Action onComplete, bool animation = true)
 		{
-			bool isTutorialStage = GameManager.Instance.IsTutorialStage;
-			if (isTutorialStage)
+			if (GameManager.Instance.IsTutorialStage)
 			{
 				SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
-				bool flag = onComplete != null;
-				if (flag)
+				if (onComplete != null)
 				{
 					onComplete();
 				}
@@ -29,11 +27,9 @@ namespace Mirror
 			{
 				// Without animation the callback runs synchronously and the object is not
 				// destroyed here.
-				bool flag2 = !animation;
-				if (flag2)
+				if (!animation)
 				{
-					bool flag3 = onComplete != null;
-					if (flag3)
+					if (onComplete != null)
 					{
 						onComplete();
 					}
@@ -47,8 +43,7 @@ namespace Mirror
 					sequence.Append(base.transform.DOMove(this.dropPath1, 0.3f, false).SetEase(Ease.OutCirc));
 					sequence.Append(base.transform.DOMove(this.dropPath2, 0.3f, false).SetEase(Ease.OutCirc).OnComplete(delegate()
 					{
-						bool flag4 = onComplete != null;
-						if (flag4)
+						if (onComplete != null)
 						{
 							onComplete();
 						}
