@@ -31,18 +31,15 @@ namespace Mirror
 		public void DropAndOpen(BigInteger coinValue, Action onOpen, Transform startPosition, Transform particlesContainer)
 		{
 			this.PrepareAnimation(coinValue, onOpen, startPosition, particlesContainer);
-			bool flag = this.openParticle != null;
-			if (flag)
+			if (this.openParticle != null)
 			{
 				this.openParticle.SetActive(false);
 			}
-			bool flag2 = this.spriteRenderer != null;
-			if (flag2)
+			if (this.spriteRenderer != null)
 			{
 				this.spriteRenderer.enabled = false;
 			}
-			bool flag3 = this.container != null;
-			if (flag3)
+			if (this.container != null)
 			{
 				this.container.gameObject.SetActive(true);
 			}
@@ -55,8 +52,7 @@ namespace Mirror
 			this.onOpenCallback = onOpen;
 			this.container = particlesContainer;
 			base.transform.position = startPosition.position;
-			bool flag = this.container != null;
-			if (flag)
+			if (this.container != null)
 			{
 				// The particle container stays hidden until the bag opens.
 				this.container.gameObject.SetActive(false);
@@ -71,8 +67,7 @@ namespace Mirror
 		{
 			base.Drop(delegate()
 			{
-				bool flag = openImmediately;
-				if (flag)
+				if (openImmediately)
 				{
 					this.Open();
 				}
@@ -88,15 +83,13 @@ namespace Mirror
 		{
 			SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 			UIController uiController = FindObjectOfType<UIController>();
-			bool flag = uiController != null;
-			if (flag)
+			if (uiController != null)
 			{
 				// The text shows the balance plus this bag before the credit below, so the display
 				// and the stored coins agree.
 				uiController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.Coin + this.coinTextValue);
 			}
-			bool flag2 = this.openParticle != null && this.container != null;
-			if (flag2)
+			if (this.openParticle != null && this.container != null)
 			{
 				this.container.gameObject.SetActive(true);
 				this.openParticle.SetActive(true);
@@ -105,8 +98,7 @@ namespace Mirror
 				this.openParticle.transform.parent.parent = this.container.transform;
 			}
 			User.Coin += this.coinTextValue;
-			bool flag3 = this.onOpenCallback != null;
-			if (flag3)
+			if (this.onOpenCallback != null)
 			{
 				// The callback runs after the coins are credited.
 				this.onOpenCallback();
