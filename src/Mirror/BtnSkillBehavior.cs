@@ -63,8 +63,7 @@ namespace Mirror
         int GetCurrentSkillLevel()
         {
             // Assumes the player's skill list holds skillId.
-            var currentSkillLevel = UserData.Instance.userSkills.userSkills.Find(o => o.id == skillId).level;
-            return currentSkillLevel;
+            return UserData.Instance.userSkills.userSkills.Find(o => o.id == skillId).level;
         }
 
         void Activate()
@@ -171,7 +170,7 @@ namespace Mirror
             {
     			skillController.UseSkill(skillId);
                 // With PlayTime 5 and 2 s used, the fill is 0.6.
-                imgGauge.fillAmount = 1 - (float)(usingTime / skillData.defaultDuration);
+                imgGauge.fillAmount = 1 - usingTime / skillData.defaultDuration;
                 usingTime += Time.deltaTime;
             }
             else
