@@ -70,7 +70,7 @@ namespace Mirror
 		}
 
 		/// <summary>
-		/// The margin shrinks as USER_LEVEL rises: 4.5 below 50, 3.5 below 100, otherwise 2.5. With
+		/// The margin shrinks as the level rises: 4.5 below 50, 3.5 below 100, otherwise 2.5. With
 		/// bounds x 0..10 at level 30, x ranges over -4.5..14.5.
 		/// </summary>
 		private void SelectNewTarget()
