@@ -334,12 +334,12 @@ namespace Mirror
 
                 }).Update(action =>
                 {
-                    // The flag is cleared before ChangeEnemyName, so the name and marker update
+                    // The flag is cleared before UpdateEnemyTargeting, so the marker updates
                     // once per change rather than every tick.
                     if (InteractionController.IsEnemyPositionLookingDifferent == true)
                     {
                         InteractionController.IsEnemyPositionLookingDifferent = false;
-                        ChangeEnemyName();
+                        UpdateEnemyTargeting();
                     }
 
                     // Outside perfect mode the HP gauge is refreshed every tick from the current
@@ -669,7 +669,7 @@ namespace Mirror
                 .SetId(this);
         }
 
-        private void ChangeEnemyName()
+        private void UpdateEnemyTargeting()
         {
             Vector2 lookingEnemyPostion = _levelController.playerLookingPartitionPosition;
             Vector2 enemyPos;
