@@ -1607,7 +1607,7 @@ namespace Mirror
         {
             // The idle bonus is offered only in Play. canReceiveIdleBonus is cleared and
             // isRewardReceived set once the ad has rewarded.
-            if (IsPlayFlowCall())
+            if (IsPlayFlowPlay())
             {
                 //プレイ中であれば、ログインボーナスの受け取りの提示をしない、例外としては転生時のみ出す
                 if (_idleBonusController.canReceiveIdleBonus)
@@ -1631,7 +1631,7 @@ namespace Mirror
         {
             _loginBonusController.isLoginProcessing = false;
 
-            if (IsPlayFlowCall())
+            if (IsPlayFlowPlay())
             {
                 // In Play, popups close and play resumes. Otherwise the title scene loads after 1
                 // s.
@@ -1647,7 +1647,7 @@ namespace Mirror
 
         public void RestartAfterIdleBonus()
         {
-            if (IsPlayFlowCall())
+            if (IsPlayFlowPlay())
             {
                 _popupController.CloseCurrentMenuPopup();
 
@@ -1875,7 +1875,7 @@ namespace Mirror
         }
 
         //以下は状態確認用の処理
-        public bool IsPlayFlowCall()
+        public bool IsPlayFlowPlay()
         {
             return playFSM.IsInState("Play");
         }
