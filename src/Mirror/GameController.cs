@@ -639,10 +639,10 @@ namespace Mirror
             // The fill shows damage dealt, not life left: max 200 and current 50 give 0.75. Both
             // values go through float, so very large lives lose precision, and a zero max gives a
             // non-numeric fill.
-            var filterValue = 1f - ((float)currentValue / (float)maxValue);
+            var fillValue = 1f - ((float)currentValue / (float)maxValue);
 
             _uiController.UpdateLeftHPText(currentValue);
-            _uiController.GaugeHP(filterValue);
+            _uiController.GaugeHP(fillValue);
         }
 
         private void SetTimerJauge()
