@@ -1435,8 +1435,8 @@ namespace Mirror
 
             _uiController.attemptSkillButtons[6].transform.DOScale(Vector2.one, 0.2f)
                 .SetEase(Ease.OutBack);
-            int getIntValue = UserSkillController.SkillDic["" + _levelController._itemController.GetSkillItemController.currentSkillId];
-            _uiController.attemptSkillButtonSecond.GetComponent<Button>().image.sprite = _levelController._itemController.GetSkillItemController.skillIconSprite[getIntValue];
+            int spriteIndex = UserSkillController.SkillDic["" + _levelController._itemController.GetSkillItemController.currentSkillId];
+            _uiController.attemptSkillButtonSecond.GetComponent<Button>().image.sprite = _levelController._itemController.GetSkillItemController.skillIconSprite[spriteIndex];
 
             var tekiSkillButtonGroupWindow = _uiController.uiSkillButtonGroupController.gameObject;
             var skillButtonGroup = tekiSkillButtonGroupWindow.transform.GetChild(0).gameObject;
