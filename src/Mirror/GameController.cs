@@ -1464,10 +1464,8 @@ namespace Mirror
             });
         }
 
-        public void OnChangeSkill(int changeIndex)
+        public void OnChangeSkill(int index)
         {
-            var index = changeIndex;
-
             _levelController._characterController.switchSkillIndex[index] = true;
             _uiController.SetDropSkillButtonStatus(false);
 
