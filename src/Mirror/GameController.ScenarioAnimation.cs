@@ -100,7 +100,7 @@ namespace Mirror
 				.OnComplete (() => {
 					AudioManager.Instance.StopSE ();
 
-					bg.gameObject.transform.DOMove (new Vector3 (scroll_speech_directs_stop_account, 0, 0), 20f)
+					bg.gameObject.transform.DOMove (new Vector3 (bgStopPositionX, 0, 0), 20f)
 						.OnComplete (() => {
 							// 任意の場所で一時停止
 							var interval_sec = isPlayingSE && scenarioId == 1 ? 12.0f : 32.0f;		// 巻物ごとのSEの終了秒数
@@ -234,7 +234,7 @@ namespace Mirror
 		private int scenarioId;
 		private int IDLE_INDEXER;
 		private Vector3 CHARACTOR_STOP_DIRECTION;
-		private float scroll_speech_directs_stop_account;
+		private float bgStopPositionX;
 		private float M_ACTION_CHECK_INTERVAL;
 		private float SE_EXTRA_TIME;
 
