@@ -85,10 +85,10 @@ namespace Mirror
 
 
 			// Scenario 1 with SE playing uses clip key "0"; otherwise the key is the scenario id.
-			// A missing key leaves skullClip null.
-			int skullIndex = isPlayingSE && scenarioId == 1 ? 0 : scenarioId;
-			audioMap.TryGetValue (skullIndex.ToString (), out skullClip);
-			AudioManager.Instance.PlaySE (skullClip, false, Vector3.zero);
+			// A missing key leaves seClip null.
+			int seIndex = isPlayingSE && scenarioId == 1 ? 0 : scenarioId;
+			audioMap.TryGetValue (seIndex.ToString (), out seClip);
+			AudioManager.Instance.PlaySE (seClip, false, Vector3.zero);
 		}
 
 		private void ResumeScreenFirstCallback ()
@@ -226,7 +226,7 @@ namespace Mirror
 		private Vector3[] ShardGoodsPos;
 		private AudioClip audio_clip_BGM;
 		private AudioClip audio_clip_fall_goods_sand;
-		private AudioClip skullClip;
+		private AudioClip seClip;
 		private Dictionary<string, AudioClip> audioMap;
 		private string captionText;
 		private bool isScenarioSelected;
