@@ -67,11 +67,9 @@ namespace Mirror
 		public void OnRevenge()
 		{
 
-			BigInteger waveKeyCount = User.Ticket;
-
-			// A retry needs at least one wave key. Otherwise a popup shows and this screen stays
+			// A retry needs at least one ticket. Otherwise a popup shows and this screen stays
 			// open.
-			if(waveKeyCount > 0)
+			if(User.Ticket > 0)
 			{
 				gameItemController.UseTicket(1);
 				gameController.PrepareForRevengae();
