@@ -23,9 +23,8 @@ namespace Mirror
 		// Use this for initialization
 		private void Awake()
 		{
-	        // bonusAmount is parsed once here. If Amount is not an integer string, it stays 0.
-			var bonusStr = User.Ticket.ToString();
-			BigInteger.TryParse(bonusStr, out bonusAmount);
+	        // bonusAmount is taken once here, from the tickets held.
+			bonusAmount = User.Ticket;
 			var count = PlayerPrefs.GetInt("WATCH_AD_AMOUNT");
 			// Shows watched ads out of 5, the same limit OnWatchAd checks.
 			adBtnConutText.text = $"{count}/5";
