@@ -115,7 +115,7 @@ namespace Mirror
 		void OnRewarded()
 		{
 			LogManager.Instance.LogEventGameOverAdFunnel_Rewarded();
-			BigInteger amount = gameController.GetAdReward().Item1;
+			BigInteger amount = gameController.GetAdReward().reward;
 
 			// The reward is never less than 1.
 			if(amount < 1)
