@@ -110,8 +110,7 @@ namespace Mirror
 					User.Coin = BigInteger.Add(User.Coin, addValue);
 				}
 				// updateText only matters outside challenge stages.
-				bool flag2 = updateText;
-				if (flag2)
+				if (updateText)
 				{
 					this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.Coin);
 				}
