@@ -1472,7 +1472,6 @@ namespace Mirror
             // The dropped skill's id is the one the drop was made with; the slot's skill is the
             // equipped skill of its index.
             var getSkillId = _levelController._itemController.GetSkillItemController.currentSkillId;
-            var getSkillIdStr = "" + getSkillId;
             // The level goes through PlayerPrefs and is read back for the new UserSkill, so both
             // carry the same value.
             // A dropped skill comes at level 1.
