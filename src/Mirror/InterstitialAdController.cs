@@ -5,7 +5,7 @@ namespace Mirror
 {
     /// <summary>
     /// Shows interstitial ads. The callbacks are set with the chained OnWatchFinished,
-    /// OnWatchFailed and OnLoadFailed. The ad network is the stand-in AdService.
+    /// OnWatchFailed and OnLoadFailed. The ad network is AdService.
     /// </summary>
     public class InterstitialAdController : MonoBehaviour
     {
