@@ -96,9 +96,9 @@ namespace Mirror
 			// A candy reward's value is its amount; a toy reward's value is the toy's id.
 			if (missionData.reward == EnumDict.MissionReward.Candy)
 			{
-				BigInteger bigInteger = BigInteger.Parse(missionData.rewardValue);
+				BigInteger candyAmount = BigInteger.Parse(missionData.rewardValue);
 				popupController.gameItemController.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
-				popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Candy), bigInteger, null);
+				popupController.OpenItemGetPopupForGameItem(MasterDataManager.GetGameItemDataByType(EnumDict.GameItemType.Candy), candyAmount, null);
 			}
 			else
 			{

@@ -101,13 +101,13 @@ namespace Mirror
 			}
 			else
 			{
-				bool isQuestOrEvent = listController.missionListType == MissionType.Beginner || listController.missionListType == MissionType.Total;
-				bool isCleared = userMissionData.didGetReward;
+				bool isBeginnerOrTotal = listController.missionListType == MissionType.Beginner || listController.missionListType == MissionType.Total;
+				bool rewardTaken = userMissionData.didGetReward;
 				// An incomplete mission shows its progress. Of the complete ones, daily shows it only
 				// when its reward is unclaimed and the daily missions are not all cleared; other types
 				// need a claimed reward.
-				bool showProgress = !userMissionData.clear || (((!(listController.missionListType == MissionType.Daily)) ? isCleared : (!isCleared ? true : false)) && (listController.missionListType != MissionType.Daily || !UserData.Instance.userDailyMissions.IsAllCleared()));
-				bool showGetButton = isCleared && isQuestOrEvent && userMissionData.clear;
+				bool showProgress = !userMissionData.clear || (((!(listController.missionListType == MissionType.Daily)) ? rewardTaken : (!rewardTaken ? true : false)) && (listController.missionListType != MissionType.Daily || !UserData.Instance.userDailyMissions.IsAllCleared()));
+				bool showGetButton = rewardTaken && isBeginnerOrTotal && userMissionData.clear;
 
 				progress.SetActive(showProgress);
 				getButton.SetActive(showGetButton);
