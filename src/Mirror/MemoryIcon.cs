@@ -27,7 +27,7 @@ namespace Mirror
 		{
 			this.onClick = onClick;
 			memoryData = md;
-			UserMemory userMemory = UserData.Instance.userMemories.userMemories.Find((UserMemory _) => md.id == _.id);
+			UserMemory userMemory = UserData.Instance.userMemories.userMemories.Find((UserMemory o) => md.id == o.id);
 			// Unlocked means the player holds a record with this memory id; a locked entry gets no
 			// level.
 			var isUnlocked = userMemory != null;

@@ -62,8 +62,8 @@ namespace Mirror
             toggles[0].Toggle();
             ReloadListData();
 
-            var chocoCount = User.MemoryPoint;
-            pointText.text = string.Format(TextManager.Instance.GetText("initiate_menu_basic_04"), BigNumberUtil.ToBigNumber(chocoCount.ToString()));
+            var memoryPoint = User.MemoryPoint;
+            pointText.text = string.Format(TextManager.Instance.GetText("initiate_menu_basic_04"), BigNumberUtil.ToBigNumber(memoryPoint.ToString()));
 
             // Cleared only after the lists, badges and point text have been set up.
             Closed = false;
