@@ -152,7 +152,7 @@ namespace Mirror
                 if (_gameController.CurLevel >= _gameController.BossLevelData.Id)
                 {
                     // active boss
-                    var remainderBy10 = (_gameController.CurLevel - _gameController.BossLevelData.Id) % 10;
+                    var remainderBy10 = (_gameController.CurLevel - _gameController.BossLevelData.Id) % Consts.STEP_FOR_BOSS;
                     Debug.Log(_gameController.CurLevel.ToString() + " - " + _gameController.BossLevelData.Id);
                     // Boss levels repeat every 10 levels from BossLevelData.Id. For example, with
                     // Id 25, level 45 gives (45 - 25) % 10 = 0. The boss level itself always gets
