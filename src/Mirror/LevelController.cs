@@ -777,12 +777,12 @@ namespace Mirror
         private bool CheckRibbonCondition()
         {
             bool result = false;
-            var amount = new System.Random().NextDouble();
+            var roll = new System.Random().NextDouble();
             // The result is true only when the roll is below both targets, which means below the
             // smaller one. For example, targets 0.3 and 0.1 give a 10% chance.
-            if (amount < _gameController.RibbonConditionTarget[0])
+            if (roll < _gameController.RibbonConditionTarget[0])
             {
-                if (amount < _gameController.RibbonConditionTarget[1])
+                if (roll < _gameController.RibbonConditionTarget[1])
                     result = true;
             }
             return result;
