@@ -32,16 +32,12 @@ namespace Mirror
 					dayColor.a = 0.5f;
 					dayText.color = dayColor;
 					bonusIcon.color = dayColor;
-					Text text = amountText;
 					Color amountColor = amountText.color;
-					float alpha = 0.5f;
-					amountColor.a = alpha;
-					text.color = amountColor;
+					amountColor.a = 0.5f;
+					amountText.color = amountColor;
 				}
 				int amount = int.Parse(bonusData.bonusAmount);
-				EnumDict.LoginBonusType type = bonusData.bonusType;
-				Sprite bonusSprite = GetBonusSprite(type);
-				bonusIcon.sprite = bonusSprite;
+				bonusIcon.sprite = GetBonusSprite(bonusData.bonusType);
 				amountText.text = amount.ToString();
 				dayText.text = string.Format(DAY_FORMAT, dayIndex + 1);
 				// The days up to the one claimed now are stamped.
