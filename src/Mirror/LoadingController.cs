@@ -27,9 +27,7 @@ public class LoadingController : MonoBehaviour
     {
         CanvasGroup tempObj = GetComponent<CanvasGroup>();
         // Visible means alpha above half. SetLoadingVisibility only ever sets 0 or 1.
-        bool visible = tempObj.alpha > 0.5 ? true : false;
-
-        return visible;
+        return tempObj.alpha > 0.5;
     }
 
     public void SetLoadingVisibility(bool visible)
