@@ -101,9 +101,8 @@ namespace Mirror
 					}
 					// The incremented value both advances the scan and ends it, returning null
 					// once the last slot has been checked without a match.
-					int next = index + 1;
-					index = next;
-					if (next >= allGameItemData.Length)
+					index++;
+					if (index >= allGameItemData.Length)
 					{
 						return null;
 					}
@@ -154,9 +153,8 @@ namespace Mirror
 					{
 						break;
 					}
-					int next = index + 1;
-					index = next;
-					if (next >= allSupportData.Length)
+					index++;
+					if (index >= allSupportData.Length)
 					{
 						return null;
 					}
