@@ -659,7 +659,7 @@ namespace Mirror
             }
             
             // calculate reward type and amount
-            var reward = GetRandomRewardTypeAndAmount();
+            var reward = GetRandomRewardType();
             // Coin is the default sprite if the reward type matches no case.
             var rewardSprite = _gameController.CoinImageSprites[0];
             switch (reward)
@@ -687,7 +687,7 @@ namespace Mirror
             treasureBox.MoveToRandPosition(_gameController.TreasureBoxMoveTime, OnOpened, OnCancel);
         }
 
-        private EnumDict.TreasureRewardType GetRandomRewardTypeAndAmount()
+        private EnumDict.TreasureRewardType GetRandomRewardType()
         {
             // The ribbon roll comes first. Otherwise Random.Range(1, 3) gives 1 or 2: 2 picks Coin
             // and 1 picks Candy, about half each.
