@@ -766,7 +766,7 @@ namespace Mirror
                 stageBase = 0.08f;
 
             // The flag written here decides which candy formula the next call uses.
-            _gameController.BossForCandy = stageData?.Type == EnumDict.StageType.Boss ? true : false;
+            _gameController.BossForCandy = stageData?.Type == EnumDict.StageType.Boss;
             supportBase = _gameController.HeroContoller.FloatDict[(int) EnumDict.FloatType.treasureBoxRewardCandy];
             // As for coins: the base grows by the stage and support rates, truncated.
             this.treasureBoxRewardAmount = new BigInteger(newCoinBase * (1f + stageBase + supportBase));

@@ -106,7 +106,7 @@ namespace Mirror
 				// An incomplete mission shows its progress. Of the complete ones, daily shows it only
 				// when its reward is unclaimed and the daily missions are not all cleared; other types
 				// need a claimed reward.
-				bool showProgress = !userMissionData.clear || (((!(listController.missionListType == MissionType.Daily)) ? rewardTaken : (!rewardTaken ? true : false)) && (listController.missionListType != MissionType.Daily || !UserData.Instance.userDailyMissions.IsAllCleared()));
+				bool showProgress = !userMissionData.clear || (((!(listController.missionListType == MissionType.Daily)) ? rewardTaken : !rewardTaken) && (listController.missionListType != MissionType.Daily || !UserData.Instance.userDailyMissions.IsAllCleared()));
 				bool showGetButton = rewardTaken && isBeginnerOrTotal && userMissionData.clear;
 
 				progress.SetActive(showProgress);
