@@ -135,9 +135,8 @@ namespace Mirror
 				{
 					// ApplyPerValue is truncated to an int. The bag is only prepared at
 					// supportParent, not dropped or opened here.
-					BigInteger value2 = BigNumberUtil.MultiplyBigNumberByFloat(this._gameController._levelController.TekiCoin, (int)this.supportAttack.ApplyPerValue / 100f);
-					GameObject gameObject = this._gameController.gameObject;
-					Instantiate(Resources.Load<GameObject>(Res.COIN_BAG_OBJECT), gameObject.transform).GetComponent<CoinBagBehavior>().PrepareAnimation(value2, null, this._gameController.supportParent, this._gameController.coinParticle);
+					BigInteger coinValue = BigNumberUtil.MultiplyBigNumberByFloat(this._gameController._levelController.TekiCoin, (int)this.supportAttack.ApplyPerValue / 100f);
+					Instantiate(Resources.Load<GameObject>(Res.COIN_BAG_OBJECT), this._gameController.transform).GetComponent<CoinBagBehavior>().PrepareAnimation(coinValue, null, this._gameController.supportParent, this._gameController.coinParticle);
 				}
 				else
 				{
