@@ -116,7 +116,7 @@ namespace Mirror
 						// An owned Equipment item is matched by itemIdx in gainedToyTotal. It
 						// loses its price and exchange button and shows the unavailable button in
 						// their place. The purchase button is still turned on after this if/else.
-						Gamer player = User.instance.gamer as Gamer;
+						Gamer player = User.instance.gamer;
 						if (player.gainedToyTotal.Find((UserToy x) => x.itemIdx == this.currentToysData.itemIdx) != null)
 						{
 							this.priceText.gameObject.SetActive(false);
@@ -266,8 +266,8 @@ namespace Mirror
 			// every bind.
 			if (toysData.supportType != EnumDict.ToysStatusType.Ribbon)
 			{
-				(Gamer.instance as Gamer).SortUserToysData(EnumDict.GameResultToyNum.Satellite);
-				List<UserToy> ownedAllToys = (Gamer.instance as Gamer).sortedUserToys.FindAll((UserToy xv) => xv.itemIdx == toysData.itemIdx);
+				Gamer.instance.SortUserToysData(EnumDict.GameResultToyNum.Satellite);
+				List<UserToy> ownedAllToys = Gamer.instance.sortedUserToys.FindAll((UserToy xv) => xv.itemIdx == toysData.itemIdx);
 				// The merge badge counts every owned copy with the same itemIdx, highlighted
 				// against needHighlightNumber.
 				this.toyIcon.SetMergeCount(ownedAllToys.Count, toysData.data.needHighlightNumber);
