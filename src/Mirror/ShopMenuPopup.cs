@@ -202,7 +202,7 @@ namespace Mirror
 		public void OnSucceedInPurchase()
 		{
 			LogManager.Instance.LogEventSucceedInPurchase(toysDataToGet.productName);
-			PlayerManager.instance.playerData.purchaseCount[(int)toysDataToGet.id - 1]++;
+			PlayerManager.instance.playerData.purchaseCount[toysDataToGet.id - 1]++;
 			HapticManager.HapticMedium();
 			ListReloadData();
 			popupController.achievementPopup.OpenToysDetails(toysDataToGet);
@@ -221,7 +221,7 @@ namespace Mirror
 				popupController.OpenSystemMessagePopup(ticket ? EnumDict.SystemMessageType.LackOfTicket : EnumDict.SystemMessageType.LackOfRibbon);
 				return;
 			}
-			PlayerManager.instance.playerData.exchangeCount[(int)toysDataToGet.id - 1]++;
+			PlayerManager.instance.playerData.exchangeCount[toysDataToGet.id - 1]++;
 			PlayerManager.instance.AddToy(toysDataToGet, 1);
 			SaveController.Instance.SaveGame();
 			HapticManager.HapticMedium();
