@@ -84,10 +84,10 @@ namespace Mirror
 
 		private void ListReloadData()
 		{
-			SupportData[] array = Array.FindAll(MasterDataManager.GetAllSupportData(), x => x.enableToBuy && x.id < 100);
-			SupportData[] array2 = Array.FindAll(MasterDataManager.GetAllSupportData(), x => x.amountToExchange > 0);
-			purchaseList.ReloadData(array);
-			exchangeList.ReloadData(array2);
+			SupportData[] purchaseToys = Array.FindAll(MasterDataManager.GetAllSupportData(), x => x.enableToBuy && x.id < 100);
+			SupportData[] exchangeToys = Array.FindAll(MasterDataManager.GetAllSupportData(), x => x.amountToExchange > 0);
+			purchaseList.ReloadData(purchaseToys);
+			exchangeList.ReloadData(exchangeToys);
 		}
 
 		public void SetTabBadgeVisiblity(EnumDict.ShopType shopType, bool visible)
