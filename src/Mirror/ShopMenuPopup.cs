@@ -139,8 +139,7 @@ namespace Mirror
 			{
 				value = "0";
 			}
-			string format = "{0:#,###}";
-			string detail = string.Format(format, long.Parse(value));
+			string detail = string.Format("{0:#,###}", long.Parse(value));
 			string description;
 			if (toysData.itemType == EnumDict.ItemType.토이 || toysData.itemType == EnumDict.ItemType.선물)
 			{
@@ -163,8 +162,7 @@ namespace Mirror
 					{
 						text = "+" + text.ToUpper();
 					}
-					string format2 = "{0:#,###}";
-					string replace = string.Format(format2, long.Parse(text.ToUpper()));
+					string replace = string.Format("{0:#,###}", long.Parse(text.ToUpper()));
 					description = LocalizationHelper.GetText(toysData.resultKey, replace);
 				}
 			}
