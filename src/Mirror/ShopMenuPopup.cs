@@ -46,7 +46,7 @@ namespace Mirror
 			{
 				buttonRestorePurchase.SetActive(false);
 			}
-			toggles[0].isOn = true;
+			toggles[(int)ShopTabType.Purchase].isOn = true;
 		}
 
 		public override void Close()
@@ -117,8 +117,8 @@ namespace Mirror
 
 		public void OnToggleChanged(int index)
 		{
-			purchaseList.gameObject.SetActive(toggles[0].isOn);
-			exchangeList.gameObject.SetActive(toggles[1].isOn);
+			purchaseList.gameObject.SetActive(toggles[(int)ShopTabType.Purchase].isOn);
+			exchangeList.gameObject.SetActive(toggles[(int)ShopTabType.Exchange].isOn);
 		}
 
 		public void ShowLoading()
