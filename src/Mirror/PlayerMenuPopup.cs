@@ -55,13 +55,7 @@ namespace Mirror
 
 		public bool IsBreakLimit(int level)
 		{
-			bool flag = false;
-			if (this.upgradeCalcController.IsBreakLimit(level))
-			{
-				flag = true;
-			}
-
-			return flag;
+			return this.upgradeCalcController.IsBreakLimit(level);
 		}
 
 		/// <summary>
