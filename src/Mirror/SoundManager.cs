@@ -298,7 +298,7 @@ namespace Mirror
 			{
 				if (index >= EnumDict.ACIndex.SE_TAP_SOLDIER)
 				{
-					clipList[index] = ClipData.Create(index, (int)index / 1000, 0.05f, false, index.ToString());
+					clipList[index] = ClipData.Create(index, (int)index / 1000, ClipData.DEFAULT_CHECK_TIME_GAP, false, index.ToString());
 				}
 			}
 		}
@@ -417,7 +417,7 @@ namespace Mirror
 
 	public class ClipData
 	{
-		private const float DEFAULT_CHECK_TIME_GAP = 0.05f;
+		public const float DEFAULT_CHECK_TIME_GAP = 0.05f;
 
 		private readonly string BASE_PATH;
 
