@@ -6,7 +6,7 @@ namespace Mirror
 {
     /// <summary>
     /// Plays a rewarded video. A watched video calls the OnRewarded callback and then
-    /// OnClosed(true); a failed one calls OnFail. The ad network is the stand-in AdService.
+    /// OnClosed(true); a failed one calls OnFail. The ad network is AdService.
     /// </summary>
     public class RewardAdController : MonoBehaviour
     {
