@@ -312,8 +312,7 @@ namespace Mirror
 		/// </summary>
 		private bool CheckExchangeItemAmount(int amountToExchange)
 		{
-			int count = this.currentToysData.count;
-			return count >= amountToExchange;
+			return this.currentToysData.count >= amountToExchange;
 		}
 
 		private void OnClickToysIcon(SupportData toysData)
