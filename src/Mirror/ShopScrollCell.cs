@@ -192,17 +192,17 @@ namespace Mirror
 						this.attackValueText.text = string.Format(this.RIBBON_EXPLAIN_TEXT_FORMAT, (toysData as RibbonData).GetRibbonEffectValue().ToString(), (toysData as RibbonData).GetRibbonMaxEffect().ToString());
 						this.attributeValueText.text = LanguageController.GetText("name_toy_property_common");
 						this.intervalTitleText.text = LanguageController.GetText("sort_role_count");
-						// FindAll returns an empty list when nothing matches, so num is 0 when no
+						// FindAll returns an empty list when nothing matches, so ownedCount is 0 when no
 						// copies are owned.
-						List<UserToy> list = User.instance.gamer.ownedToyTotal.FindAll((UserToy xv) => xv.itemIdx == toysData.itemIdx);
-						int num = 0;
-						if (list != null)
+						List<UserToy> ownedCopies = User.instance.gamer.ownedToyTotal.FindAll((UserToy xv) => xv.itemIdx == toysData.itemIdx);
+						int ownedCount = 0;
+						if (ownedCopies != null)
 						{
-							num = list.Count;
+							ownedCount = ownedCopies.Count;
 						}
 
 						// Shows the owned copy count next to toysData.count.
-						this.intervalValueText.text = string.Format(LanguageController.GetText("popup_shopAmount_text_ribbonAmount"), num, toysData.count);
+						this.intervalValueText.text = string.Format(LanguageController.GetText("popup_shopAmount_text_ribbonAmount"), ownedCount, toysData.count);
 						// Ribbons offer no purchase button or price. Only the exchange button is
 						// shown, with the ticket sprite as its icon.
 						this.purchaseButton.gameObject.SetActive(false);
