@@ -235,7 +235,7 @@ namespace Mirror
 		public float GetToysDamage(int id, int level)
 		{
 			List<ToysDamageData> list = this.toysDamageList.Find((ToysDamageDataList tdl) => tdl.id == id).attack_rate_list;
-			return (float)list.Find((ToysDamageData td) => td.level == level).attack_rate;
+			return list.Find((ToysDamageData td) => td.level == level).attack_rate;
 		}
 
 		public BigInteger GetToysCost(int level)
@@ -247,7 +247,7 @@ namespace Mirror
 		public float GetMemoryBuff(int id, int level)
 		{
 			List<MemoryBuffData> list = this.memoryBuffList.Find((MemoryBuffDataList mbl) => mbl.id == id).buff_list;
-			return (float)list.Find((MemoryBuffData mb) => mb.level == level).buff;
+			return list.Find((MemoryBuffData mb) => mb.level == level).buff;
 		}
 
 		public int GetMemoryCost(int rarity, int level)

@@ -6,7 +6,7 @@ namespace Mirror
     /// <summary>
     /// Shows rewarded videos and interstitials and reports to the callbacks set with
     /// SetCallback: the first when the ad was watched to the end, the second when it closes. The
-    /// ad network is the stand-in AdService; a failed ad calls neither callback and clears them.
+    /// ad network is AdService; a failed ad calls neither callback and clears them.
     /// </summary>
     public class UnityAdsController : MonoBehaviour
     {
