@@ -47,11 +47,9 @@ namespace Mirror
 		public void Init(int stageNo, bool isGateKeeper)
 		{
 			this.coin = TextManager.Instance.GetTekiCoin(stageNo);
-			bool flag = stageNo % 10 == 0;
-			if (flag)
+			if (stageNo % Consts.STEP_FOR_BOSS == 0)
 			{
-				bool flag2 = isGateKeeper;
-				if (flag2)
+				if (isGateKeeper)
 				{
 					this.coin = BigNumberUtil.MultiplyBigNumberByFloat(this.coin, 500 / 100f);
 				}
@@ -62,8 +60,7 @@ namespace Mirror
 				RuntimeAnimatorController runtimeAnimatorController = FindObjectOfType<GameController>().GetBossTypeAnimController(stageNo);
 				// Only bosses on every tenth stage are raised to sorting order 5.
 				this._spriteRenderer.sortingOrder = 5;
-				bool flag3 = runtimeAnimatorController != null;
-				if (flag3)
+				if (runtimeAnimatorController != null)
 				{
 					this._spriteRenderer.gameObject.AddComponent<Animator>().runtimeAnimatorController = runtimeAnimatorController;
 				}
@@ -74,8 +71,7 @@ namespace Mirror
 			}
 			else
 			{
-				bool flag4 = stageNo % 10 >= 5;
-				if (flag4)
+				if (stageNo % 10 >= 5)
 				{
 					this.coin = BigNumberUtil.MultiplyBigNumberByFloat(this.coin, 50 * (1 + stageNo % 10 - 5) / 100f);
 				}
