@@ -15,8 +15,7 @@ namespace Mirror
 		{
 			// Only the first instance is recorded; later ones still survive scene loads but are
 			// not registered.
-			bool flag = TextManager.instance == null;
-			if (flag)
+			if (TextManager.instance == null)
 			{
 				TextManager.instance = this;
 			}
@@ -34,8 +33,7 @@ namespace Mirror
 			// GetComponentInChildren also checks this GameObject, so this branch runs whenever the
 			// reader sits on this object or any child.
 			JsonReaderWriter componentInChildren = base.gameObject.GetComponentInChildren<JsonReaderWriter>();
-			bool flag = componentInChildren != null;
-			if (flag)
+			if (componentInChildren != null)
 			{
 				this.playerDamageList = componentInChildren.LoadPlayerDamageData(this.PLAYER_DAMAGE_FILE_PATH);
 				this.playerCostList = componentInChildren.LoadPlayerCostData(this.PLAYER_COST_FILE_PATH);
@@ -70,8 +68,7 @@ namespace Mirror
 		{
 			string result = string.Empty;
 			string key;
-			bool flag = id == -1;
-			if (flag)
+			if (id == -1)
 			{
 				key = textType.ToString();
 			}
@@ -117,8 +114,7 @@ namespace Mirror
 			{
 				string textKey = key + (i + 1).ToString();
 				string result = this.textTables.Find((TextTable tt) => tt.Key == textKey).GetValue(EnumDict.Language.Japanese);
-				bool flag = result != string.Empty;
-				if (flag)
+				if (result != string.Empty)
 				{
 					// The array grows by one each step, so its length is i+1 and array[i] is the
 					// new last slot.
