@@ -273,8 +273,8 @@ namespace Mirror
 
 		public BigInteger GetTekiCoin(int stageNo)
 		{
-			string strHp = this.tekiCoinList.Find((TekiCoinData td) => td.stage == stageNo).coin;
-			return BigInteger.Parse(strHp);
+			string strCoin = this.tekiCoinList.Find((TekiCoinData td) => td.stage == stageNo).coin;
+			return BigInteger.Parse(strCoin);
 		}
 
 		private readonly string TEXT_FILE_PATH = "Json/TEXT/text";
