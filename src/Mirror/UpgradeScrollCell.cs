@@ -152,7 +152,7 @@ namespace Mirror
 			this.SetUpgradeButtonVisibility(true);
 			this.cellIcon.sprite = this.iconPlayer;
 			this.cellIconBg.sprite = this.iconBgPlayer;
-			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 2);
+			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, (int)EnumDict.TutorialType.PlayerUpgrade);
 			this.currentLevelTxt.text = string.Format(LEVEL_FORMAT, CurrentUser.Level, Consts.PLAYER_MAX_LEVEL);
 			this.explainTxt.text = string.Format(BASE_DMG_FORMAT, TextManager.Instance.GetText("TXT_CHARPOINT"), BigNumberUtil.ToBigNumber(TextManager.Instance.GetPlayerDamage(CurrentUser.Level).ToString()));
 			this.upgradeValueTxt.text = isMaxLevel ? string.Empty : "+" + this.menuPopup.GetBaseDamageUpValue();
@@ -185,7 +185,7 @@ namespace Mirror
 			this.SetUpgradeButtonVisibility(false);
 			this.cellIcon.sprite = this.iconReincarnation;
 			this.cellIconBg.sprite = this.iconBgReincarnation;
-			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 6);
+			this.cellTitleTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, (int)EnumDict.TutorialType.Reincarnation);
 			this.currentLevelTxt.text = string.Empty;
 			this.explainTxt.text = TextManager.Instance.GetText(TextManager.TextType.TutorialTitle, 61);
 			this.upgradeValueTxt.text = string.Empty;
