@@ -212,10 +212,9 @@ namespace Mirror
 		private void InitLevelUpEffect()
 		{
 			Transform[] componentsInChildren = base.GetComponentsInChildren<Transform>(true);
-			Transform[] array = componentsInChildren;
 			this.levelUpEffect = null;
 
-			foreach (Transform transform in array)
+			foreach (Transform transform in componentsInChildren)
 			{
 				if (transform.name.Equals("Player_LevelUp"))
 				{
