@@ -21,9 +21,9 @@ public static class Utils
 {
     #region extension functions
     // 이 타입의 게임오브젝트가 unity component를 갖고 있는 지 확인합니다.
-    public static bool HasUnityComponent<T>(this GameObject flag) where T : UnityEngine.Component
+    public static bool HasUnityComponent<T>(this GameObject gameObject) where T : UnityEngine.Component
     {
-        return flag.GetComponent<T>() != null;
+        return gameObject.GetComponent<T>() != null;
     }
     #endregion
 
