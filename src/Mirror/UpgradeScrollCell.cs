@@ -265,9 +265,8 @@ namespace Mirror
 				this.levelUpEffect.GetChild(2).gameObject.SetActive(false);
 				this.levelUpEffect.GetChild(3).gameObject.SetActive(true);
 			}
-			ParticleSystem component = this.levelUpEffect.GetComponent<ParticleSystem>();
 			// Play(true) also starts the particle systems on the children.
-			component.Play(true);
+			this.levelUpEffect.GetComponent<ParticleSystem>().Play(true);
 
 			if (this.buttonType == EnumDict.PlayerMenuButtonType.PlayerLevelUp)
 			{
