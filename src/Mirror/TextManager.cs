@@ -80,9 +80,9 @@ namespace Mirror
 			{
 				result = this.textTables.Find((TextTable tt) => tt.Key == key).GetValue(language);
 			}
-			catch (NullReferenceException message)
+			catch (NullReferenceException ex)
 			{
-				Debug.Log(message);
+				Debug.Log(ex);
 			}
 			return result;
 		}
@@ -255,7 +255,7 @@ namespace Mirror
 
 		public BigInteger GetSkillCost(int level)
 		{
-			string strCost = this.skillCostList.Find((SkillCostData ft) => ft.level == level).cost;
+			string strCost = this.skillCostList.Find((SkillCostData sc) => sc.level == level).cost;
 			return BigInteger.Parse(strCost);
 		}
 
