@@ -50,16 +50,13 @@ namespace Mirror
 
 		private void Update()
 		{
-			bool flag = this.isAlive;
-			if (flag)
+			if (this.isAlive)
 			{
 				// A new target is chosen only when the target area has moved, and never in stage
 				// or teki mode.
-				bool flag2 = !this._levelController.isStage && !this._levelController.isTeki;
-				if (flag2)
+				if (!this._levelController.isStage && !this._levelController.isTeki)
 				{
-					bool flag3 = this.oldTargetAreaPos != (Vector2)this._levelController.targetArea.position;
-					if (flag3)
+					if (this.oldTargetAreaPos != (Vector2)this._levelController.targetArea.position)
 					{
 						this.oldTargetAreaPos = this._levelController.targetArea.position;
 						this.SelectNewTarget();
@@ -76,16 +73,14 @@ namespace Mirror
 		private void SelectNewTarget()
 		{
 			Bounds bounds = this._levelController.targetArea.GetComponent<Renderer>().bounds;
-			bool flag = CurrentUser.Level < 50;
 			float margin;
-			if (flag)
+			if (CurrentUser.Level < 50)
 			{
 				margin = 4.5f;
 			}
 			else
 			{
-				bool flag2 = CurrentUser.Level < 100;
-				if (flag2)
+				if (CurrentUser.Level < 100)
 				{
 					margin = 3.5f;
 				}
@@ -102,11 +97,9 @@ namespace Mirror
 			// Random.value*10 > 5 means value > 0.5, about even odds. The target always ends on
 			// one edge of the widened box, each edge with about a 1 in 4 chance, and this replaces
 			// the point picked just above.
-			bool flag3 = UnityEngine.Random.value * 10f > 5f;
-			if (flag3)
+			if (UnityEngine.Random.value * 10f > 5f)
 			{
-				bool flag4 = UnityEngine.Random.value * 10f > 5f;
-				if (flag4)
+				if (UnityEngine.Random.value * 10f > 5f)
 				{
 					this.target = new Vector2(bounds.min.x - margin, UnityEngine.Random.Range(minY, maxY));
 				}
@@ -117,8 +110,7 @@ namespace Mirror
 			}
 			else
 			{
-				bool flag5 = UnityEngine.Random.value * 10f > 5f;
-				if (flag5)
+				if (UnityEngine.Random.value * 10f > 5f)
 				{
 					this.target = new Vector2(UnityEngine.Random.Range(minX, maxX), bounds.max.y + margin);
 				}
@@ -131,8 +123,7 @@ namespace Mirror
 
 		private void MoveToTarget()
 		{
-			bool flag = this._levelController.isStage || this._levelController.isTeki;
-			if (!flag)
+			if (!(this._levelController.isStage || this._levelController.isTeki))
 			{
 				// The soldier's +X axis is turned to face the target.
 				base.transform.rotation = Quaternion.FromToRotation(Vector3.right, this.target - (Vector2)base.transform.position);
@@ -151,8 +142,7 @@ namespace Mirror
 				{
 					// When a normal soldier leaves State 3 it calls Swishh, and when it leaves
 					// State 4 it fires AttackDone. Either way it then returns to State 1.
-					bool flag2 = this._animator.GetInteger("State") != 1;
-					if (flag2)
+					if (this._animator.GetInteger("State") != 1)
 					{
 						int state = this._animator.GetInteger("State");
 						if (state != 3)
@@ -183,8 +173,7 @@ namespace Mirror
 		public void ChangeAttackType(EnumDict.AttackType attackType)
 		{
 			this._attackType = attackType;
-			bool flag = _attackType == EnumDict.AttackType.Critical;
-			if (flag)
+			if (_attackType == EnumDict.AttackType.Critical)
 			{
 				this._animator.SetInteger("State", 2);
 			}
