@@ -35,8 +35,7 @@ namespace Mirror
 			{
 			case EnumDict.GameItemType.Coin:
 			{
-				bool flag = GameManager.Instance.IsChallengeStadeLevel();
-				if (flag)
+				if (GameManager.Instance.IsChallengeStadeLevel())
 				{
 					this.uiController.coinText.text = BigNumberUtil.ToBigNumber(User.BattleCoin.ToString());
 					return;
@@ -76,8 +75,7 @@ namespace Mirror
 		/// </summary>
 		public void AddCoin(BigInteger addValue, bool updateText = true)
 		{
-			bool flag = GameManager.Instance.IsChallengeStadeLevel();
-			if (flag)
+			if (GameManager.Instance.IsChallengeStadeLevel())
 			{
 				SoundManager.Instance.PlaySE(EnumDict.ACIndex.SE_DROP_COIN);
 				User.BattleCoin = BigInteger.Add(User.BattleCoin, addValue);
@@ -133,12 +131,10 @@ namespace Mirror
 		/// </summary>
 		public bool UseCoin(BigInteger minusValue)
 		{
-			bool flag = GameManager.Instance.IsChallengeStadeLevel();
 			bool result;
-			if (flag)
+			if (GameManager.Instance.IsChallengeStadeLevel())
 			{
-				bool flag2 = minusValue <= User.BattleCoin;
-				if (flag2)
+				if (minusValue <= User.BattleCoin)
 				{
 					User.BattleCoin = BigInteger.Subtract(User.BattleCoin, minusValue);
 					this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.BattleCoin);
@@ -151,8 +147,7 @@ namespace Mirror
 			}
 			else
 			{
-				bool flag3 = minusValue <= User.Coin;
-				if (flag3)
+				if (minusValue <= User.Coin)
 				{
 					User.Coin = BigInteger.Subtract(User.Coin, minusValue);
 					this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Coin, User.Coin);
@@ -191,9 +186,8 @@ namespace Mirror
 
 		public bool UseCandy(BigInteger minusValue)
 		{
-			bool flag = minusValue <= User.Candy;
 			bool result;
-			if (flag)
+			if (minusValue <= User.Candy)
 			{
 				User.Candy = BigInteger.Subtract(User.Candy, minusValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Candy, User.Candy);
@@ -215,9 +209,8 @@ namespace Mirror
 
 		public bool UseTicket(BigInteger minusValue)
 		{
-			bool flag = minusValue <= User.Ticket;
 			bool result;
-			if (flag)
+			if (minusValue <= User.Ticket)
 			{
 				User.Ticket = BigInteger.Subtract(User.Ticket, minusValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ticket, User.Ticket);
@@ -240,9 +233,8 @@ namespace Mirror
 
 		public bool UseRibbon(BigInteger minusValue)
 		{
-			bool flag = minusValue <= User.Ribbon;
 			bool result;
-			if (flag)
+			if (minusValue <= User.Ribbon)
 			{
 				User.Ribbon = BigInteger.Subtract(User.Ribbon, minusValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.Ribbon, User.Ribbon);
@@ -264,9 +256,8 @@ namespace Mirror
 
 		public bool UseMemoryPoint(BigInteger minusValue)
 		{
-			bool flag = minusValue <= User.MemoryPoint;
 			bool result;
-			if (flag)
+			if (minusValue <= User.MemoryPoint)
 			{
 				User.MemoryPoint = BigInteger.Subtract(User.MemoryPoint, minusValue);
 				this.UpdateBigIntegerGameItemText(EnumDict.GameItemType.MemoryPoint, User.MemoryPoint);
