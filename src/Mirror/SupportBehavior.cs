@@ -29,14 +29,12 @@ namespace Mirror
 		{
 			this._gameController = gc;
 			this.supportData = gc.SupportData[index];
-			bool flag = id > 0 && id <= gc.mySupportList.Count;
-			if (flag)
+			if (id > 0 && id <= gc.mySupportList.Count)
 			{
 				this.supportAttack = gc.mySupportList[id - 1];
 				SupportAttack supportAttack = this.supportAttack;
 				// A toy without an AttackEffect is left uninitialised.
-				bool flag2 = ((supportAttack != null) ? supportAttack.AttackEffect : null) != null;
-				if (flag2)
+				if (((supportAttack != null) ? supportAttack.AttackEffect : null) != null)
 				{
 					this.attackDefaultInterval = this.supportAttack.AttackInterval;
 					this.attackIntervalTimer = this.supportAttack.AttackInterval;
@@ -48,8 +46,7 @@ namespace Mirror
 					// The display copy is spawned before this object's own sorting change is
 					// applied.
 					this.InstantiateAttackAnimation(attackEffect, id);
-					bool flag3 = changeSortingOrder != null;
-					if (flag3)
+					if (changeSortingOrder != null)
 					{
 						this.ChangeSortingLayerAndOrder(changeSortingOrder.sortingLayerName, changeSortingOrder.orderValue);
 					}
@@ -60,13 +57,11 @@ namespace Mirror
 		public void InitAsDisplay(int id, int index, string sortingLayerName, int sortingOrderValue)
 		{
 			UserData.Instance.userToys.userToys.FindAll(o => o.equiped);
-			bool flag = id > 0 && id <= this._gameController.mySupportList.Count;
-			if (flag)
+			if (id > 0 && id <= this._gameController.mySupportList.Count)
 			{
 				this.supportAttack = this._gameController.mySupportList[id - 1];
 				SupportAttack supportAttack = this.supportAttack;
-				bool flag2 = ((supportAttack != null) ? supportAttack.DisplayObject : null) != null;
-				if (flag2)
+				if (((supportAttack != null) ? supportAttack.DisplayObject : null) != null)
 				{
 					this.attackDefaultInterval = this.supportAttack.AttackInterval;
 					this.attackIntervalTimer = this.supportAttack.AttackInterval;
@@ -89,8 +84,7 @@ namespace Mirror
 
 		private void Update()
 		{
-			bool flag = !this.displayMode;
-			if (flag)
+			if (!this.displayMode)
 			{
 				this.ControlAttack();
 			}
@@ -103,12 +97,10 @@ namespace Mirror
 		/// </summary>
 		private void ControlAttack()
 		{
-			bool flag = this.init && this.AttackEnable;
-			if (flag)
+			if (this.init && this.AttackEnable)
 			{
 				this.attackIntervalTimer -= Time.deltaTime;
-				bool flag2 = this.attackIntervalTimer <= 0f && this.supportAttack.AttackEffect != null;
-				if (flag2)
+				if (this.attackIntervalTimer <= 0f && this.supportAttack.AttackEffect != null)
 				{
 					this.attackIntervalTimer = this.attackDefaultInterval / (1f + this._gameController._levelController.GetToysAttackIntervalBuff());
 					this.Attack();
@@ -118,20 +110,17 @@ namespace Mirror
 
 		private void Attack()
 		{
-			bool flag = this.supportAttack.SupportType == EnumDict.SupportType.ATTACK;
-			if (flag)
+			if (this.supportAttack.SupportType == EnumDict.SupportType.ATTACK)
 			{
 				// Damage needs both a target and an appeared boss; the hit is the toys' attack.
-				bool flag2 = this._gameController.targetTeki != null && this._gameController.isBossAppeared;
-				if (flag2)
+				if (this._gameController.targetTeki != null && this._gameController.isBossAppeared)
 				{
 					this._gameController.SendToysAttack(this.equipIndex, base.transform.position);
 				}
 			}
 			else
 			{
-				bool flag3 = this.supportAttack.SupportType == EnumDict.SupportType.COIN;
-				if (flag3)
+				if (this.supportAttack.SupportType == EnumDict.SupportType.COIN)
 				{
 					// ApplyPerValue is truncated to an int. The bag is only prepared at
 					// supportParent, not dropped or opened here.
@@ -140,12 +129,10 @@ namespace Mirror
 				}
 				else
 				{
-					bool flag4 = this.supportAttack.SupportType == EnumDict.SupportType.SKILL_DROP;
-					if (flag4)
+					if (this.supportAttack.SupportType == EnumDict.SupportType.SKILL_DROP)
 					{
 						// Range(0,100) yields 0..99, so this is a 30% chance per attack tick.
-						bool flag5 = UnityEngine.Random.Range(0, 100) < 30;
-						if (flag5)
+						if (UnityEngine.Random.Range(0, 100) < 30)
 						{
 							this._gameController.MakeSkillObject();
 						}
@@ -159,11 +146,9 @@ namespace Mirror
 			// This expects at least three levels of first children and throws if the hierarchy is
 			// shallower.
 			Transform transform = base.transform.GetChild(0).GetChild(0).GetChild(0);
-			bool flag = this.supportAttack != null;
-			if (flag)
+			if (this.supportAttack != null)
 			{
-				bool flag2 = this.supportAttack.AttackEffect != null;
-				if (flag2)
+				if (this.supportAttack.AttackEffect != null)
 				{
 					Instantiate(this.supportAttack.AttackEffect, transform.position, UnityEngine.Quaternion.identity, this._gameController.transform);
 				}
@@ -172,8 +157,7 @@ namespace Mirror
 
 		private void InstantiateAttackAnimation(GameObject attackAnim, int id)
 		{
-			bool flag = this.supportAttack.AttackEffect != null;
-			if (flag)
+			if (this.supportAttack.AttackEffect != null)
 			{
 				// The lookup is by name and throws if "GameObject" or its child
 				// "SupportObjectContainer" is missing.
@@ -190,13 +174,11 @@ namespace Mirror
 			{
 				// Sorting is only ever raised, so renderers already above the value keep their
 				// own. A ToyCapsule clone in display mode asking for 0 gets 99.
-				bool flag = this.displayMode && sortingOrderValue == 0 && base.name == "ToyCapsule(Clone)";
-				if (flag)
+				if (this.displayMode && sortingOrderValue == 0 && base.name == "ToyCapsule(Clone)")
 				{
 					sortingOrderValue = 99;
 				}
-				bool flag2 = spriteRenderer.sortingOrder < sortingOrderValue;
-				if (flag2)
+				if (spriteRenderer.sortingOrder < sortingOrderValue)
 				{
 					spriteRenderer.sortingLayerName = sortingLayerName;
 					spriteRenderer.sortingOrder = sortingOrderValue;
@@ -211,8 +193,7 @@ namespace Mirror
 
 		public void DestroyAttackAnimation()
 		{
-			bool flag = this.supportAttack.AttackEffect != null;
-			if (flag)
+			if (this.supportAttack.AttackEffect != null)
 			{
 				// Only the first child is destroyed.
 				Destroy(base.transform.GetChild(0).gameObject);
