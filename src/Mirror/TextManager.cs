@@ -155,51 +155,51 @@ namespace Mirror
 			if (bigInteger >= BigInteger.Pow(bigInteger2, 4))
 			{
 				string str = bigInteger.ToString();
-				bool flag = false;
+				bool reduced = false;
 				// A value ending in "000" is first reduced by 1000. This flag later restores two
 				// digits when a value reaches M or B, and picks the four-digit form for K.
 				if (str.EndsWith("000"))
 				{
-					flag = true;
+					reduced = true;
 					bigInteger /= num;
 				}
 				bigInteger /= bigInteger2;
-				string str2 = "K";
-				bool flag2 = false;
+				string unit = "K";
+				bool largeUnit = false;
 				if (bigInteger >= BigInteger.Pow(bigInteger2, 16))
 				{
-					if (flag)
+					if (reduced)
 					{
 						bigInteger *= BigInteger.Pow(bigInteger2, 2);
 					}
-					flag2 = true;
+					largeUnit = true;
 					bigInteger /= BigInteger.Pow(bigInteger2, 15);
-					str2 = "B";
+					unit = "B";
 				}
 				else if (bigInteger >= BigInteger.Pow(bigInteger2, 13))
 				{
-					if (flag)
+					if (reduced)
 					{
 						bigInteger *= BigInteger.Pow(bigInteger2, 2);
 					}
-					flag2 = true;
+					largeUnit = true;
 					bigInteger /= BigInteger.Pow(bigInteger2, 12);
-					str2 = "M";
+					unit = "M";
 				}
-				bool flag3 = false;
+				bool withPlus = false;
 				string text = bigInteger.ToString();
-				bool flag4 = false;
+				bool fourDigits = false;
 				// With four or more digits, a trailing "000" adds "+"; a reduced K value is shown
 				// as four digits with no decimal point.
 				if (text.Length >= 4)
 				{
 					if (text.EndsWith("000"))
 					{
-						flag3 = true;
+						withPlus = true;
 					}
-					else if (flag && !flag2)
+					else if (reduced && !largeUnit)
 					{
-						flag4 = true;
+						fourDigits = true;
 					}
 				}
 				string result = string.Concat(new string[]
@@ -207,12 +207,12 @@ namespace Mirror
 					text.Substring(0, Mathf.Min(3, text.Length)),
 					".",
 					text.Substring(Mathf.Min(3, text.Length), Mathf.Min(1, text.Length - Mathf.Min(3, text.Length))),
-					str2,
-					flag3 ? "+" : ""
+					unit,
+					withPlus ? "+" : ""
 				});
-				if (flag4)
+				if (fourDigits)
 				{
-					result = text.Substring(0, Mathf.Min(4, text.Length)) + str2;
+					result = text.Substring(0, Mathf.Min(4, text.Length)) + unit;
 				}
 				return result;
 			}
