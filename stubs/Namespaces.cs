@@ -12,10 +12,6 @@ namespace AutoResources { internal static class NamespaceMarker { } }
 namespace Sinbad { internal static class NamespaceMarker { } }
 namespace Security { internal static class NamespaceMarker { } }
 namespace Stores { internal static class NamespaceMarker { } }
-namespace Fluid { internal static class NamespaceMarker { } }
-namespace Fluid.Fsm { internal static class NamespaceMarker { } }
-namespace FluidFSM { internal static class NamespaceMarker { } }
-namespace FluidFSMHelper { internal static class NamespaceMarker { } }
 namespace Mirror.Scenario { internal static class NamespaceMarker { } }
 namespace Google.MiniJSON { internal static class NamespaceMarker { } }
 namespace Coffee.UIExtensions { internal static class NamespaceMarker { } }

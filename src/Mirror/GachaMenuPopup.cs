@@ -1,5 +1,5 @@
 using UnityEngine;
-using Fluid;
+using CleverCrow.Fluid.FSMs;
 
 namespace Mirror
 {

@@ -9,8 +9,7 @@ using UnityEngine.Events;
 using WelriRio;
 using Mirror;
 using TMPro;
-using FluidFSMHelper;
-using FluidFSM;
+using CleverCrow.Fluid.FSMs;
 using DG.Tweening;
 using Garvovia;
 

@@ -1,4 +1,4 @@
-using Fluid.Fsm;
+using CleverCrow.Fluid.FSMs;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System.Text;
 using Coffee.UIExtensions;
 using DG.Tweening;
-using Fluid;
+using CleverCrow.Fluid.FSMs;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Purchasing;
 using UnityEngine.EventSystems;
 using TMPro;
-using FluidFSMHelper;
+using CleverCrow.Fluid.FSMs;
 using DG.Tweening;
 using WelriRio;
 using Firebase.Analytics;
