@@ -127,12 +127,10 @@ namespace Mirror
 			{
 				// The soldier's +X axis is turned to face the target.
 				base.transform.rotation = Quaternion.FromToRotation(Vector3.right, this.target - (Vector2)base.transform.position);
-				EnumDict.AttackType attackType = this._attackType;
-				EnumDict.AttackType attackType2 = attackType;
 				// Attack types other than Normal and Critical neither animate nor move.
-				if (attackType2 != EnumDict.AttackType.Normal)
+				if (this._attackType != EnumDict.AttackType.Normal)
 				{
-					if (attackType2 == EnumDict.AttackType.Critical)
+					if (this._attackType == EnumDict.AttackType.Critical)
 					{
 						this._animator.SetInteger("State", 3);
 						this._rb.MovePosition(Vector2.Lerp(base.transform.position, this.target, Time.deltaTime * this._speed));
