@@ -6,7 +6,7 @@ namespace Mirror
 {
     /// <summary>
     /// Skill button that charges for a delay based on attack speed, runs the skill every frame for
-    /// PlayTime seconds, then shows a cooldown gauge until Cooltime has passed.
+    /// defaultDuration seconds, then shows a cooldown gauge until coolTime has passed.
     /// </summary>
     public class BtnSkillBehavior : MonoBehaviour
     {
@@ -96,7 +96,7 @@ namespace Mirror
             {
                 if(objectTimer.activeSelf == false)
                     objectTimer.SetActive(true);
-                // The +1 empties the gauge a second early. With Cooltime 10 and 3 s elapsed, time
+                // The +1 empties the gauge a second early. With coolTime 10 and 3 s elapsed, time
                 // is 4 and fill is 0.6; fill reaches 0 at 9 s.
                 var time = System.DateTime.Now.Subtract(skillController.GetUserSkill(skillId).StartTime).TotalSeconds + 1;
                 imgGauge.fillAmount = 1 - (float)(time/skillData.coolTime);
@@ -161,7 +161,7 @@ namespace Mirror
         }
 
         /// <summary>
-        /// Runs while isUsing is set. At or past PlayTime it stops the skill, stamps StartTime to
+        /// Runs while isUsing is set. At or past defaultDuration it stops the skill, stamps StartTime to
         /// begin the cooldown and resets usingTime.
         /// </summary>
         public void UpdateUsingTime()
@@ -169,7 +169,7 @@ namespace Mirror
             if(usingTime < skillData.defaultDuration)
             {
     			skillController.UseSkill(skillId);
-                // With PlayTime 5 and 2 s used, the fill is 0.6.
+                // With defaultDuration 5 and 2 s used, the fill is 0.6.
                 imgGauge.fillAmount = 1 - usingTime / skillData.defaultDuration;
                 usingTime += Time.deltaTime;
             }
