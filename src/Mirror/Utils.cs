@@ -139,12 +139,12 @@ public static class Utils
 
     public static string GetLeftTimeString(TimeSpan leftTime, [Optional] string hexColor)
     {
-        string dblock = "0.05";
+        string spaceWidth = "0.05";
         string template = string.Empty;
 
         if (0 < leftTime.Hours)
         {
-            template = LEFT_TIME_HOUR_MINUTE_FORMAT.Insert(6, $"<space={dblock}>") + " left";
+            template = LEFT_TIME_HOUR_MINUTE_FORMAT.Insert(6, $"<space={spaceWidth}>") + " left";
 
             if (string.IsNullOrEmpty(hexColor))
             {
@@ -158,7 +158,7 @@ public static class Utils
 
         if (1 <= leftTime.Minutes)
         {
-            template = LEFT_TIME_MINUTE_SECOND_FORMAT.Insert(6, $"<space={dblock}>") + " left";
+            template = LEFT_TIME_MINUTE_SECOND_FORMAT.Insert(6, $"<space={spaceWidth}>") + " left";
 
             if (string.IsNullOrEmpty(hexColor))
             {
