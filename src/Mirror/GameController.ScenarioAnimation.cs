@@ -77,7 +77,7 @@ namespace Mirror
 			charactor.GetComponent<MeshRenderer> ().material.DOFade (1.0f, 1.0f);
 			charactor.color = new Color (1, 1, 1, 1);
 
-			charactor.AnimationState.TimeScale = charactor.AnimationState.TimeScale = 1.0f;
+			charactor.AnimationState.TimeScale = 1.0f;
 			charactor.AnimationState.SetAnimation (0, IDLE_INDEXER.ToString (), true);
 
 			charactor.state.Event += OnSpineEventCharactor;
