@@ -145,7 +145,7 @@ namespace Mirror
         public bool BossForCandy;
         public long AdsRemovalEndTimeStampInOneDay;
         [NonSerialized] public int adsReward = 1;//広告を見たボーナスの倍率
-        [NonSerialized] public bool dropItemUpgraded;
+        [NonSerialized] public bool isTreasureBoxLive;
 
         private void Awake()
         {

@@ -213,7 +213,7 @@ namespace Mirror
             {
                 // This flag is raised every frame while a box is live. SpawnTreasureBox refuses to
                 // spawn while it is set. It only drops on the first frame after the box stops.
-                _gameController.dropItemUpgraded = true;
+                _gameController.isTreasureBoxLive = true;
 
                 treasureBoxTimer += Time.deltaTime;
                 // The box leaves after TreasureBox_Time seconds. OnCancel can reset this timer to
@@ -225,7 +225,7 @@ namespace Mirror
                 }
             }
             else
-                _gameController.dropItemUpgraded = false;
+                _gameController.isTreasureBoxLive = false;
         }
 
         /// <summary>
@@ -652,7 +652,7 @@ namespace Mirror
             // if cur level is noraml level, treasure box not spanwed
             if (_gameController.CurLevel < _gameController.NormalLevel ||
                 _gameController.CurLevel == _gameController.EliteLevelData.Id ||
-                !_gameController.startGame || _gameController.dropItemUpgraded)
+                !_gameController.startGame || _gameController.isTreasureBoxLive)
             {
                 Debug.LogWarning("SpawnTreasureBox(x): Condition not met!");
                 return;
